@@ -1,0 +1,9 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Float range stored per entity.
+    /// </summary>
+    public class AttackRangeComponent : IComponent
+    {
+        public float value;
+    }

@@ -1,0 +1,9 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Float range stored per bullet entity.
+    /// </summary>
+    public class BulletBombRangeComponent : IComponent
+    {
+        public float value;
+    }

@@ -1,0 +1,8 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Flag component whose name matches a member of EnumType.BulletUpGrade.
+    /// </summary>
+    public class BulletLevelUpAttackSpeedUpComponent : IComponent
+    {
+    }

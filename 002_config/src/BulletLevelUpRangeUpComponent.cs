@@ -1,0 +1,8 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Flag component with no matching member in EnumType.BulletUpGrade.
+    /// </summary>
+    public class BulletLevelUpRangeUpComponent : IComponent
+    {
+    }

@@ -1,0 +1,9 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Float, the same type as CurrentExp's value.
+    /// </summary>
+    public class NextExpComponent : IComponent
+    {
+        public float value;
+    }

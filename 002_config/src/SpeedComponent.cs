@@ -1,0 +1,9 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Float speed stored per entity.
+    /// </summary>
+    public class SpeedComponent : IComponent
+    {
+        public float value;
+    }

@@ -1,0 +1,10 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Float value stored per entity.
+    /// </summary>
+    public class SpeedPercentComponent : IComponent
+
+    {
+        public float value;
+    }

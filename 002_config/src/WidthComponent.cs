@@ -1,0 +1,9 @@
+using Entitas;
+ 
+    /// <summary>
+    /// Float width stored per entity.
+    /// </summary>
+    public class WidthComponent : IComponent
+    {
+        public float value;
+    }
