@@ -16,7 +16,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "SetPlaylistMasterVolume", () => {
 				MasterAudio.PlaylistMasterVolume = volume;
 			}, () => {
-				Instance.CallCmdSetPlaylistMasterVolume(volume);
+				Instance.CmdSetPlaylistMasterVolume(volume);
 			});
 		}
 
@@ -24,7 +24,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "PauseMixer", () => {
 				MasterAudio.PauseMixer();
 			}, () => {
-				Instance.CallCmdPauseMixer();
+				Instance.CmdPauseMixer();
 			});
 		}
 
@@ -32,7 +32,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "UnpauseMixer", () => {
 				MasterAudio.UnpauseMixer();
 			}, () => {
-				Instance.CallCmdUnpauseMixer();
+				Instance.CmdUnpauseMixer();
 			});
 		}
 
@@ -40,7 +40,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "StopMixer", () => {
 				MasterAudio.StopMixer();
 			}, () => {
-				Instance.CallCmdStopMixer();
+				Instance.CmdStopMixer();
 			});
 		}
 
@@ -48,7 +48,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "StopEverything", () => {
 				MasterAudio.StopEverything();
 			}, () => {
-				Instance.CallCmdStopEverything();
+				Instance.CmdStopEverything();
 			});
 		}
 
@@ -56,7 +56,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "PauseEverything", () => {
 				MasterAudio.PauseEverything();
 			}, () => {
-				Instance.CallCmdPauseEverything();
+				Instance.CmdPauseEverything();
 			});
 		}
 
@@ -64,7 +64,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "UnpauseEverything", () => {
 				MasterAudio.UnpauseEverything();
 			}, () => {
-				Instance.CallCmdUnpauseEverything();
+				Instance.CmdUnpauseEverything();
 			});
 		}
 
@@ -72,7 +72,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "MuteEverything", () => {
 				MasterAudio.MuteEverything();
 			}, () => {
-				Instance.CallCmdMuteEverything();
+				Instance.CmdMuteEverything();
 			});
 		}
 
@@ -80,7 +80,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			FireAudioOnOriginatorAndSendRPC(actor, "UnmuteEverything", () => {
 				MasterAudio.UnmuteEverything();
 			}, () => {
-				Instance.CallCmdUnmuteEverything();
+				Instance.CmdUnmuteEverything();
 			});
 		}
 
@@ -91,7 +91,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "ChangeBusPitch",
 				() => MasterAudio.ChangeBusPitch(busName, pitch),
-				() => Instance.CallCmdChangeBusPitch(busName, pitch));
+				() => Instance.CmdChangeBusPitch(busName, pitch));
 		}
 
 		public static void MuteBus(Transform actor, string busName) {
@@ -101,7 +101,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "MuteBus",
 				() => MasterAudio.MuteBus(busName),
-				() => Instance.CallCmdMuteBus(busName));
+				() => Instance.CmdMuteBus(busName));
 		}
 
 		public static void UnmuteBus(Transform actor, string busName) {
@@ -111,7 +111,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "UnmuteBus",
 				() => MasterAudio.UnmuteBus(busName),
-				() => Instance.CallCmdUnmuteBus(busName));
+				() => Instance.CmdUnmuteBus(busName));
 		}
 
 		public static void ToggleMuteBus(Transform actor, string busName) {
@@ -121,7 +121,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "ToggleMuteBus",
 				() => MasterAudio.ToggleMuteBus(busName),
-				() => Instance.CallCmdToggleMuteBus(busName));
+				() => Instance.CmdToggleMuteBus(busName));
 		}
 
 		public static void PauseBus(Transform actor, string busName) {
@@ -131,7 +131,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "PauseBus",
 				() => MasterAudio.PauseBus(busName),
-				() => Instance.CallCmdPauseBus(busName));
+				() => Instance.CmdPauseBus(busName));
 		}
 
 		public static void PauseBusOfTransform(Transform actor, string busName) {
@@ -159,7 +159,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			MasterAudio.PauseBusOfTransform(actor, busName);
 
 			if (CanSendRPCs) {
-				Instance.CallCmdPauseBusOfTransform(busName, playingSourceId.Value, sourceTransformPath);
+				Instance.CmdPauseBusOfTransform(busName, playingSourceId.Value, sourceTransformPath);
 			}
 		}
 
@@ -170,7 +170,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "SoloBus",
 				() => MasterAudio.SoloBus(busName),
-				() => Instance.CallCmdSoloBus(busName));
+				() => Instance.CmdSoloBus(busName));
 		}
 
 		public static void StopBusOfTransform(Transform actor, string busName) {
@@ -198,7 +198,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			MasterAudio.StopBusOfTransform(actor, busName);
 
 			if (CanSendRPCs) {
-				Instance.CallCmdStopBusOfTransform(busName, playingSourceId.Value, sourceTransformPath);
+				Instance.CmdStopBusOfTransform(busName, playingSourceId.Value, sourceTransformPath);
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			MasterAudio.UnpauseBusOfTransform(actor, busName);
 
 			if (CanSendRPCs) {
-				Instance.CallCmdUnpauseBusOfTransform(busName, playingSourceId.Value, sourceTransformPath);
+				Instance.CmdUnpauseBusOfTransform(busName, playingSourceId.Value, sourceTransformPath);
 			}
 		}
 
@@ -238,7 +238,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "UnsoloBus",
 				() =>MasterAudio.UnsoloBus(busName),
-				() => Instance.CallCmdUnsoloBus(busName));
+				() => Instance.CmdUnsoloBus(busName));
 		}
 
 		public static void StopBus(Transform actor, string busName) {
@@ -248,7 +248,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "StopBus",
 				() => MasterAudio.StopBus(busName),
-				() => Instance.CallCmdStopBus(busName));
+				() => Instance.CmdStopBus(busName));
 		}
 
 		public static void UnpauseBus(Transform actor, string busName) {
@@ -258,7 +258,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "UnpauseBus",
 				() => MasterAudio.UnpauseBus(busName),
-				() => Instance.CallCmdUnpauseBus(busName));
+				() => Instance.CmdUnpauseBus(busName));
 		}
 
 		public static bool CreateBus(Transform actor, string busName, bool errorOnExisting = true) {
@@ -280,7 +280,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 			}
 
 			if (CanSendRPCs) {
-				Instance.CallCmdCreateBus(busName, errorOnExisting);
+				Instance.CmdCreateBus(busName, errorOnExisting);
 			}
 			
 			return retVal;
@@ -293,7 +293,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "DeleteBusByName",
 				() => MasterAudio.DeleteBusByName(busName),
-				() => Instance.CallCmdDeleteBusByName(busName));
+				() => Instance.CmdDeleteBusByName(busName));
 		}
 
 		public static void FadeBusToVolume(Transform actor, string busName, float newVolume, float fadeTime,
@@ -305,25 +305,25 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 			FireAudioOnOriginatorAndSendRPC(actor, "FadeBusToVolume",
 				() => MasterAudio.FadeBusToVolume(busName, newVolume, fadeTime, completionCallback, willStopAfterFade, willResetVolumeAfterFade),
-				() => Instance.CallCmdFadeBusToVolume(busName, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade));
+				() => Instance.CmdFadeBusToVolume(busName, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade));
 		}
 
 		public static void AddSoundGroupToDuckList(Transform actor, string sType, float riseVolumeStart, float duckedVolCut, float unduckTime) {
 			FireAudioOnOriginatorAndSendRPC(actor, "AddSoundGroupToDuckList",
 				() => MasterAudio.AddSoundGroupToDuckList(sType, riseVolumeStart, duckedVolCut, unduckTime),
-				() => Instance.CallCmdAddSoundGroupToDuckList(sType, riseVolumeStart, duckedVolCut, unduckTime));
+				() => Instance.CmdAddSoundGroupToDuckList(sType, riseVolumeStart, duckedVolCut, unduckTime));
 		}
 
 		public static void RemoveSoundGroupFromDuckList(Transform actor, string sType) {
 			FireAudioOnOriginatorAndSendRPC(actor, "RemoveSoundGroupFromDuckList",
 				() => MasterAudio.RemoveSoundGroupFromDuckList(sType),
-				() => Instance.CallCmdRemoveSoundGroupFromDuckList(sType));
+				() => Instance.CmdRemoveSoundGroupFromDuckList(sType));
 		}
 
 		public static void ChangePlaylistPitch(Transform actor, string playlistName, float pitch, string songName = null) {
 			FireAudioOnOriginatorAndSendRPC(actor, "ChangePlaylistPitch",
 				() => MasterAudio.ChangePlaylistPitch(playlistName, pitch, songName), 
-				() => Instance.CallCmdChangePlaylistPitch(playlistName, pitch, songName));
+				() => Instance.CmdChangePlaylistPitch(playlistName, pitch, songName));
 		}
 
 		public static void MutePlaylist(Transform actor) {
@@ -442,7 +442,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 		public static void TriggerNextPlaylistClip(Transform actor, string playlistControllerName) {
 			FireAudioOnOriginatorAndSendRPC(actor, "TriggerNextPlaylistClip",
-				MasterAudio.TriggerNextPlaylistClip,
+				() => MasterAudio.TriggerNextPlaylistClip(playlistControllerName),
 				() => Instance.CallCmdTriggerNextClipInPlaylistControllerByName(playlistControllerName));
 		}
 
@@ -478,13 +478,13 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
 		public static void RestartPlaylist(Transform actor, string playlistControllerName) {
 			FireAudioOnOriginatorAndSendRPC(actor, "RestartPlaylist",
-				MasterAudio.RestartPlaylist,
+				() => MasterAudio.RestartPlaylist(playlistControllerName),
 				() => Instance.CallCmdRestartPlaylistControllerByName(playlistControllerName));
 		}
 
 		public static void RestartAllPlaylists(Transform actor) {
 			FireAudioOnOriginatorAndSendRPC(actor, "RestartAllPlaylists",
-				MasterAudio.RestartPlaylist,
+				() => MasterAudio.RestartAllPlaylists(),
 				() => Instance.CallCmdRestartAllPlaylists());
 		}
 

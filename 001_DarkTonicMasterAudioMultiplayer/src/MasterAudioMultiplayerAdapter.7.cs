@@ -9,17 +9,16 @@ namespace DarkTonic.MasterAudio.Multiplayer {
     [RequireComponent(typeof(NetworkIdentity))]
     public partial class MasterAudioMultiplayerAdapter : NetworkBehaviour {
 #else
-    public partial class MasterAudioMultiplayerAdapter : MonoBehaviour {
+    public partial class MasterAudioMultiplayerAdapter {
 #endif
-        public static MasterAudioMultiplayerAdapter Instance { get; private set; }
 
         void Awake() {
-            if (Instance != null) {
+            if (_instance != null && _instance != this) {
                 DestroyImmediate(this);
                 return;
             }
 
-            Instance = this;
+            _instance = this;
 
 #if !MULTIPLAYER_NORMAL
             Debug.LogError("To run in Multiplayer Mode, you must download the Playmaker Award-winning Unity Multiplayer Networking Kit from the Asset Store for a reasonable fee. You can get it here:\n\n" + AudioUtil.UnetMultiPackageUrl);
@@ -33,12 +32,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         [ClientRpc]
         public void RpcRouteGroupToBus(string sType, string busName) {
-            MasterAudio.RouteGroupToBusOnClients(sType, busName);
-        }
-
-        [Command]
-        public void CmdRouteGroupToBus(string sType, string busName) {
-            this.RpcRouteGroupToBus(sType, busName);
+            MasterAudio.RouteGroupToBus(sType, busName);
         }
 
         #endregion
@@ -51,12 +45,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return;
             }
 
-            grp.RefillPool();
-        }
-
-        [Command]
-        public void CmdRefillSoundGroupPool(string sType) {
-            this.RpcRefillSoundGroupPool(sType);
+            MasterAudio.RefillSoundGroupPool(sType);
         }
 
         [ClientRpc]
@@ -64,44 +53,24 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.PauseSoundGroup(sType);
         }
 
-        [Command]
-        public void CmdPauseSoundGroup(string sType) {
-            this.RpcPauseSoundGroup(sType);
-        }
-
         [ClientRpc]
         public void RpcUnpauseSoundGroup(string sType) {
             MasterAudio.UnpauseSoundGroup(sType);
         }
 
-        [Command]
-        public void CmdUnpauseSoundGroup(string sType) {
-            this.RpcUnpauseSoundGroup(sType);
-        }
-
         [ClientRpc]
         public void RpcFadeSoundGroupToVolume(string sType, float newVolume, float fadeTime, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            var grp = MasterAudio.GrabGroup(sType);
+            var grp = MasterAudio.GrabGroup(sType, false);
             if (grp == null) {
                 return;
             }
 
-            grp.FadeToVolume(newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade);
-        }
-
-        [Command]
-        public void CmdFadeSoundGroupToVolume(string sType, float newVolume, float fadeTime, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            this.RpcFadeSoundGroupToVolume(sType, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade);
+            MasterAudio.FadeSoundGroupToVolume(sType, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
         }
 
         [ClientRpc]
         public void RpcDeleteSoundGroup(string sType) {
-            MasterAudio.DeleteSoundGroupRuntimeOnClients(sType);
-        }
-
-        [Command]
-        public void CmdDeleteSoundGroup(string sType) {
-            this.RpcDeleteSoundGroup(sType);
+            MasterAudio.DeleteSoundGroup(sType);
         }
         #endregion
 
@@ -111,29 +80,14 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.SetGroupVolume(sType, volumeLevel);
         }
 
-        [Command]
-        public void CmdSetGroupVolume(string sType, float volumeLevel) {
-            this.RpcSetGroupVolume(sType, volumeLevel);
-        }
-
         [ClientRpc]
         public void RpcMuteGroup(string sType) {
             MasterAudio.MuteGroup(sType);
         }
 
-        [Command]
-        public void CmdMuteGroup(string sType) {
-            this.RpcMuteGroup(sType);
-        }
-
         [ClientRpc]
         public void RpcUnmuteGroup(string sType) {
-            MasterAudio.UnmuteGroup(sType);
-        }
-
-        [Command]
-        public void CmdUnmuteGroup(string sType) {
-            this.RpcUnmuteGroup(sType);
+            MasterAudio.UnmuteGroup(sType, true);
         }
 
         [ClientRpc]
@@ -141,19 +95,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.SoloGroup(sType);
         }
 
-        [Command]
-        public void CmdSoloGroup(string sType) {
-            this.RpcSoloGroup(sType);
-        }
-
         [ClientRpc]
         public void RpcUnsoloGroup(string sType) {
             MasterAudio.UnsoloGroup(sType);
-        }
-
-        [Command]
-        public void CmdUnsoloGroup(string sType) {
-            this.RpcUnsoloGroup(sType);
         }
         #endregion
 
@@ -163,19 +107,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.AddSoundGroupToDuckList(sType, riseVolumeStart, duckedVolCut, unduckTime);
         }
 
-        [Command]
-        public void CmdAddSoundGroupToDuckList(string sType, float riseVolumeStart, float duckedVolCut, float unduckTime) {
-            this.RpcAddSoundGroupToDuckList(sType, riseVolumeStart, duckedVolCut, unduckTime);
-        }
-
         [ClientRpc]
         public void RpcRemoveSoundGroupFromDuckList(string sType) {
             MasterAudio.RemoveSoundGroupFromDuckList(sType);
-        }
-
-        [Command]
-        public void CmdRemoveSoundGroupFromDuckList(string sType) {
-            this.RpcRemoveSoundGroupFromDuckList(sType);
         }
         #endregion
         #endregion
@@ -186,22 +120,12 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         [ClientRpc]
         public void RpcSetMasterMixerVolume(float volume) {
-            MasterAudio.SetMasterMixerVolume(volume);
-        }
-
-        [Command]
-        public void CmdSetMasterMixerVolume(float volume) {
-            this.RpcSetMasterMixerVolume(volume);
+            MasterAudio.MasterVolumeLevel = volume;
         }
 
         [ClientRpc]
         public void RpcSetPlaylistMasterVolume(float volume) {
-            MasterAudio.SetPlaylistMasterVolume(volume);
-        }
-
-        [Command]
-        public void CmdSetPlaylistMasterVolume(float volume) {
-            this.RpcSetPlaylistMasterVolume(volume);
+            MasterAudio.PlaylistMasterVolume = volume;
         }
 
         #endregion
@@ -214,19 +138,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.PauseMixer();
         }
 
-        [Command]
-        public void CmdPauseMixer() {
-            this.RpcPauseMixer();
-        }
-
         [ClientRpc]
         public void RpcUnpauseMixer() {
             MasterAudio.UnpauseMixer();
-        }
-
-        [Command]
-        public void CmdUnpauseMixer() {
-            this.RpcUnpauseMixer();
         }
         #endregion
 
@@ -236,19 +150,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.StopMixer();
         }
 
-        [Command]
-        public void CmdStopMixer() {
-            this.RpcStopMixer();
-        }
-
         [ClientRpc]
         public void RpcStopEverything() {
             MasterAudio.StopEverything();
-        }
-
-        [Command]
-        public void CmdStopEverything() {
-            this.RpcStopEverything();
         }
 
         [ClientRpc]
@@ -256,19 +160,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.PauseEverything();
         }
 
-        [Command]
-        public void CmdPauseEverything() {
-            this.RpcPauseEverything();
-        }
-
         [ClientRpc]
         public void RpcUnpauseEverything() {
             MasterAudio.UnpauseEverything();
-        }
-
-        [Command]
-        public void CmdUnpauseEverything() {
-            this.RpcUnpauseEverything();
         }
         #endregion
 
@@ -278,19 +172,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.MuteEverything();
         }
 
-        [Command]
-        public void CmdMuteEverything() {
-            this.RpcMuteEverything();
-        }
-
         [ClientRpc]
         public void RpcUnmuteEverything() {
             MasterAudio.UnmuteEverything();
-        }
-
-        [Command]
-        public void CmdUnmuteEverything() {
-            this.RpcUnmuteEverything();
         }
         #endregion
 
@@ -301,19 +185,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.ChangeBusPitch(busName, pitch);
         }
 
-        [Command]
-        public void CmdChangeBusPitch(string busName, float pitch) {
-            this.RpcChangeBusPitch(busName, pitch);
-        }
-
         [ClientRpc]
         public void RpcMuteBus(string busName) {
             MasterAudio.MuteBus(busName);
-        }
-
-        [Command]
-        public void CmdMuteBus(string busName) {
-            this.RpcMuteBus(busName);
         }
 
         [ClientRpc]
@@ -321,29 +195,14 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.UnmuteBus(busName);
         }
 
-        [Command]
-        public void CmdUnmuteBus(string busName) {
-            this.RpcUnmuteBus(busName);
-        }
-
         [ClientRpc]
         public void RpcToggleMuteBus(string busName) {
             MasterAudio.ToggleMuteBus(busName);
         }
 
-        [Command]
-        public void CmdToggleMuteBus(string busName) {
-            this.RpcToggleMuteBus(busName);
-        }
-
         [ClientRpc]
         public void RpcPauseBus(string busName) {
             MasterAudio.PauseBus(busName);
-        }
-
-        [Command]
-        public void CmdPauseBus(string busName) {
-            this.RpcPauseBus(busName);
         }
 
         [ClientRpc]
@@ -353,12 +212,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return;
             }
 
-            MasterAudio.PauseBusOfTransform(busName, source.transform);
-        }
-
-        [Command]
-        public void CmdPauseBusOfTransform(string busName, uint sourceViewId, string transformPath) {
-            this.RpcPauseBusOfTransform(busName, sourceViewId, transformPath);
+            MasterAudio.PauseBusOfTransform(source.transform, busName);
         }
 
         [ClientRpc]
@@ -368,12 +222,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return;
             }
 
-            MasterAudio.UnpauseBusOfTransform(busName, source.transform);
-        }
-
-        [Command]
-        public void CmdUnpauseBusOfTransform(string busName, uint sourceViewId, string transformPath) {
-            this.RpcUnpauseBusOfTransform(busName, sourceViewId, transformPath);
+            MasterAudio.UnpauseBusOfTransform(source.transform, busName);
         }
 
         [ClientRpc]
@@ -383,12 +232,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return;
             }
 
-            MasterAudio.StopBusOfTransform(busName, source.transform);
-        }
-
-        [Command]
-        public void CmdStopBusOfTransform(string busName, uint sourceViewId, string transformPath) {
-            this.RpcStopBusOfTransform(busName, sourceViewId, transformPath);
+            MasterAudio.StopBusOfTransform(source.transform, busName);
         }
 
         #endregion
@@ -399,19 +243,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.SoloBus(busName);
         }
 
-        [Command]
-        public void CmdSoloBus(string busName) {
-            this.RpcSoloBus(busName);
-        }
-
         [ClientRpc]
         public void RpcUnsoloBus(string busName) {
             MasterAudio.UnsoloBus(busName);
-        }
-
-        [Command]
-        public void CmdUnsoloBus(string busName) {
-            this.RpcUnsoloBus(busName);
         }
         #endregion
 
@@ -421,56 +255,26 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             MasterAudio.StopBus(busName);
         }
 
-        [Command]
-        public void CmdStopBus(string busName) {
-            this.RpcStopBus(busName);
-        }
-
         [ClientRpc]
         public void RpcUnpauseBus(string busName) {
             MasterAudio.UnpauseBus(busName);
-        }
-
-        [Command]
-        public void CmdUnpauseBus(string busName) {
-            this.RpcUnpauseBus(busName);
         }
         #endregion
 
         #region Bus creating, deleting, volume
         [ClientRpc]
         public void RpcCreateBus(string busName, bool errorOnExisting) {
-            var bus = new GroupBus() {
-                busName = busName,
-                isExisting = !errorOnExisting
-            };
-
-            MasterAudio.CreateBus(bus);
-        }
-
-        [Command]
-        public void CmdCreateBus(string busName, bool errorOnExisting) {
-            RpcCreateBus(busName, errorOnExisting);
+            MasterAudio.CreateBus(busName, errorOnExisting, false);
         }
 
         [ClientRpc]
         public void RpcDeleteBusByName(string busName) {
-            MasterAudio.DeleteBus(busName);
-        }
-
-        [Command]
-        public void CmdDeleteBusByName(string busName) {
-            this.RpcDeleteBusByName(busName);
+            MasterAudio.DeleteBusByName(busName);
         }
 
         [ClientRpc]
         public void RpcFadeBusToVolume(string busName, float newVolume, float fadeTime, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            MasterAudio.FadeBusToVolume(busName, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade);
-        }
-
-        [Command]
-        public void CmdFadeBusToVolume(string busName, float newVolume, float fadeTime, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            this.RpcFadeBusToVolume(busName, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade);
+            MasterAudio.FadeBusToVolume(busName, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
         }
         #endregion
 
@@ -482,11 +286,6 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         [ClientRpc]
         public void RpcChangePlaylistPitch(string playlistName, float pitch, string songName) {
             MasterAudio.ChangePlaylistPitch(playlistName, pitch, songName);
-        }
-
-        [Command]
-        public void CmdChangePlaylistPitch(string playlistName, float pitch, string songName) {
-            this.RpcChangePlaylistPitch(playlistName, pitch, songName);
         }
         #endregion
         #endregion

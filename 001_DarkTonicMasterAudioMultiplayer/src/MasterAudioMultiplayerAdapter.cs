@@ -30,8 +30,6 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         private const int LastXCharsOfNameToMatch = 5;
         #endregion
 
-        // ReSharper disable once InconsistentNaming
-        private static int _initialStringBuilderCapacity = 0;
         /// <summary>
         /// This is the NetworkIdentity of the Master Audio object. Without one, no command can
         /// reach other clients.
@@ -130,9 +128,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// <param name="pitch">Pich of sound</param>
         /// <param name="delaySoundTime">The amount of time to delay playing the sound</param>
         public static PlaySoundResult PlaySound3DAtTransform(string sType, Transform actor, float volumePercentage = 1f, float? pitch = null, float delaySoundTime = 0f, string variationName = null) {
-            // This passes false even though the method returns a full PlaySoundResult, unlike
-            // PlaySound and PlaySound3DFollowTransform, which pass true.
-            return PlaySoundAtTransform("PlaySound3DAtTransform", false, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
+            // Like PlaySound and PlaySound3DFollowTransform, this passes true so that the full
+            // PlaySoundResult, not the shared AndForget result, comes back.
+            return PlaySoundAtTransform("PlaySound3DAtTransform", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
         }
 
         /// <summary>
@@ -232,7 +230,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 yield break;
             }
             
-            // Unlike the non-waiting PlaySound3DAtTransform, this passes true so that a full
+            // Like the non-waiting PlaySound3DAtTransform, this passes true so that a full
             // result with ActingVariation comes back to wait on.
             var psr = PlaySoundAtTransform("PlaySound3DAtTransformAndWaitUntilFinished", true, sType, actor, volumePercentage, pitch, delaySoundTime, variationName);
             var done = false;
@@ -600,7 +598,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // busName may be null to clear the routing. That null is forwarded unchanged in the
             // command.
-            FireAudioOnOriginatorAndSendRPC(actor, "RouteGroupToBus", () => MasterAudio.RouteGroupToBus(sType, busName), () => Instance.CallCmdRouteGroupToBus(sType, busName));
+            FireAudioOnOriginatorAndSendRPC(actor, "RouteGroupToBus", () => MasterAudio.RouteGroupToBus(sType, busName), () => Instance.CmdRouteGroupToBus(sType, busName));
         }
 
         /// <summary>
@@ -616,7 +614,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // The local pool refill and the remote refills happen separately, so each client
             // refills its own pool.
-            FireAudioOnOriginatorAndSendRPC(actor, "RefillSoundGroupPool", () => MasterAudio.RefillSoundGroupPool(sType), () => Instance.CallCmdRefillSoundGroupPool(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "RefillSoundGroupPool", () => MasterAudio.RefillSoundGroupPool(sType), () => Instance.CmdRefillSoundGroupPool(sType));
         }
 
         /// <summary>
@@ -630,7 +628,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             
             // This pauses the whole group on every client, not just the sounds of this actor.
-            FireAudioOnOriginatorAndSendRPC(actor, "PauseSoundGroup", () => MasterAudio.PauseSoundGroup(sType), () => Instance.CallCmdPauseSoundGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "PauseSoundGroup", () => MasterAudio.PauseSoundGroup(sType), () => Instance.CmdPauseSoundGroup(sType));
         }
 
         /// <summary>
@@ -643,7 +641,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return;
             }
 
-            FireAudioOnOriginatorAndSendRPC(actor, "UnpauseSoundGroup", () => MasterAudio.UnpauseSoundGroup(sType), () => Instance.CallCmdUnpauseSoundGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "UnpauseSoundGroup", () => MasterAudio.UnpauseSoundGroup(sType), () => Instance.CmdUnpauseSoundGroup(sType));
         }
         #endregion
 
@@ -665,7 +663,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // completionCallback is used only for the local fade and is not part of the command.
             // Remote clients fade without any callback.
-            FireAudioOnOriginatorAndSendRPC(actor, "FadeSoundGroupToVolume", () => MasterAudio.FadeSoundGroupToVolume(sType, newVolume, fadeTime, completionCallback, willStopAfterFade, willResetVolumeAfterFade), () => Instance.CallCmdFadeSoundGroupToVolume(sType, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade));
+            FireAudioOnOriginatorAndSendRPC(actor, "FadeSoundGroupToVolume", () => MasterAudio.FadeSoundGroupToVolume(sType, newVolume, fadeTime, completionCallback, willStopAfterFade, willResetVolumeAfterFade), () => Instance.CmdFadeSoundGroupToVolume(sType, newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade));
         }
 
         /// <summary>
@@ -681,7 +679,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // Deleting the group on every client means later calls naming it fail
             // DoesSoundGroupExist and become no-ops.
-            FireAudioOnOriginatorAndSendRPC(actor, "DeleteSoundGroup", () => MasterAudio.DeleteSoundGroup(sType), () => Instance.CallCmdDeleteSoundGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "DeleteSoundGroup", () => MasterAudio.DeleteSoundGroup(sType), () => Instance.CmdDeleteSoundGroup(sType));
         }
 
         /// <summary>
@@ -698,7 +696,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // volumeLevel is forwarded unchanged, so any range limit is left to
             // MasterAudio.SetGroupVolume on each client.
-            FireAudioOnOriginatorAndSendRPC(actor, "SetGroupVolume", () => MasterAudio.SetGroupVolume(sType, volumeLevel), () => Instance.CallCmdSetGroupVolume(sType, volumeLevel));
+            FireAudioOnOriginatorAndSendRPC(actor, "SetGroupVolume", () => MasterAudio.SetGroupVolume(sType, volumeLevel), () => Instance.CmdSetGroupVolume(sType, volumeLevel));
         }
 
         /// <summary>
@@ -714,7 +712,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // The local call passes true as the second argument. The command sends only the group
             // name.
-            FireAudioOnOriginatorAndSendRPC(actor, "MuteGroup", () => MasterAudio.MuteGroup(sType, true), () => Instance.CallCmdMuteGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "MuteGroup", () => MasterAudio.MuteGroup(sType, true), () => Instance.CmdMuteGroup(sType));
         }
 
         /// <summary>
@@ -730,7 +728,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // This mirrors MuteGroup. The local call passes true and only the group name goes over
             // the network.
-            FireAudioOnOriginatorAndSendRPC(actor, "UnmuteGroup", () => MasterAudio.UnmuteGroup(sType, true), () => Instance.CallCmdUnmuteGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "UnmuteGroup", () => MasterAudio.UnmuteGroup(sType, true), () => Instance.CmdUnmuteGroup(sType));
         }
 
         /// <summary>
@@ -746,7 +744,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             // Soloing is replicated, so every client hears only the soloed group or groups
             // afterwards.
-            FireAudioOnOriginatorAndSendRPC(actor, "SoloGroup", () => MasterAudio.SoloGroup(sType, true), () => Instance.CallCmdSoloGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "SoloGroup", () => MasterAudio.SoloGroup(sType, true), () => Instance.CmdSoloGroup(sType));
         }
 
         /// <summary>
@@ -761,7 +759,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
 
             // This mirrors SoloGroup for undoing the solo on every client.
-            FireAudioOnOriginatorAndSendRPC(actor, "UnsoloGroup", () => MasterAudio.UnsoloGroup(sType, true), () => Instance.CallCmdUnsoloGroup(sType));
+            FireAudioOnOriginatorAndSendRPC(actor, "UnsoloGroup", () => MasterAudio.UnsoloGroup(sType, true), () => Instance.CmdUnsoloGroup(sType));
         }
 
         /// <summary>
@@ -772,7 +770,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         public static void SetMasterMixerVolume(Transform actor, float volume) {
             // The assignment runs only as the local action. The command carries the same volume to
             // every other client.
-            FireAudioOnOriginatorAndSendRPC(actor, "SetMasterMixerVolume", () => MasterAudio.MasterVolumeLevel = volume, () => Instance.CallCmdSetMasterMixerVolume(volume));
+            FireAudioOnOriginatorAndSendRPC(actor, "SetMasterMixerVolume", () => MasterAudio.MasterVolumeLevel = volume, () => Instance.CmdSetMasterMixerVolume(volume));
         }
         #endregion
     }

@@ -1,6 +1,6 @@
 using Entitas;
 using UnityEngine;
-using EnumType;
+using static EnumType;
 
 /// <summary>
 /// ai 状态系统

@@ -1,6 +1,6 @@
 using Entitas;
 using UnityEngine;
-using EnumType;
+using static EnumType;
 public class AttackSpeedSystem : IExecuteSystem
 {
 

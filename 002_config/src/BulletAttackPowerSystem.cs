@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Entitas;
 
 using UnityEngine;
-using EnumType;
+using static EnumType;
 
 /// <summary>
 /// Multiplies each bullet's attack power once by its weapon coefficient from config.

@@ -88,9 +88,9 @@ public class BulletMonoScript : MonoBehaviour
             transform.rotation = gameObject.GetEntity().rotation.value;
             if (entity.hasBulletType)
             {
-                if (entity.bulletType.value == EnumType.BulletType.normal || entity.bulletType.value == EnumType.BulletType.multiBullet)
+                if (entity.bulletType.value == EnumType.BulletType.missile || entity.bulletType.value == EnumType.BulletType.multiBullet)
                 {
-                    // Spins the child model 7 degrees per position update, only for normal and
+                    // Spins the child model 7 degrees per position update, only for missile and
                     // multiBullet bullets.
                     rotBullet.transform.Rotate(Vector3.up * 7);
                 }
@@ -176,7 +176,7 @@ public class BulletMonoScript : MonoBehaviour
                     e.isBulletHitEFX = true;
                     e.AddBulletType(gameObject.GetEntity().bulletType.value);
                     e.AddPosition(transform.position);
-                    if (gameObject.GetEntity().bulletType.value == EnumType.BulletType.normal)
+                    if (gameObject.GetEntity().bulletType.value == EnumType.BulletType.missile)
                     {
                         e.AddBulletBombRange(gameObject.GetEntity().bulletBombRange.value * 2f);
                     }

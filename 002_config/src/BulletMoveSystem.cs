@@ -1,6 +1,6 @@
 using Entitas;
 using UnityEngine;
-using EnumType;
+using static EnumType;
 
 /// <summary>
 /// Moves bullets each frame by speed / FPSManager.fps along their object's forward; laser bullets
@@ -46,7 +46,7 @@ public class BulletMoveSystem : IExecuteSystem
             {
                 switch (b.bulletType.value)
                 {
-                    case BulletType.none:
+                    case BulletType.missile:
                         b.ReplacePosition(b.position.value + b.gameObject.value.transform.forward * b.bulletSpeed.value / FPSManager.fps);
                         break;
                     case BulletType.smallPlane:

@@ -1,5 +1,5 @@
 using Entitas;
-using EnumType;
+using static EnumType;
 using UnityEngine;
 /// <summary>
 /// Each frame copies the bullet level-up flags from every input entity onto the plane with the same

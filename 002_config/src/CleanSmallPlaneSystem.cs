@@ -1,5 +1,5 @@
 using Entitas;
-using EnumType;
+using static EnumType;
 using UnityEngine;
 
 /// <summary>

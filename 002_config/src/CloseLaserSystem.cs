@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
-using EnumType;
+using static EnumType;
 
 /// <summary>
 /// When an input's fire press changes to anything other than down, every laser owned by that ID is

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
-using EnumType;
+using static EnumType;
 /// <summary>
 /// Spawns a hit effect for each BulletHitEFX entity and flags that entity for destruction.
 /// </summary>

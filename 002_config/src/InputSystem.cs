@@ -135,7 +135,7 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             input.ReplaceInputMoveWay(dir);
 
         }
-        else if (Input.GetKeyUp(KeyCode.W))
+        else if (Input.GetKeyUp(KeyCode.A))
         {
             input.ReplaceInputMovePress(EnumType.ButtonState.up);
         }
@@ -147,7 +147,7 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             input.ReplaceInputMoveWay(dir);
 
         }
-        else if (Input.GetKeyUp(KeyCode.W))
+        else if (Input.GetKeyUp(KeyCode.S))
         {
             input.ReplaceInputMovePress(EnumType.ButtonState.up);
         }
@@ -159,7 +159,7 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             input.ReplaceInputMoveWay(dir);
 
         }
-        else if (Input.GetKeyUp(KeyCode.W))
+        else if (Input.GetKeyUp(KeyCode.D))
         {
             input.ReplaceInputMovePress(EnumType.ButtonState.up);
         }

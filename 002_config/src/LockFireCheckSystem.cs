@@ -25,11 +25,10 @@ public class LockFireCheckSystem : ReactiveSystem<GameEntity>
             // earlier target position and ID in place.
             if (inputEntity.lockFireInput.value == EnumType.LockFireInputState.start)
             {
-
+                float min = inputEntity.lockFireRange.value;
                 for (int j = 0; j < planes.GetEntities().Length; j++)
                 {
                     GameEntity planeEntity = planes.GetEntities()[j];
-                    float min = inputEntity.lockFireRange.value;
                     // Planes inside a cloud and the searching plane itself are never lock
                     // candidates.
                     if (planeEntity.isInCloud || planeEntity.iD.value == inputEntity.iD.value)

@@ -1,6 +1,6 @@
 using DG.Tweening;
 using Entitas;
-using EnumType;
+using static EnumType;
 using PathologicalGames;
 using System.Collections;
 using UnityEngine;

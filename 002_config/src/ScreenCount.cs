@@ -1,5 +1,5 @@
 using UnityEngine;
-using EnumType;
+using static EnumType;
 
 public class ScreenCount : MonoBehaviour
 {

@@ -1,0 +1,15 @@
+// Stand-in for the game's analytics wrapper GA_Ctrl (analytics SDK not available here): each event
+// is written to the log and nothing is sent.
+using UnityEngine;
+
+public static class GA_Ctrl
+{
+    // Stand-in only: the last event logged, as "name a b".
+    public static string LastEvent { get; private set; }
+
+    public static void GA_EVENT(string eventName, object a, object b)
+    {
+        LastEvent = eventName + " " + a + " " + b;
+        Debug.Log("GA_EVENT " + LastEvent);
+    }
+}
