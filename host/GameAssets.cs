@@ -22,10 +22,10 @@ namespace Host
             "Destroy", "kill", "getitem", "gethealth", "attackclick", "success", "hit"
         };
 
-        // "bullet" is also a bullet prefab, which wins the name.
+        // "bullet" is also a bullet prefab: Resources keeps both under the name.
         static readonly string[] SpriteNames =
         {
-            "accelerate", "flash", "shield", "missile", "smallPlane", "multiBullet", "laser", "runningFire", "health",
+            "accelerate", "flash", "shield", "missile", "smallPlane", "multiBullet", "laser", "runningFire", "bullet", "health",
             "speed", "attackPower", "attackSpeed", "attackRange", "recover", "bulletSpeed", "crit", "side", "back", "空图"
         };
 

@@ -231,7 +231,8 @@ namespace Host
         /// The screen: each visible panel (a shown CanvasGroup) with its texts (Name=text), bars
         /// (images named *Bar, as a percentage), icons (images named *Icon, their sprite) and controls ([Name], [Name "label"]; * when not
         /// interactable), the hangar preview, shoot-down texts, props and traps, the planes (id, name,
-        /// prefab, level, health, kills, weapon, position, flags), the music and sounds, the balances.
+        /// prefab, level, health, kills, weapon, position, flags), the local plane's bullets in flight, the music and
+        /// sounds, the balances.
         /// </summary>
         public string Show()
         {
@@ -274,6 +275,12 @@ namespace Host
                     e.iD.value, e.name.value, e.level.value, e.currentHealth.value, e.totalHealth.value,
                     e.killNum.value, e.bulletType.value, e.position.value.x, e.position.value.z,
                     Flags(e), e.prefab.value);
+            }
+            var shots = Contexts.sharedInstance.game.GetEntities().Where(e => e.isBullet && e.hasBulletPlane && e.bulletPlane.value == GamingData.Instance.LocalID && e.hasPosition && !e.isDestroy);
+            foreach (var e in shots.OrderBy(e => e.bulletType.value))
+            {
+                sb.AppendFormat(CultureInfo.InvariantCulture, "  your bullet {0} at ({1:0.0}, {2:0.0})\n",
+                    e.bulletType.value == EnumType.BulletType.none ? (e.isBackBullet ? "back" : "side") : e.bulletType.value.ToString(), e.position.value.x, e.position.value.z);
             }
             var playlist = PlaylistController.Instance;
             var sounds = MasterAudio.RuntimeSoundGroupNames.Where(n => MasterAudio.GrabGroup(n, false)?.ActiveVoices > 0);

@@ -211,6 +211,12 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
         {
             input.ReplaceInputMovePress(EnumType.ButtonState.up);
         }
+
+        // The key direction becomes the heading MoveSystem steers by, as the joystick's does (OnMove).
+        if (dir != Vector2.zero)
+        {
+            input.ReplaceRotation(Quaternion.LookRotation(ScreenCount.WorldDirection(dir)));
+        }
     }
     #endregion
 

@@ -8,9 +8,10 @@ using System.Text.Json;
 namespace UnityEngine
 {
     // Assets are registered by the host (stand-in API: BuildingAssets, Add); ScriptableObjects may come from Resources/<name>.json.
+    // One name may hold assets of several types (a sprite and a prefab); Load(path, type) takes the first of that type.
     public partial class Resources
     {
-        static readonly Dictionary<string, Object> s_Assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, List<Object>> s_Assets = new Dictionary<string, List<Object>>(StringComparer.OrdinalIgnoreCase);
 
         // While true, new GameObjects (and their clones) are assets: outside the scene, no life-cycle messages.
         public static bool BuildingAssets { get; set; }
@@ -18,18 +19,27 @@ namespace UnityEngine
         public static void Add(string path, Object asset)
         {
             if (asset != null && string.IsNullOrEmpty(asset.m_Name)) asset.name = Path.GetFileName(path);
-            s_Assets[Norm(path)] = asset;
+            if (!s_Assets.TryGetValue(Norm(path), out var l)) s_Assets[Norm(path)] = l = new List<Object>();
+            l.RemoveAll(o => o == null || asset != null && o.GetType() == asset.GetType());
+            if (asset != null) l.Add(asset);
         }
 
         static string Norm(string path) => path.Replace('\\', '/').Trim('/');
 
-        public static Object Load(string path) => s_Assets.TryGetValue(Norm(path), out var o) && o != null ? o : null;
+        public static Object Load(string path) => Load(path, typeof(Object));
 
         public static Object Load(string path, Type systemTypeInstance)
         {
-            var o = Load(path);
-            if (o is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance)) return go.GetComponent(systemTypeInstance);
-            if (o != null) return systemTypeInstance.IsInstanceOfType(o) ? o : null;
+            bool component = typeof(Component).IsAssignableFrom(systemTypeInstance);
+            if (s_Assets.TryGetValue(Norm(path), out var l))
+            {
+                foreach (var o in l)
+                {
+                    if (o == null) continue;
+                    if (systemTypeInstance.IsInstanceOfType(o)) return o;
+                    if (component && o is GameObject go && go.GetComponent(systemTypeInstance) is Component c) return c;
+                }
+            }
             if (typeof(ScriptableObject).IsAssignableFrom(systemTypeInstance)) return LoadJson(path, systemTypeInstance);
             return null;
         }
@@ -42,7 +52,10 @@ namespace UnityEngine
             string pre = Norm(path);
             foreach (var kv in s_Assets)
             {
-                if ((pre.Length == 0 || kv.Key.StartsWith(pre + "/", StringComparison.OrdinalIgnoreCase) || string.Equals(kv.Key, pre, StringComparison.OrdinalIgnoreCase)) && kv.Value is T t) l.Add(t);
+                if (pre.Length == 0 || kv.Key.StartsWith(pre + "/", StringComparison.OrdinalIgnoreCase) || string.Equals(kv.Key, pre, StringComparison.OrdinalIgnoreCase))
+                {
+                    foreach (var o in kv.Value) if (o is T t) l.Add(t);
+                }
             }
             return l.ToArray();
         }
@@ -68,7 +81,7 @@ namespace UnityEngine
                 var so = ScriptableObject.CreateInstance(type);
                 so.name = Path.GetFileNameWithoutExtension(f);
                 FillFromJson(so, File.ReadAllText(f));
-                s_Assets[Norm(path)] = so;
+                Add(path, so);
                 return so;
             }
             return null;

@@ -113,6 +113,40 @@ namespace Game.Tests
             return levels.Sum(l => float.Parse(l.nextExp)) + Me.currentExp.value;
         }
 
+        // The local plane's bullets from now on, as they are made (read them before they expire).
+        public static System.Collections.Generic.List<GameEntity> Shots()
+        {
+            var shots = new System.Collections.Generic.List<GameEntity>();
+            var made = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Bullet, GameMatcher.BulletPlane, GameMatcher.InitPos));
+            made.OnEntityAdded += (group, e, index, component) =>
+            {
+                if (e.bulletPlane.value == GamingData.Instance.LocalID)
+                {
+                    shots.Add(e);
+                }
+            };
+            return shots;
+        }
+
+        // Holds planes at spots (and the local plane where it is) for a few frames.
+        public void Put(int frames, params (GameEntity plane, Vector3 spot)[] spots)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                foreach (var (plane, spot) in spots)
+                {
+                    plane.ReplacePosition(spot);
+                }
+                Frames(1);
+            }
+        }
+
+        // A key tapped: down for a frame, then up.
+        public void Key(string key)
+        {
+            Do("press " + key, "frames 1", "up " + key, "frames 1");
+        }
+
         // The local plane goes down the way a black cloud kills it.
         public static void Die()
         {
