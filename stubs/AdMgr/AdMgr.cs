@@ -17,9 +17,8 @@ public class AdMgr
     public static bool RewardVideoLoaded = true;
     public static bool FailNext;
 
-    // Stand-in only: how many ads were asked for.
+    // Stand-in only: how many rewarded videos were asked for.
     public static int RewardVideosShown;
-    public static int InterAdsShown;
 
     // Stand-in only: back to the defaults above.
     public static void Reset()
@@ -27,7 +26,6 @@ public class AdMgr
         RewardVideoLoaded = true;
         FailNext = false;
         RewardVideosShown = 0;
-        InterAdsShown = 0;
     }
 
     public bool IsRewardVideoAdLoaded
@@ -53,7 +51,6 @@ public class AdMgr
 
     public void ShowInterAd()
     {
-        InterAdsShown++;
         Debug.Log("AdMgr: interstitial");
     }
 }

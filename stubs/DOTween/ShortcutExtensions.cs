@@ -79,10 +79,10 @@ namespace DG.Tweening
             });
         }
 
-        // Stops every tween on this target; with complete, each jumps to its end and fires OnComplete.
-        public static int DOKill(this Component target, bool complete = false)
+        // Stops every tween on this target.
+        public static int DOKill(this Component target)
         {
-            return TweenRunner.Kill(target, complete);
+            return TweenRunner.Kill(target);
         }
     }
 

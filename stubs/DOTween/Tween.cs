@@ -10,16 +10,12 @@ namespace DG.Tweening
 
     public enum PathType
     {
-        Linear,
-        CatmullRom
+        Linear
     }
 
     public enum PathMode
     {
-        Ignore,
-        Full3D,
-        TopDown2D,
-        Sidescroller2D
+        Full3D
     }
 
     public abstract class Tween
@@ -70,7 +66,7 @@ namespace DG.Tweening
             return tween;
         }
 
-        internal static int Kill(Component target, bool complete)
+        internal static int Kill(Component target)
         {
             int count = 0;
             foreach (var tween in tweens.ToArray())
@@ -80,15 +76,8 @@ namespace DG.Tweening
                     continue;
                 }
                 count++;
-                if (complete)
-                {
-                    Finish(tween);
-                }
-                else
-                {
-                    tween.killed = true;
-                    tweens.Remove(tween);
-                }
+                tween.killed = true;
+                tweens.Remove(tween);
             }
             return count;
         }

@@ -9,14 +9,7 @@ public class ETCJoystick : MonoBehaviour
     public enum JoystickArea
     {
         UserDefined,
-        Left,
-        Right,
-        Top,
-        Bottom,
-        TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight
+        BottomLeft
     }
 
     [System.Serializable]
@@ -39,17 +32,13 @@ public class ETCJoystick : MonoBehaviour
     public OnMoveEndHandler onMoveEnd = new OnMoveEndHandler();
 
     public JoystickArea joystickArea = JoystickArea.UserDefined;
-    public bool activated = true;
 
     // Stand-in only: a dynamic joystick is hidden until touched and hides again on release.
     public bool dynamicJoystick;
 
-    bool shown = true;
-
     public bool visible
     {
-        get { return shown && (!dynamicJoystick || isTouched); }
-        set { shown = value; }
+        get { return !dynamicJoystick || isTouched; }
     }
 
     // Stand-in only: the held stick vector (each axis in -1..1) and whether a touch is down.
@@ -87,10 +76,6 @@ public class ETCJoystick : MonoBehaviour
     // dir raises onMove now and then once per frame until ReleaseTouch. Push(Vector2.zero) is a tap.
     public void Push(Vector2 dir)
     {
-        if (!activated)
-        {
-            return;
-        }
         if (!isTouched)
         {
             isTouched = true;

@@ -15,14 +15,12 @@ namespace Entitas
     public class Collector<TEntity> : ICollector<TEntity> where TEntity : Entity
     {
         readonly IGroup<TEntity> _group;
-        readonly GroupEvent _groupEvent;
         readonly HashSet<TEntity> _collected = new HashSet<TEntity>();
 
         // Starts active.
-        public Collector(IGroup<TEntity> group, GroupEvent groupEvent)
+        public Collector(IGroup<TEntity> group)
         {
             _group = group;
-            _groupEvent = groupEvent;
             Activate();
         }
 
@@ -32,14 +30,7 @@ namespace Entitas
         public void Activate()
         {
             Unsubscribe();
-            if (_groupEvent != GroupEvent.Removed)
-            {
-                _group.OnEntityAdded += Collect;
-            }
-            if (_groupEvent != GroupEvent.Added)
-            {
-                _group.OnEntityRemoved += Collect;
-            }
+            _group.OnEntityAdded += Collect;
         }
 
         public void Deactivate()
@@ -51,7 +42,6 @@ namespace Entitas
         void Unsubscribe()
         {
             _group.OnEntityAdded -= Collect;
-            _group.OnEntityRemoved -= Collect;
         }
 
         public void ClearCollectedEntities()
@@ -70,18 +60,13 @@ namespace Entitas
                 entity.Retain(this);
             }
         }
-
-        public override string ToString()
-        {
-            return "Collector(" + _group + ")";
-        }
     }
 
     public static class CollectorContextExtension
     {
-        public static ICollector<TEntity> CreateCollector<TEntity>(this IContext<TEntity> context, IMatcher<TEntity> matcher, GroupEvent groupEvent = GroupEvent.Added) where TEntity : Entity
+        public static ICollector<TEntity> CreateCollector<TEntity>(this IContext<TEntity> context, IMatcher<TEntity> matcher) where TEntity : Entity
         {
-            return new Collector<TEntity>(context.GetGroup(matcher), groupEvent);
+            return new Collector<TEntity>(context.GetGroup(matcher));
         }
     }
 }

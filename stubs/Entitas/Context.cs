@@ -8,29 +8,21 @@ namespace Entitas
     {
         public readonly string name;
         public readonly string[] componentNames;
-        public readonly Type[] componentTypes;
 
         public ContextInfo(string name, string[] componentNames, Type[] componentTypes)
         {
             this.name = name;
             this.componentNames = componentNames;
-            this.componentTypes = componentTypes;
         }
     }
 
     public interface IContext
     {
-        int totalComponents { get; }
-        int count { get; }
-        ContextInfo contextInfo { get; }
-        void DestroyAllEntities();
         void Reset();
     }
 
     public interface IContext<TEntity> : IContext where TEntity : Entity
     {
-        TEntity CreateEntity();
-        TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
     }
 
@@ -63,10 +55,6 @@ namespace Entitas
             _componentPools = new Stack<IComponent>[totalComponents];
             _groupsForIndex = new List<Group<TEntity>>[totalComponents];
         }
-
-        public int totalComponents { get { return _totalComponents; } }
-        public int count { get { return _entities.Count; } }
-        public ContextInfo contextInfo { get { return _contextInfo; } }
 
         public TEntity CreateEntity()
         {

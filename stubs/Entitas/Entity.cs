@@ -14,13 +14,6 @@ namespace Entitas
     public interface IEntity
     {
         int creationIndex { get; }
-        bool isEnabled { get; }
-        int retainCount { get; }
-        bool HasComponent(int index);
-        IComponent GetComponent(int index);
-        void Retain(object owner);
-        void Release(object owner);
-        void Destroy();
     }
 
     public interface IAERC
@@ -75,10 +68,8 @@ namespace Entitas
         ContextInfo _contextInfo;
         IAERC _aerc;
 
-        public int totalComponents { get { return _components.Length; } }
         public int creationIndex { get; private set; }
         public bool isEnabled { get; private set; }
-        public int retainCount { get { return _aerc.retainCount; } }
 
         internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] componentPools, ContextInfo contextInfo, IAERC aerc)
         {

@@ -7,21 +7,12 @@ namespace Entitas
     public delegate void GroupChanged<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent component) where TEntity : Entity;
     public delegate void GroupUpdated<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent previousComponent, IComponent newComponent) where TEntity : Entity;
 
-    public enum GroupEvent
-    {
-        Added,
-        Removed,
-        AddedOrRemoved
-    }
-
     public interface IGroup<TEntity> : IEnumerable<TEntity> where TEntity : Entity
     {
         event GroupChanged<TEntity> OnEntityAdded;
         event GroupChanged<TEntity> OnEntityRemoved;
         event GroupUpdated<TEntity> OnEntityUpdated;
         int count { get; }
-        IMatcher<TEntity> matcher { get; }
-        bool ContainsEntity(TEntity entity);
         TEntity[] GetEntities();
         TEntity GetSingleEntity();
     }
@@ -42,12 +33,6 @@ namespace Entitas
         }
 
         public int count { get { return _entities.Count; } }
-        public IMatcher<TEntity> matcher { get { return _matcher; } }
-
-        public bool ContainsEntity(TEntity entity)
-        {
-            return _entities.Contains(entity);
-        }
 
         // Brings membership in line with the matcher; returns 1 when the entity joined, -1 when it left, 0 otherwise.
         public int HandleEntitySilently(TEntity entity)

@@ -11,38 +11,27 @@ namespace Entitas
         bool Matches(TEntity entity);
     }
 
-    public interface INoneOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : Entity
+    public interface IAnyOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : Entity
     {
-    }
-
-    public interface IAnyOfMatcher<TEntity> : INoneOfMatcher<TEntity> where TEntity : Entity
-    {
-        INoneOfMatcher<TEntity> NoneOf(params int[] indices);
     }
 
     public interface IAllOfMatcher<TEntity> : IAnyOfMatcher<TEntity> where TEntity : Entity
     {
-        IAnyOfMatcher<TEntity> AnyOf(params int[] indices);
     }
 
     public class Matcher<TEntity> : IAllOfMatcher<TEntity> where TEntity : Entity
     {
         int[] _allOf;
         int[] _anyOf;
-        int[] _noneOf;
         int[] _indices;
 
         public string[] componentNames { get; set; }
-
-        public int[] allOfIndices { get { return _allOf; } }
-        public int[] anyOfIndices { get { return _anyOf; } }
-        public int[] noneOfIndices { get { return _noneOf; } }
 
         public int[] indices
         {
             get
             {
-                return _indices ??= Merge(new[] { _allOf, _anyOf, _noneOf }.Where(a => a != null).SelectMany(a => a));
+                return _indices ??= Merge(new[] { _allOf, _anyOf }.Where(a => a != null).SelectMany(a => a));
             }
         }
 
@@ -74,25 +63,10 @@ namespace Entitas
             return matcher;
         }
 
-        IAnyOfMatcher<TEntity> IAllOfMatcher<TEntity>.AnyOf(params int[] indices)
-        {
-            _anyOf = Merge(indices);
-            _indices = null;
-            return this;
-        }
-
-        public INoneOfMatcher<TEntity> NoneOf(params int[] indices)
-        {
-            _noneOf = Merge(indices);
-            _indices = null;
-            return this;
-        }
-
         public bool Matches(TEntity entity)
         {
             return (_allOf == null || entity.HasComponents(_allOf))
-                && (_anyOf == null || entity.HasAnyComponent(_anyOf))
-                && (_noneOf == null || !entity.HasAnyComponent(_noneOf));
+                && (_anyOf == null || entity.HasAnyComponent(_anyOf));
         }
 
         static int[] Merge(IEnumerable<int> indices)
@@ -112,13 +86,13 @@ namespace Entitas
 
         public override bool Equals(object obj)
         {
-            return obj is Matcher<TEntity> m && Same(_allOf, m._allOf) && Same(_anyOf, m._anyOf) && Same(_noneOf, m._noneOf);
+            return obj is Matcher<TEntity> m && Same(_allOf, m._allOf) && Same(_anyOf, m._anyOf);
         }
 
         public override int GetHashCode()
         {
             var hash = new HashCode();
-            foreach (var part in new[] { _allOf, _anyOf, _noneOf })
+            foreach (var part in new[] { _allOf, _anyOf })
             {
                 hash.Add(part == null ? -1 : part.Length);
                 foreach (var i in part ?? Array.Empty<int>())
@@ -131,7 +105,7 @@ namespace Entitas
 
         public override string ToString()
         {
-            return (Part("AllOf", _allOf) + Part(".AnyOf", _anyOf) + Part(".NoneOf", _noneOf)).TrimStart('.');
+            return (Part("AllOf", _allOf) + Part(".AnyOf", _anyOf)).TrimStart('.');
         }
 
         string Part(string name, int[] part)

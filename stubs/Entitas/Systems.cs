@@ -96,11 +96,6 @@ namespace Entitas
                 _buffer.Clear();
             }
         }
-
-        public override string ToString()
-        {
-            return GetType().Name + "(" + _collector + ")";
-        }
     }
 
     public class Systems : IInitializeSystem, IExecuteSystem, ICleanupSystem, ITearDownSystem

@@ -42,7 +42,7 @@ namespace DarkTonic.MasterAudio
 
         public static bool CreateBus(string busName, bool errorOnExisting = true, bool isTemporary = false)
         {
-            return CreateBus(new GroupBus { busName = busName, isExisting = !errorOnExisting, isTemporary = isTemporary });
+            return CreateBus(new GroupBus { busName = busName, isExisting = !errorOnExisting });
         }
 
         // A bus that already exists is an error unless the new one says isExisting.
@@ -80,8 +80,6 @@ namespace DarkTonic.MasterAudio
             });
         }
 
-        public static void DeleteBus(string busName) => DeleteBusByName(busName);
-
         public static void ChangeBusPitch(string busName, float pitch) => WithBus(busName, b => b.pitch = pitch);
 
         public static void MuteBus(string busName) => WithBus(busName, b => b.isMuted = true);
@@ -106,12 +104,6 @@ namespace DarkTonic.MasterAudio
 
         public static void StopBusOfTransform(Transform sourceTrans, string busName) => EachBusVariation(busName, sourceTrans, v => v.Stop());
 
-        public static void PauseBusOfTransform(string busName, Transform sourceTrans) => PauseBusOfTransform(sourceTrans, busName);
-
-        public static void UnpauseBusOfTransform(string busName, Transform sourceTrans) => UnpauseBusOfTransform(sourceTrans, busName);
-
-        public static void StopBusOfTransform(string busName, Transform sourceTrans) => StopBusOfTransform(sourceTrans, busName);
-
         public static void FadeBusToVolume(string busName, float newVolume, float fadeTime, Action completionCallback = null, bool willStopAfterFade = false, bool willResetVolumeAfterFade = false)
         {
             WithBus(busName, bus =>
@@ -131,7 +123,5 @@ namespace DarkTonic.MasterAudio
                 });
             });
         }
-
-        public static void FadeBusToVolume(string busName, float newVolume, float fadeTime, bool willStopAfterFade, bool willResetVolumeAfterFade) => FadeBusToVolume(busName, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
     }
 }

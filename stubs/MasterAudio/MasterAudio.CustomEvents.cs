@@ -1,14 +1,9 @@
-// Stand-in for Master Audio's DarkTonic.MasterAudio.MasterAudio custom events (middleware not available here): named events with receive mode and filter; a fire is counted and delivered to the registered receivers it reaches.
+// Stand-in for Master Audio's DarkTonic.MasterAudio.MasterAudio custom events (middleware not available here): named events with receive mode and filter; a fire is counted and its origin kept.
 using System.Collections.Generic;
 using UnityEngine;
 
 namespace DarkTonic.MasterAudio
 {
-    public interface ICustomEventReceiver
-    {
-        void ReceiveEvent(string customEventName, Vector3 originPoint);
-    }
-
     public partial class MasterAudio
     {
         public enum CustomEventReceiveMode
@@ -35,10 +30,8 @@ namespace DarkTonic.MasterAudio
             public EventReceiveFilter eventRcvFilterMode;
             public int filterModeQty = 1;
             public string categoryName;
-            public bool isTemporary;
             public int FireCount;
             public Transform LastOrigin;
-            internal readonly List<KeyValuePair<ICustomEventReceiver, Transform>> Receivers = new List<KeyValuePair<ICustomEventReceiver, Transform>>();
         }
 
         List<CustomEvent> _customEvents;
@@ -68,29 +61,8 @@ namespace DarkTonic.MasterAudio
                 distanceThreshold = distanceThreshold,
                 eventRcvFilterMode = receiveFilter,
                 filterModeQty = filterModeQty,
-                categoryName = categoryName,
-                isTemporary = isTemporary
+                categoryName = categoryName
             });
-        }
-
-        public static void AddCustomEventReceiver(string customEventName, ICustomEventReceiver receiver, Transform receiverTrans)
-        {
-            var customEvent = GetCustomEventByName(customEventName);
-            if (customEvent == null)
-            {
-                Debug.LogWarning("MasterAudio: could not find custom event '" + customEventName + "'.");
-                return;
-            }
-            customEvent.Receivers.Add(new KeyValuePair<ICustomEventReceiver, Transform>(receiver, receiverTrans));
-        }
-
-        public static void RemoveCustomEventReceiver(string customEventName, ICustomEventReceiver receiver)
-        {
-            var customEvent = GetCustomEventByName(customEventName);
-            if (customEvent != null)
-            {
-                customEvent.Receivers.RemoveAll(r => r.Key == receiver);
-            }
         }
 
         public static void FireCustomEvent(string customEventName, Transform originObject, bool logDupe = true)
@@ -103,44 +75,6 @@ namespace DarkTonic.MasterAudio
             }
             customEvent.FireCount++;
             customEvent.LastOrigin = originObject;
-            var origin = originObject != null ? originObject.position : Vector3.zero;
-            var reached = customEvent.Receivers.FindAll(r => r.Value != null && Reaches(customEvent, originObject, origin, r.Value));
-            if (customEvent.eventRcvFilterMode == EventReceiveFilter.Closest)
-            {
-                reached.Sort((a, b) => Vector3.Distance(a.Value.position, origin).CompareTo(Vector3.Distance(b.Value.position, origin)));
-            }
-            else if (customEvent.eventRcvFilterMode == EventReceiveFilter.Random)
-            {
-                for (var i = reached.Count - 1; i > 0; i--)
-                {
-                    var j = UnityEngine.Random.Range(0, i + 1);
-                    var swap = reached[i];
-                    reached[i] = reached[j];
-                    reached[j] = swap;
-                }
-            }
-            if (customEvent.eventRcvFilterMode != EventReceiveFilter.All && reached.Count > customEvent.filterModeQty)
-            {
-                reached.RemoveRange(customEvent.filterModeQty, reached.Count - customEvent.filterModeQty);
-            }
-            reached.ForEach(r => r.Key.ReceiveEvent(customEventName, origin));
-        }
-
-        static bool Reaches(CustomEvent customEvent, Transform originObject, Vector3 origin, Transform receiverTrans)
-        {
-            switch (customEvent.eventReceiveMode)
-            {
-                case CustomEventReceiveMode.Never:
-                    return false;
-                case CustomEventReceiveMode.WhenDistanceLessThan:
-                    return Vector3.Distance(receiverTrans.position, origin) <= customEvent.distanceThreshold;
-                case CustomEventReceiveMode.WhenDistanceMoreThan:
-                    return Vector3.Distance(receiverTrans.position, origin) >= customEvent.distanceThreshold;
-                case CustomEventReceiveMode.OnSameGameObject:
-                    return receiverTrans == originObject;
-                default:
-                    return true;
-            }
         }
     }
 }

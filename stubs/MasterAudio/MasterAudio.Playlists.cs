@@ -54,8 +54,6 @@ namespace DarkTonic.MasterAudio
             }
         }
 
-        public static void SetPlaylistMasterVolume(float volume) => PlaylistMasterVolume = volume;
-
         // A null name means the default (first) controller.
         static void OnController(string playlistControllerName, Action<PlaylistController> action)
         {

@@ -13,7 +13,6 @@ namespace DarkTonic.MasterAudio
             public float riseVolStart;
             public float duckedVolCut;
             public float unduckTime;
-            public bool isTemporary;
         }
 
         public static readonly WaitForEndOfFrame EndOfFrameDelay = new WaitForEndOfFrame();
@@ -27,8 +26,6 @@ namespace DarkTonic.MasterAudio
         Dictionary<string, MasterAudioGroup> _groups;
         List<DuckGroupInfo> _duckGroups;
         float _duckFactor = 1f;
-
-        public static MasterAudio Instance => _instance;
 
         void Awake()
         {
@@ -163,33 +160,6 @@ namespace DarkTonic.MasterAudio
 
         public static List<string> RuntimeSoundGroupNames => _instance == null ? new List<string>() : new List<string>(_instance._groups.Keys);
 
-        internal static bool IsGroupAudible(MasterAudioGroup group)
-        {
-            var ma = _instance;
-            if (ma == null || ma.mixerMuted || group.isMuted)
-            {
-                return false;
-            }
-            foreach (var other in ma._groups.Values)
-            {
-                if (other != null && other.isSoloed && !group.isSoloed)
-                {
-                    return false;
-                }
-            }
-            var bus = GrabBusByName(group.busName);
-            if (bus != null && bus.isMuted)
-            {
-                return false;
-            }
-            return bus != null && bus.isSoloed || !ma._buses.Exists(b => b.isSoloed);
-        }
-
-        internal static float BusVolumeOf(MasterAudioGroup group)
-        {
-            var bus = GrabBusByName(group.busName);
-            return bus == null ? 1f : bus.volume;
-        }
         #endregion
 
         #region Play
@@ -295,8 +265,6 @@ namespace DarkTonic.MasterAudio
             WithGroup(sType, g => g.busName = busName);
         }
 
-        public static void RouteGroupToBusOnClients(string sType, string busName) => RouteGroupToBus(sType, busName);
-
         public static void FadeSoundGroupToVolume(string sType, float newVolume, float fadeTime, Action completionCallback = null, bool willStopAfterFade = false, bool willResetVolumeAfterFade = false) => WithGroup(sType, g => g.FadeToVolume(newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade, completionCallback));
 
         public static void DeleteSoundGroup(string sType)
@@ -309,8 +277,6 @@ namespace DarkTonic.MasterAudio
                 Destroy(g.gameObject);
             });
         }
-
-        public static void DeleteSoundGroupRuntimeOnClients(string sType) => DeleteSoundGroup(sType);
 
         public static void SetGroupVolume(string sType, float volumeLevel) => WithGroup(sType, g => g.groupMasterVolume = volumeLevel);
 
@@ -336,7 +302,7 @@ namespace DarkTonic.MasterAudio
                 return;
             }
             _instance._duckGroups.RemoveAll(d => d.soundType == sType);
-            _instance._duckGroups.Add(new DuckGroupInfo { soundType = sType, riseVolStart = riseVolumeStart, duckedVolCut = duckedVolCut, unduckTime = unduckTime, isTemporary = isTemporary });
+            _instance._duckGroups.Add(new DuckGroupInfo { soundType = sType, riseVolStart = riseVolumeStart, duckedVolCut = duckedVolCut, unduckTime = unduckTime });
         }
 
         public static void RemoveSoundGroupFromDuckList(string sType)
@@ -360,8 +326,6 @@ namespace DarkTonic.MasterAudio
                 }
             }
         }
-
-        public static void SetMasterMixerVolume(float volume) => MasterVolumeLevel = volume;
 
         public static bool MixerMuted
         {

@@ -18,12 +18,7 @@ namespace DarkTonic.MasterAudio
 
         public List<SoundGroupVariation> groupVariations => _variations;
 
-        // Variations not yet used since the pool was last refilled.
-        public int PoolCount => _pool.Count;
-
         public int ActiveVoices => _variations.FindAll(v => v.IsPlaying).Count;
-
-        public float EffectiveVolume => MasterAudio.IsGroupAudible(this) ? groupMasterVolume * MasterAudio.BusVolumeOf(this) * MasterAudio.MasterVolumeLevel : 0f;
 
         internal void CollectVariations()
         {
@@ -33,7 +28,6 @@ namespace DarkTonic.MasterAudio
                 var variation = transform.GetChild(i).GetComponent<SoundGroupVariation>();
                 if (variation != null)
                 {
-                    variation.ParentGroup = this;
                     _variations.Add(variation);
                 }
             }

@@ -8,9 +8,6 @@ namespace DarkTonic.MasterAudio
     {
         static readonly List<PlaylistController> _instances = new List<PlaylistController>();
 
-        // Played on Start when set.
-        public string startPlaylistName;
-
         float _volume = 1f;
         VolumeFade _fade;
         Queue<string> _queue = new Queue<string>();
@@ -40,7 +37,6 @@ namespace DarkTonic.MasterAudio
         public float Pitch { get; private set; } = 1f;
         public bool CurrentSongLoops { get; private set; }
         public bool StopsAfterCurrentSong { get; private set; }
-        public IEnumerable<string> QueuedSongs => _queue;
 
         public float PlaylistVolume
         {
@@ -52,9 +48,6 @@ namespace DarkTonic.MasterAudio
             }
         }
 
-        // What the listener would hear: this volume times the playlist master volume and ducking, 0 when muted or silent.
-        public float EffectiveVolume => IsPlaying && !IsPaused && !IsMuted ? _volume * MasterAudio.PlaylistMasterVolume * MasterAudio.DuckFactor : 0f;
-
         void Awake()
         {
             _queue = new Queue<string>();
@@ -64,14 +57,6 @@ namespace DarkTonic.MasterAudio
                 _audio = gameObject.AddComponent<AudioSource>();
             }
             _instances.Add(this);
-        }
-
-        void Start()
-        {
-            if (!string.IsNullOrEmpty(startPlaylistName) && CurrentPlaylist == null)
-            {
-                StartPlaylist(startPlaylistName);
-            }
         }
 
         void OnDestroy()
@@ -137,19 +122,9 @@ namespace DarkTonic.MasterAudio
             }
         }
 
-        // onlyFadeOut fades the volume out over a second, then stops and restores the volume.
+        // Stops at once (the callers never ask for onlyFadeOut).
         public void StopPlaylist(bool onlyFadeOut = false)
         {
-            if (onlyFadeOut && IsPlaying)
-            {
-                var volume = _volume;
-                _fade = VolumeFade.Start(ref _volume, 0f, 1f, () =>
-                {
-                    StopPlaylist();
-                    _volume = volume;
-                });
-                return;
-            }
             IsPlaying = false;
             IsPaused = false;
             CurrentSongName = null;

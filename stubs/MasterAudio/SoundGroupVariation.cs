@@ -17,7 +17,6 @@ namespace DarkTonic.MasterAudio
         float _volume;
         VolumeFade _fade;
 
-        public MasterAudioGroup ParentGroup { get; internal set; }
         public bool IsPlaying { get; private set; }
         public bool IsPaused { get; private set; }
         public bool IsWaitingForDelay => IsPlaying && _delayLeft > 0f;
@@ -43,9 +42,6 @@ namespace DarkTonic.MasterAudio
                 return _varAudio;
             }
         }
-
-        // What the listener would hear: this play's volume times group, bus, master, mute and solo.
-        public float EffectiveVolume => IsPlaying && !IsPaused && ParentGroup != null ? _volume * ParentGroup.EffectiveVolume : 0f;
 
         internal void Play(float volumePercentage, float pitch, float delay, Transform triggerFrom, Transform follow, Vector3 position)
         {
@@ -116,14 +112,6 @@ namespace DarkTonic.MasterAudio
         }
 
         public void Unpause() => IsPaused = false;
-
-        public void FadeToVolume(float newVolume, float fadeTime)
-        {
-            if (IsPlaying)
-            {
-                _fade = VolumeFade.Start(ref _volume, newVolume, fadeTime, null);
-            }
-        }
 
         public void FadeOutNow(float fadeTime)
         {

@@ -14,7 +14,6 @@ namespace DarkTonic.MasterAudio
     {
         public string busName;
         public bool isExisting;
-        public bool isTemporary;
         public float volume = 1f;
         public float pitch = 1f;
         public bool isMuted;

@@ -70,10 +70,5 @@ namespace PathologicalGames
                 free.Add(instance);
             }
         }
-
-        public bool IsSpawned(Transform instance)
-        {
-            return instance != null && prefabOf.ContainsKey(instance) && instance.gameObject.activeSelf;
-        }
     }
 }

@@ -17,11 +17,6 @@ namespace UnityEngine.Networking
         {
             get { return m_Value; }
         }
-
-        public override string ToString()
-        {
-            return m_Value.ToString();
-        }
     }
 
     public sealed class NetworkIdentity : MonoBehaviour

@@ -10,12 +10,6 @@ namespace UnityEngine.Networking
 {
     public class NetworkConnection
     {
-        public readonly int connectionId;
-
-        public NetworkConnection(int connectionId)
-        {
-            this.connectionId = connectionId;
-        }
     }
 
     public sealed class NetworkServer
@@ -43,8 +37,8 @@ namespace UnityEngine.Networking
         {
             Shutdown();
             s_Active = true;
-            s_Connections.Add(new NetworkConnection(0));
-            s_Connections.Add(new NetworkConnection(1));
+            s_Connections.Add(new NetworkConnection());
+            s_Connections.Add(new NetworkConnection());
         }
 
         public static void Shutdown()

@@ -15,13 +15,6 @@ namespace UnityEngine.Networking
             return m_Buffer.ToArray();
         }
 
-        public void StartMessage(short msgType)
-        {
-            m_Buffer.Clear();
-            Write((short)0);
-            Write(msgType);
-        }
-
         // Fills the 2-byte size slot at the start with the payload length after size and type.
         public void FinishMessage()
         {

@@ -46,29 +46,6 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            var l = new List<T>();
-            string pre = Norm(path);
-            foreach (var kv in s_Assets)
-            {
-                if (pre.Length == 0 || kv.Key.StartsWith(pre + "/", StringComparison.OrdinalIgnoreCase) || string.Equals(kv.Key, pre, StringComparison.OrdinalIgnoreCase))
-                {
-                    foreach (var o in kv.Value) if (o is T t) l.Add(t);
-                }
-            }
-            return l.ToArray();
-        }
-
-        public static void UnloadAsset(Object assetToUnload) { }
-
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            var op = new AsyncOperation();
-            op.Complete();
-            return op;
-        }
-
         static Object LoadJson(string path, Type type)
         {
             string dir = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -104,22 +81,14 @@ namespace UnityEngine
         }
     }
 
-    public partial class Texture : Object
+    public partial class Texture2D : Object
     {
-        public int width { get; set; } = 1;
-        public int height { get; set; } = 1;
-    }
-
-    public partial class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public static Texture2D whiteTexture => new Texture2D(4, 4);
+        public static Texture2D whiteTexture => new Texture2D();
     }
 
     public partial class Sprite : Object
     {
-        public Texture2D texture { get; set; }
-        public static Sprite Create(Texture2D texture) => new Sprite { texture = texture };
+        public static Sprite Create(Texture2D texture) => new Sprite();
     }
 
     public partial class Shader : Object
@@ -138,9 +107,6 @@ namespace UnityEngine
         readonly Dictionary<string, object> m_Props = new Dictionary<string, object>();
 
         public Shader shader { get; set; }
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-        public Texture mainTexture { get => m_Props.TryGetValue("_MainTex", out var t) ? (Texture)t : null; set => m_Props["_MainTex"] = value; }
-        public int renderQueue { get; set; } = 2000;
 
         public Material(Shader shader) { this.shader = shader; }
 
@@ -151,33 +117,16 @@ namespace UnityEngine
             foreach (var kv in source.m_Props) m_Props[kv.Key] = kv.Value;
         }
 
-        public bool HasProperty(string name) => m_Props.ContainsKey(name);
         public void SetFloat(string name, float value) => m_Props[name] = value;
-        public float GetFloat(string name) => m_Props.TryGetValue(name, out var v) && v is float f ? f : 0f;
-        public void SetInt(string name, int value) => m_Props[name] = (float)value;
-        public int GetInt(string name) => (int)GetFloat(name);
-        public void SetColor(string name, Color value) => m_Props[name] = value;
-        public Color GetColor(string name) => m_Props.TryGetValue(name, out var v) && v is Color c ? c : Color.white;
-        public void SetTexture(string name, Texture value) => m_Props[name] = value;
-        public void SetVector(string name, Vector3 value) => m_Props[name] = value;
-        public void EnableKeyword(string keyword) { }
-        public void DisableKeyword(string keyword) { }
 
         internal override Object CloneAsset() => new Material(this);
     }
 
-    public partial class Mesh : Object { }
-
     // `material`/`materials` give this renderer its own copies on first use, like the engine.
     public partial class Renderer : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] Material[] m_Materials = new Material[0];
         [NonSerialized] bool m_Instanced;
-
-        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
-        public bool isVisible => m_Enabled && m_GameObject != null && m_GameObject.IsLive;
-        public int sortingOrder { get; set; }
 
         public Material sharedMaterial
         {
@@ -185,18 +134,14 @@ namespace UnityEngine
             set { if (m_Materials.Length == 0) m_Materials = new Material[1]; m_Materials[0] = value; }
         }
 
-        public Material[] sharedMaterials { get => (Material[])m_Materials.Clone(); set => m_Materials = (Material[])(value ?? new Material[0]).Clone(); }
-
         public Material material
         {
             get { Instance(); return sharedMaterial; }
-            set { sharedMaterial = value; m_Instanced = true; }
         }
 
         public Material[] materials
         {
             get { Instance(); return (Material[])m_Materials.Clone(); }
-            set { sharedMaterials = value; m_Instanced = true; }
         }
 
         void Instance()
@@ -220,27 +165,14 @@ namespace UnityEngine
         public bool loop;
         public bool playOnAwake = true;
         [NonSerialized] bool m_Playing;
-        [NonSerialized] bool m_Paused;
         [NonSerialized] double m_StartedAt;
 
-        public bool isPlaying => m_Playing && !m_Paused && (loop || Time.timeAsDouble - m_StartedAt < duration - 1e-6);
-        public bool isPaused => m_Paused;
-        public bool isStopped => !isPlaying && !m_Paused;
-        public bool IsAlive() => isPlaying;
-        public bool IsAlive(bool withChildren) => isPlaying;
-        public float time => m_Playing ? (float)(Time.timeAsDouble - m_StartedAt) : 0f;
+        public bool isPlaying => m_Playing && (loop || Time.timeAsDouble - m_StartedAt < duration - 1e-6);
 
         public void Play() => Play(true);
-        public void Play(bool withChildren) => Each(withChildren, p => { if (!p.m_Playing || p.m_Paused || !p.isPlaying) { if (!p.m_Paused) p.m_StartedAt = Time.timeAsDouble; p.m_Playing = true; p.m_Paused = false; } });
+        public void Play(bool withChildren) => Each(withChildren, p => { if (!p.m_Playing || !p.isPlaying) { p.m_StartedAt = Time.timeAsDouble; p.m_Playing = true; } });
         public void Stop() => Stop(true);
-        public void Stop(bool withChildren) => Each(withChildren, p => { p.m_Playing = false; p.m_Paused = false; });
-        public void Stop(bool withChildren, ParticleSystemStopBehavior stopBehavior) => Stop(withChildren);
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) => Each(withChildren, p => { if (p.m_Playing) p.m_Paused = true; });
-        public void Clear() => Clear(true);
-        public void Clear(bool withChildren) { }
-        public void Simulate(float t) { }
-        public void Emit(int count) { }
+        public void Stop(bool withChildren) => Each(withChildren, p => p.m_Playing = false);
 
         void Each(bool withChildren, Action<ParticleSystem> a)
         {
@@ -255,77 +187,10 @@ namespace UnityEngine
         }
     }
 
-    public enum ParticleSystemStopBehavior { StopEmittingAndClear = 0, StopEmitting = 1 }
-
-    public partial class AudioClip : Object
-    {
-        public float length { get; set; } = 1f;
-        public int frequency { get; set; } = 44100;
-        public int channels { get; set; } = 1;
-        public int samples => (int)(length * frequency);
-        public bool LoadAudioData() => true;
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-            => new AudioClip { m_Name = name, length = lengthSamples / (float)frequency, channels = channels, frequency = frequency };
-    }
-
-    // Keeps play state in game time; no sound is made.
+    // No sound is made: the code only finds sources and switches them on and off (Behaviour.enabled).
     public partial class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public float volume = 1f;
-        public float pitch = 1f;
-        public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
-        public float spatialBlend;
-        public int priority = 128;
-        public float minDistance = 1f;
-        public float maxDistance = 500f;
-        public bool ignoreListenerPause;
-        public bool ignoreListenerVolume;
-        [NonSerialized] bool m_Playing;
-        [NonSerialized] bool m_Paused;
-        [NonSerialized] double m_StartedAt;
-        [NonSerialized] float m_PausedAt;
-
-        public bool isPlaying => m_Playing && !m_Paused && (loop || clip == null || Elapsed < clip.length);
-        float Elapsed => (float)(Time.timeAsDouble - m_StartedAt) * Math.Abs(pitch);
-
-        public float time
-        {
-            get => !m_Playing ? 0f : m_Paused ? m_PausedAt : clip != null && loop && clip.length > 0 ? Elapsed % clip.length : Elapsed;
-            set { m_StartedAt = Time.timeAsDouble - value / Math.Max(Math.Abs(pitch), 1e-6f); m_PausedAt = value; }
-        }
-
-        public void Play() { m_Playing = true; m_Paused = false; m_StartedAt = Time.timeAsDouble; }
-        public void Play(ulong delay) => Play();
-        public void PlayDelayed(float delay) { Play(); m_StartedAt += delay; }
-        public void PlayScheduled(double time) => Play();
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
-        public void Stop() { m_Playing = false; m_Paused = false; }
-        public void Pause() { if (m_Playing && !m_Paused) { m_PausedAt = time; m_Paused = true; } }
-        public void UnPause() { if (m_Paused) { m_Paused = false; time = m_PausedAt; } }
-        public void SetScheduledEndTime(double time) { }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-
-        internal override void EngineSetActive(bool active)
-        {
-            if (active && enabled && playOnAwake && clip != null) Play();
-            else if (!active) Stop();
-        }
-
-        internal override void OnEnabledChanged(bool value)
-        {
-            if (!value) Stop();
-            else if (playOnAwake && clip != null) Play();
-        }
     }
-
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     // Projects for an orthographic or perspective camera looking along its forward, over Screen.width x Screen.height pixels.
     public partial class Camera : Behaviour
@@ -333,18 +198,8 @@ namespace UnityEngine
         public bool orthographic;
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public float depth;
-        public int cullingMask = -1;
-        public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        [NonSerialized] float m_Aspect = -1f;
 
-        public float aspect { get => m_Aspect > 0 ? m_Aspect : Screen.width / (float)Screen.height; set => m_Aspect = value; }
-        public void ResetAspect() => m_Aspect = -1f;
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
+        public float aspect => Screen.width / (float)Screen.height;
 
         public static Camera main
         {
@@ -357,9 +212,6 @@ namespace UnityEngine
                 return null;
             }
         }
-
-        public static Camera[] allCameras => EngineLoop.s_Cameras.FindAll(c => c.isActiveAndEnabled).ToArray();
-        public static int allCamerasCount => allCameras.Length;
 
         // Half extents of the view at distance z.
         Vector2 Half(float z)
@@ -392,8 +244,6 @@ namespace UnityEngine
         }
 
         public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
-        public Vector3 ScreenToViewportPoint(Vector3 s) => new Vector3(s.x / Screen.width, s.y / Screen.height, s.z);
-        public Vector3 ViewportToScreenPoint(Vector3 v) => new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
     }
 
     public partial class Screen
@@ -402,15 +252,6 @@ namespace UnityEngine
 
         public static int width => s_Width;
         public static int height => s_Height;
-        public static bool fullScreen { get; set; }
-        public static float dpi => 96f;
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            s_Width = width;
-            s_Height = height;
-            fullScreen = fullscreen;
-        }
     }
 
 }

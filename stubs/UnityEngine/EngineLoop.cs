@@ -1,6 +1,5 @@
 // Stand-in for Unity's player loop, Time, Input and KeyCode (engine not available here): a fixed 30 fps frame loop driven by the host.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,9 +11,6 @@ namespace UnityEngine
         // Tween/timer stand-ins hook here; runs after coroutines, before LateUpdate.
         public static event Action Ticked;
 
-        // Exceptions thrown by scripts called from the engine (logged, not rethrown, like Unity).
-        public static readonly List<Exception> Exceptions = new List<Exception>();
-
         public static bool InFrame => s_InFrame;
 
         internal static readonly List<GameObject> s_Objects = new List<GameObject>();
@@ -25,7 +21,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> s_StartQueue = new List<MonoBehaviour>();
         internal static readonly List<Object> s_PendingDestroys = new List<Object>();
         internal static readonly List<(double at, Object obj)> s_DelayedDestroys = new List<(double, Object)>();
-        internal static readonly List<(int index, AsyncOperation op)> s_SceneLoads = new List<(int, AsyncOperation)>();
+        internal static readonly List<int> s_SceneLoads = new List<int>();
         static bool s_InFrame;
         static bool s_PastEndOfFrame;
 
@@ -52,7 +48,6 @@ namespace UnityEngine
                     }
                 }
                 RunStarts();
-                RunMessage(m => m.FixedUpdate);
                 RunMessage(m => m.Update);
                 RunCoroutines(false);
                 Ticked?.Invoke();
@@ -89,17 +84,15 @@ namespace UnityEngine
             s_PendingDestroys.Clear();
             s_DelayedDestroys.Clear();
             s_SceneLoads.Clear();
-            Exceptions.Clear();
             Physics.Reset();
             Time.Reset();
             Input.Reset();
-            Application.Reset();
             s_InFrame = false;
         }
 
+        // Exceptions thrown by scripts called from the engine are logged, not rethrown, like Unity.
         internal static void Report(Exception ex)
         {
-            Exceptions.Add(ex);
             Debug.LogException(ex);
         }
 
@@ -175,8 +168,6 @@ namespace UnityEngine
                 case 0: return !endOfFrame && Time.frameCount >= co.m_ResumeFrame;
                 case 1: return !endOfFrame && Time.frameCount >= co.m_ResumeFrame && Time.timeAsDouble + 1e-6 >= co.m_ResumeAt;
                 case 3: return endOfFrame && Time.frameCount >= co.m_ResumeFrame;
-                case 4: return !endOfFrame && ((Coroutine)co.m_WaitOn).m_Done;
-                case 5: return !endOfFrame && ((AsyncOperation)co.m_WaitOn).isDone;
                 default: return false;
             }
         }
@@ -193,63 +184,46 @@ namespace UnityEngine
         // Runs a coroutine up to its next yield and records what it waits for.
         internal static void Step(Coroutine co)
         {
-            while (true)
+            bool more;
+            try
             {
-                bool more;
-                try
-                {
-                    more = !co.m_Done && co.m_Routine.MoveNext();
-                }
-                catch (Exception ex)
-                {
-                    Report(ex);
-                    more = false;
-                }
-                if (!more || co.m_Done)
-                {
-                    co.m_Done = true;
-                    return;
-                }
-                co.m_ResumeFrame = Time.frameCount + 1;
-                co.m_WaitOn = null;
-                switch (co.m_Routine.Current)
-                {
-                    case WaitForSeconds w:
-                        co.m_WaitKind = 1; co.m_ResumeAt = Time.timeAsDouble + w.m_Seconds; break;
-                    case WaitForEndOfFrame _:
-                        co.m_WaitKind = 3; co.m_ResumeFrame = s_InFrame && !s_PastEndOfFrame ? Time.frameCount : Time.frameCount + 1; break;
-                    case Coroutine other:
-                        co.m_WaitKind = 4; co.m_WaitOn = other; break;
-                    case AsyncOperation op:
-                        co.m_WaitKind = 5; co.m_WaitOn = op; break;
-                    case IEnumerator nested:
-                        var child = new Coroutine(co.m_Owner, nested);
-                        s_Coroutines.Add(child);
-                        Step(child);
-                        if (child.m_Done) continue;
-                        co.m_WaitKind = 4; co.m_WaitOn = child; break;
-                    default:
-                        co.m_WaitKind = 0; break;
-                }
+                more = !co.m_Done && co.m_Routine.MoveNext();
+            }
+            catch (Exception ex)
+            {
+                Report(ex);
+                more = false;
+            }
+            if (!more || co.m_Done)
+            {
+                co.m_Done = true;
                 return;
+            }
+            co.m_ResumeFrame = Time.frameCount + 1;
+            switch (co.m_Routine.Current)
+            {
+                case WaitForSeconds w:
+                    co.m_WaitKind = 1; co.m_ResumeAt = Time.timeAsDouble + w.m_Seconds; break;
+                case WaitForEndOfFrame _:
+                    co.m_WaitKind = 3; co.m_ResumeFrame = s_InFrame && !s_PastEndOfFrame ? Time.frameCount : Time.frameCount + 1; break;
+                default:
+                    co.m_WaitKind = 0; break;
             }
         }
 
-        internal static void RequestSceneLoad(int index, AsyncOperation op) => s_SceneLoads.Add((index, op));
+        internal static void RequestSceneLoad(int index) => s_SceneLoads.Add(index);
 
         static void LoadScenes()
         {
             if (s_SceneLoads.Count == 0) return;
             var loads = s_SceneLoads.ToArray();
             s_SceneLoads.Clear();
-            foreach (var (index, op) in loads)
+            foreach (var index in loads)
             {
                 var roots = s_Objects.FindAll(g => !g.m_Destroyed && g.m_Transform.m_Parent == null && !g.m_DontDestroy);
                 Lifecycle.DestroyObjects(roots);
                 Compact();
-                SceneManagement.SceneManager.s_Active = index;
                 SceneManagement.SceneManager.SceneLoadRequested?.Invoke(index);
-                op.Complete();
             }
         }
 
@@ -265,41 +239,27 @@ namespace UnityEngine
     public partial class Time
     {
         static long s_Frame;
-        static double s_Time, s_Unscaled;
+        static double s_Time;
 
-        public static float timeScale { get; set; } = 1f;
-        public static float deltaTime => timeScale / EngineLoop.FramesPerSecond;
-        public static float unscaledDeltaTime => 1f / EngineLoop.FramesPerSecond;
-        public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime { get; set; } = 1f / EngineLoop.FramesPerSecond;
-        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
+        public static float deltaTime => 1f / EngineLoop.FramesPerSecond;
         public static float time => (float)s_Time;
         public static double timeAsDouble => s_Time;
-        public static float fixedTime => (float)s_Time;
-        public static float unscaledTime => (float)s_Unscaled;
-        public static float timeSinceLevelLoad => (float)s_Time;
-        public static float realtimeSinceStartup => (float)s_Unscaled;
-        public static double realtimeSinceStartupAsDouble => s_Unscaled;
         public static int frameCount => (int)s_Frame;
-        public static float maximumDeltaTime { get; set; } = 1f / 3f;
 
         internal static void Advance()
         {
             s_Frame++;
             s_Time += deltaTime;
-            s_Unscaled += unscaledDeltaTime;
         }
 
         internal static void Reset()
         {
             s_Frame = 0;
             s_Time = 0;
-            s_Unscaled = 0;
-            timeScale = 1f;
         }
     }
 
-    // Keyboard/mouse state set by the host with Press/Release (stand-in API).
+    // Keyboard state set by the host with Press/Release (stand-in API).
     public partial class Input
     {
         static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
@@ -323,23 +283,11 @@ namespace UnityEngine
             s_Held.Clear();
             s_DownFrame.Clear();
             s_UpFrame.Clear();
-            mousePosition = Vector3.zero;
         }
 
         public static bool GetKey(KeyCode key) => s_Held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_DownFrame.TryGetValue(key, out var f) && f == Time.frameCount;
         public static bool GetKeyUp(KeyCode key) => s_UpFrame.TryGetValue(key, out var f) && f == Time.frameCount;
-        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static bool anyKey => s_Held.Count > 0;
-        public static bool anyKeyDown { get { foreach (var f in s_DownFrame.Values) if (f == Time.frameCount) return true; return false; } }
-        public static Vector3 mousePosition { get; set; }
-        public static int touchCount => 0;
-        public static bool touchSupported => false;
-        public static bool multiTouchEnabled { get; set; }
-        public static float GetAxis(string axisName) => 0f;
-        public static float GetAxisRaw(string axisName) => 0f;
     }
 
     public enum KeyCode

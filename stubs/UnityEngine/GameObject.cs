@@ -15,8 +15,6 @@ namespace UnityEngine
         public int layer;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, new Type[0]) { }
 
         public GameObject(string name, params Type[] components)
@@ -59,10 +57,6 @@ namespace UnityEngine
 
         internal bool IsLive => !m_Destroyed && !m_IsAsset && activeInHierarchy;
 
-        public bool isStatic { get; set; }
-
-        public bool CompareTag(string t) => tag == t;
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value || m_Destroyed) return;
@@ -80,10 +74,7 @@ namespace UnityEngine
             if (type == typeof(RectTransform)) return EnsureRectTransform();
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                {
-                    if (req != null && GetComponent(req) == null) AddComponent(req);
-                }
+                if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
             }
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = this;
@@ -121,12 +112,6 @@ namespace UnityEngine
             return null;
         }
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>()
         {
             var l = new List<T>();
@@ -137,22 +122,10 @@ namespace UnityEngine
             return l.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            var l = new List<Component>();
-            foreach (var c in m_Components)
-            {
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) l.Add(c);
-            }
-            return l.ToArray();
-        }
-
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive)
+        public T GetComponentInChildren<T>()
         {
             var l = new List<T>();
-            Collect(m_Transform, includeInactive, l, true);
+            Collect(m_Transform, false, l, true);
             return l.Count > 0 ? l[0] : default;
         }
 
@@ -194,13 +167,6 @@ namespace UnityEngine
             return default;
         }
 
-        public T[] GetComponentsInParent<T>()
-        {
-            var l = new List<T>();
-            for (var t = m_Transform; t != null; t = t.m_Parent) l.AddRange(t.m_GameObject.GetComponents<T>());
-            return l.ToArray();
-        }
-
         // By name among active scene objects; a name with '/' is a path from a root object.
         public static GameObject Find(string name)
         {
@@ -233,20 +199,11 @@ namespace UnityEngine
 
         public GameObject gameObject => m_GameObject;
         public Transform transform => m_GameObject?.m_Transform;
-        public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
 
-        public bool CompareTag(string t) => m_GameObject.tag == t;
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-        public bool TryGetComponent<T>(out T component) => m_GameObject.TryGetComponent(out component);
         public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
-        public Component[] GetComponents(Type type) => m_GameObject.GetComponents(type);
-        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
-        public T[] GetComponentsInParent<T>() => m_GameObject.GetComponentsInParent<T>();
 
         // Called by the engine when the component's object becomes live (active in a scene) or stops being live.
         internal virtual void EngineSetActive(bool active) { }

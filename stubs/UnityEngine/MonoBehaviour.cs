@@ -16,10 +16,6 @@ namespace UnityEngine
 
         internal Messages Msgs => m_Messages ??= Messages.For(GetType());
 
-        public bool useGUILayout { get; set; } = true;
-
-        public static void print(object message) => Debug.Log(message);
-
         internal override void EngineSetActive(bool active)
         {
             if (active)
@@ -92,43 +88,25 @@ namespace UnityEngine
         public void StopAllCoroutines() => EngineLoop.StopCoroutinesOf(this);
     }
 
-    public partial class YieldInstruction { }
-
-    public sealed partial class WaitForSeconds : YieldInstruction
+    public sealed partial class WaitForSeconds
     {
         internal readonly float m_Seconds;
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public sealed partial class WaitForEndOfFrame : YieldInstruction { }
+    public sealed partial class WaitForEndOfFrame { }
 
-    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
+    // Returned by LoadSceneAsync; the code does not wait on it.
+    public partial class AsyncOperation { }
 
-    public partial class AsyncOperation : YieldInstruction
-    {
-        bool m_IsDone;
-        public bool isDone => m_IsDone;
-        public float progress => m_IsDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed;
-
-        internal void Complete()
-        {
-            m_IsDone = true;
-            completed?.Invoke(this);
-        }
-    }
-
-    public sealed partial class Coroutine : YieldInstruction
+    public sealed partial class Coroutine
     {
         internal readonly MonoBehaviour m_Owner;
         internal readonly IEnumerator m_Routine;
         internal bool m_Done;
-        internal int m_WaitKind;      // 0 next frame, 1 game time, 3 end of frame, 4 other coroutine, 5 async op
+        internal int m_WaitKind;      // 0 next frame, 1 game time, 3 end of frame
         internal int m_ResumeFrame;
         internal double m_ResumeAt;
-        internal object m_WaitOn;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { m_Owner = owner; m_Routine = routine; }
     }
@@ -138,8 +116,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
 
-        internal MethodInfo Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy;
-        internal MethodInfo OnTriggerEnter, OnTriggerStay, OnTriggerExit, OnApplicationQuit, OnApplicationPause;
+        internal MethodInfo Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy;
+        internal MethodInfo OnTriggerEnter, OnTriggerStay, OnTriggerExit;
 
         internal static Messages For(Type t)
         {
@@ -149,23 +127,22 @@ namespace UnityEngine
                 m = new Messages
                 {
                     Awake = Find(t, "Awake", 0), OnEnable = Find(t, "OnEnable", 0), Start = Find(t, "Start", 0),
-                    Update = Find(t, "Update", 0), LateUpdate = Find(t, "LateUpdate", 0), FixedUpdate = Find(t, "FixedUpdate", 0),
+                    Update = Find(t, "Update", 0), LateUpdate = Find(t, "LateUpdate", 0),
                     OnDisable = Find(t, "OnDisable", 0), OnDestroy = Find(t, "OnDestroy", 0),
                     OnTriggerEnter = Find(t, "OnTriggerEnter", 1), OnTriggerStay = Find(t, "OnTriggerStay", 1), OnTriggerExit = Find(t, "OnTriggerExit", 1),
-                    OnApplicationQuit = Find(t, "OnApplicationQuit", 0), OnApplicationPause = Find(t, "OnApplicationPause", 1),
                 };
                 return s_Cache[t] = m;
             }
         }
 
-        // Most-derived method of that name; argCount null = any.
-        internal static MethodInfo Find(Type t, string name, int? argCount)
+        // Most-derived method of that name and argument count.
+        internal static MethodInfo Find(Type t, string name, int argCount)
         {
             for (var k = t; k != null && k != typeof(MonoBehaviour) && k != typeof(ScriptableObject) && k != typeof(Object); k = k.BaseType)
             {
                 foreach (var m in k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (m.Name == name && !m.IsGenericMethodDefinition && (argCount == null || m.GetParameters().Length == argCount)) return m;
+                    if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length == argCount) return m;
                 }
             }
             return null;
@@ -183,14 +160,12 @@ namespace UnityEngine
             Invoke(mb, m, arg);
         }
 
-        internal static object Invoke(object target, MethodInfo m, object arg)
+        internal static void Invoke(object target, MethodInfo m, object arg)
         {
             try
             {
                 var args = m.GetParameters().Length == 0 ? s_NoArgs : new[] { arg };
-                var r = m.Invoke(target, args);
-                if (r is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
-                return r;
+                if (m.Invoke(target, args) is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
             }
             catch (TargetInvocationException ex)
             {
@@ -200,19 +175,12 @@ namespace UnityEngine
             {
                 EngineLoop.Report(ex);
             }
-            return null;
         }
 
         internal static void Send(object target, string name)
         {
             var m = Messages.Find(target.GetType(), name, 0);
             if (m != null) Invoke(target, m, null);
-        }
-
-        internal static void SendByName(MonoBehaviour mb, string name, object value)
-        {
-            var m = Messages.Find(mb.GetType(), name, value == null ? 0 : 1) ?? Messages.Find(mb.GetType(), name, null);
-            if (m != null && m.GetParameters().Length <= 1) Invoke(mb, m, value);
         }
 
         internal static void Register(Component c)

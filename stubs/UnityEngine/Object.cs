@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
-        internal bool IsAlive => !m_Destroyed;
-
         public static bool operator ==(Object x, Object y)
         {
             bool xn = x is null || x.m_Destroyed, yn = y is null || y.m_Destroyed;
@@ -37,20 +35,14 @@ namespace UnityEngine
 
         public static bool operator !=(Object x, Object y) => !(x == y);
 
-        public static implicit operator bool(Object o) => !(o is null) && !o.m_Destroyed;
-
         public override bool Equals(object o) => ReferenceEquals(this, o) || (o == null && m_Destroyed);
         public override int GetHashCode() => m_InstanceID;
 
         // ---- Instantiate ----
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, default, default, false);
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent, false, default, default, false);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Clone(original, parent, false, default, default, instantiateInWorldSpace);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, null, true, position, rotation, true);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Clone(original, parent, true, position, rotation, true);
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, default, default);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, null, true, position, rotation);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Clone(original, parent, true, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Instantiate((Object)original, parent, worldPositionStays);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
 
@@ -68,9 +60,7 @@ namespace UnityEngine
             EngineLoop.QueueDestroy(obj);
         }
 
-        public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+        public static void DestroyImmediate(Object obj)
         {
             if (obj == null) return;
             Lifecycle.DestroyNow(obj);
@@ -90,22 +80,12 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : null;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-
-        public static Object[] FindObjectsOfType(Type type) => FindObjectsOfType(type, false);
-
-        public static Object FindObjectOfType(Type type, bool includeInactive)
-        {
-            var all = FindObjectsOfType(type, includeInactive);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static Object[] FindObjectsOfType(Type type, bool includeInactive)
+        public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
             foreach (var go in EngineLoop.s_Objects)
             {
-                if (go.m_Destroyed || (!includeInactive && !go.activeInHierarchy)) continue;
+                if (go.m_Destroyed || !go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (var c in go.m_Components)
                 {
@@ -138,8 +118,6 @@ namespace UnityEngine
             Lifecycle.Send(so, "OnEnable");
             return so;
         }
-
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
     }
 
     // Instantiate: clones a hierarchy with its components and serialized field values, remapping
@@ -148,7 +126,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object Clone(Object original, Transform parent, bool hasPose, Vector3 pos, Quaternion rot, bool worldStays)
+        internal static Object Clone(Object original, Transform parent, bool hasPose, Vector3 pos, Quaternion rot)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -175,12 +153,12 @@ namespace UnityEngine
                 rt.m_LocalPosition = pos;
                 rt.m_LocalRotation = rot;
             }
-            else if (parent == null || worldStays)
+            else if (parent == null)
             {
                 rt.m_LocalPosition = st.position;
                 rt.m_LocalRotation = st.rotation;
             }
-            if (parent != null) rt.AttachTo(parent, hasPose || worldStays);
+            if (parent != null) rt.AttachTo(parent, hasPose);
             if (!asset)
             {
                 Lifecycle.RegisterTree(root);
@@ -248,8 +226,6 @@ namespace UnityEngine
                 if (TryCopy(f.GetValue(src), map, depth, out var v)) f.SetValue(dst, v);
             }
         }
-
-        static readonly object s_Skip = new object();
 
         // Unity copies serialized data: engine objects (remapped), values, strings, arrays/lists,
         // UnityEvents and [Serializable] user classes. Anything else keeps the clone's own value.

@@ -4,33 +4,26 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum QueryTriggerInteraction { UseGlobal = 0, Ignore = 1, Collide = 2 }
-
     public partial class Collider : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
 
-        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
         public bool isTrigger { get => m_IsTrigger; set => m_IsTrigger = value; }
         public Rigidbody attachedRigidbody => m_GameObject?.GetComponentInParent<Rigidbody>();
 
-        internal bool IsLive => m_Enabled && !m_Destroyed && m_GameObject != null && m_GameObject.IsLive;
+        internal bool IsLive => !m_Destroyed && m_GameObject != null && m_GameObject.IsLive;
 
         internal virtual Shape GetShape() => Shape.Sphere(transform.position, 0f);
-
-        public Vector3 ClosestPoint(Vector3 p) => GetShape().Closest(p);
     }
 
     public partial class SphereCollider : Collider
     {
-        public Vector3 center;
         public float radius = 0.5f;
 
         internal override Shape GetShape()
         {
             var s = transform.lossyScale;
-            return Shape.Sphere(transform.TransformPoint(center), radius * Mathf.Max(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
+            return Shape.Sphere(transform.position, radius * Mathf.Max(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
         }
     }
 
@@ -50,47 +43,26 @@ namespace UnityEngine
 
     public partial class Rigidbody : Component
     {
-        public Vector3 velocity;
-        public Vector3 angularVelocity;
-        public float mass = 1f;
-        public float drag;
-        public float angularDrag = 0.05f;
-        public bool useGravity = true;
         public bool isKinematic;
-        public bool detectCollisions = true;
-
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion r) => transform.rotation = r;
-        public void AddForce(Vector3 force) => velocity += force / Math.Max(mass, 1e-6f) * Time.fixedDeltaTime;
-        public void Sleep() { }
-        public void WakeUp() { }
     }
 
     public partial class Physics
     {
         public const int AllLayers = -1;
-        public const int DefaultRaycastLayers = ~(1 << 2);
-        public static bool queriesHitTriggers { get; set; } = true;
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius) => OverlapSphere(position, radius, AllLayers, QueryTriggerInteraction.UseGlobal);
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) => OverlapSphere(position, radius, layerMask, QueryTriggerInteraction.UseGlobal);
+        public static Collider[] OverlapSphere(Vector3 position, float radius) => OverlapSphere(position, radius, AllLayers);
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask, QueryTriggerInteraction q)
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
         {
-            bool triggers = q == QueryTriggerInteraction.Collide || (q == QueryTriggerInteraction.UseGlobal && queriesHitTriggers);
             var probe = Shape.Sphere(position, radius);
             var hits = new List<Collider>();
             foreach (var c in EngineLoop.s_Colliders)
             {
-                if (!c.IsLive || (layerMask & (1 << c.m_GameObject.layer)) == 0 || (c.isTrigger && !triggers)) continue;
+                if (!c.IsLive || (layerMask & (1 << c.m_GameObject.layer)) == 0) continue;
                 if (Shape.Overlap(probe, c.GetShape())) hits.Add(c);
             }
             return hits.ToArray();
         }
-
-        public static bool CheckSphere(Vector3 position, float radius, int layerMask = AllLayers) => OverlapSphere(position, radius, layerMask).Length > 0;
 
         // ---- trigger tracking (one step per frame) ----
         static Dictionary<(int, int), (Collider, Collider)> s_Pairs = new Dictionary<(int, int), (Collider, Collider)>();
