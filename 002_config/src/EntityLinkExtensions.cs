@@ -34,11 +34,7 @@ public static class EntityLinkExtensions
     /// </summary>
     public static GameEntity GetEntity(this GameObject go)
     {
-        var link = go.GetComponent<EntityLink>();
-        if (link == null)
-        {
-            link = go.GetComponentInParent<EntityLink>();
-        }
+        var link = go.GetComponentInParent<EntityLink>();
         return link == null ? null : link.entity;
     }
 }

@@ -44,6 +44,14 @@ namespace PathologicalGames
                     return reused;
                 }
             }
+            // Instances destroyed elsewhere (effects that destroy themselves) are forgotten.
+            foreach (var known in prefabOf.Keys)
+            {
+                if (known == null)
+                {
+                    prefabOf.Remove(known);
+                }
+            }
             GameObject go = Instantiate(prefab, pos, rot, transform);
             prefabOf[go.transform] = prefab;
             return go.transform;
