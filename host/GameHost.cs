@@ -24,6 +24,9 @@ namespace Host
 
         public bool Quit { get; private set; }
 
+        // A touch lands in a frame after the one whose screen change shows its control.
+        bool inputSinceFrame;
+
         /// <summary>
         /// Builds the scene and runs its first frame. With a prefs file, starts from a clean slate
         /// first: the engine's objects, the entity context, stand-in state and that PlayerPrefs file.
@@ -59,7 +62,14 @@ namespace Host
             string arg = words.Length > 1 ? words[1] : null;
             try
             {
-                switch (words[0].ToLowerInvariant())
+                string verb = words[0].ToLowerInvariant();
+                bool input = Array.IndexOf(new[] { "tap", "hold", "release", "push", "free", "press", "up", "type" }, verb) >= 0;
+                if (input && inputSinceFrame)
+                {
+                    EngineLoop.Frame();
+                }
+                inputSinceFrame = input || inputSinceFrame && verb != "frames" && verb != "wait";
+                switch (verb)
                 {
                     case "tap": return Tap(arg);
                     case "hold": return Pointer(arg, true);

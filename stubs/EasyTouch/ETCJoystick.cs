@@ -73,7 +73,8 @@ public class ETCJoystick : MonoBehaviour
     }
 
     // Stand-in only: touch (onTouchStart on the first push) and hold the stick at dir; a non-zero
-    // dir raises onMove now and then once per frame until ReleaseTouch. Push(Vector2.zero) is a tap.
+    // dir raises onMove now and then once per frame until ReleaseTouch. Push(Vector2.zero), then
+    // ReleaseTouch, is a tap.
     public void Push(Vector2 dir)
     {
         if (!isTouched)

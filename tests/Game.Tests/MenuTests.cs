@@ -179,7 +179,7 @@ namespace Game.Tests
             using var play = new Play();
             play.Do("tap Shop", "tap Diamonds1", "tap GoldTab", "tap Gold3");
             Assert.Equal("control 'Gold3' is not interactable", play.Host.Run("tap Gold3"));
-            play.Do("wait 2.9");
+            play.Do("wait 2.8");
             var show = play.Show();
             Assert.Contains("[Gold2 \"Buy\"] [Gold3 \"Buy\"]* [Gold4", show);
             Assert.Contains("money 0, diamonds 0", show);
