@@ -45,7 +45,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return;
             }
 
-            MasterAudio.RefillSoundGroupPool(sType);
+            grp.RefillPool();
         }
 
         [ClientRpc]
@@ -60,12 +60,12 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         [ClientRpc]
         public void RpcFadeSoundGroupToVolume(string sType, float newVolume, float fadeTime, bool willStopAfterFade, bool willResetVolumeAfterFade) {
-            var grp = MasterAudio.GrabGroup(sType, false);
+            var grp = MasterAudio.GrabGroup(sType);
             if (grp == null) {
                 return;
             }
 
-            MasterAudio.FadeSoundGroupToVolume(sType, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
+            grp.FadeToVolume(newVolume, fadeTime, willStopAfterFade, willResetVolumeAfterFade);
         }
 
         [ClientRpc]
@@ -87,7 +87,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
         [ClientRpc]
         public void RpcUnmuteGroup(string sType) {
-            MasterAudio.UnmuteGroup(sType, true);
+            MasterAudio.UnmuteGroup(sType);
         }
 
         [ClientRpc]
@@ -264,7 +264,12 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         #region Bus creating, deleting, volume
         [ClientRpc]
         public void RpcCreateBus(string busName, bool errorOnExisting) {
-            MasterAudio.CreateBus(busName, errorOnExisting, false);
+            var bus = new GroupBus() {
+                busName = busName,
+                isExisting = !errorOnExisting
+            };
+
+            MasterAudio.CreateBus(bus);
         }
 
         [ClientRpc]

@@ -3,7 +3,4 @@ public class Feature : Entitas.Systems {
 
     public Feature(string name) {
     }
-
-    public Feature() {
-    }
 }

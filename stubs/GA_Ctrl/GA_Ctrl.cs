@@ -4,12 +4,8 @@ using UnityEngine;
 
 public static class GA_Ctrl
 {
-    // Stand-in only: the last event logged, as "name a b".
-    public static string LastEvent { get; private set; }
-
     public static void GA_EVENT(string eventName, object a, object b)
     {
-        LastEvent = eventName + " " + a + " " + b;
-        Debug.Log("GA_EVENT " + LastEvent);
+        Debug.Log("GA_EVENT " + eventName + " " + a + " " + b);
     }
 }
