@@ -25,7 +25,7 @@ namespace Host
         public bool Quit { get; private set; }
 
         // A touch lands in a frame after the one whose screen change shows its control.
-        bool inputSinceFrame;
+        int lastInputFrame = -1;
 
         /// <summary>
         /// Builds the scene and runs its first frame. With a prefs file, starts from a clean slate
@@ -64,11 +64,14 @@ namespace Host
             {
                 string verb = words[0].ToLowerInvariant();
                 bool input = Array.IndexOf(new[] { "tap", "hold", "release", "push", "free", "press", "up", "type" }, verb) >= 0;
-                if (input && inputSinceFrame)
+                if (input && lastInputFrame == Time.frameCount)
                 {
                     EngineLoop.Frame();
                 }
-                inputSinceFrame = input || inputSinceFrame && verb != "frames" && verb != "wait";
+                if (input)
+                {
+                    lastInputFrame = Time.frameCount;
+                }
                 switch (verb)
                 {
                     case "tap": return Tap(arg);
