@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using PathologicalGames;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -18,8 +17,6 @@ namespace Host
 
         public static void Build()
         {
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             GameAssets.Build();
             roots.Clear();
 

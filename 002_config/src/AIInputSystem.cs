@@ -3,6 +3,7 @@ using Entitas;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DarkTonic.MasterAudio;
+using System.Globalization;
 
 /// <summary>
 /// Drives every AI plane each frame by writing to its input entity. It fires when ready, turns
@@ -16,6 +17,10 @@ public class AIInputSystem : IExecuteSystem
 
     IGroup<GameEntity> skills;
 
+    IGroup<GameEntity> planes;
+    IGroup<GameEntity> healthprops;
+    IGroup<GameEntity> expprops;
+
     float xx;
     float zz;
     Vector3 v3 ;
@@ -26,6 +31,9 @@ public class AIInputSystem : IExecuteSystem
         aiInputs = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Input, GameMatcher.ID, GameMatcher.AI));
 
         skills = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Skill, GameMatcher.ID));
+        planes = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.ID));
+        healthprops = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Healthprop, GameMatcher.ID));
+        expprops = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Expprop, GameMatcher.ID));
     }
 
     public void Execute()
@@ -34,9 +42,9 @@ public class AIInputSystem : IExecuteSystem
         for (int i = 0; i < ais.GetEntities().Length; i++)
         {
             GameEntity ai = ais.GetEntities()[i];
-            // Targets are looked up only among AI planes. The result is null when the id belongs
-            // to anything else.
-            GameEntity otherTarget = GetAIByID(ai.aITarget.value);
+            // The target is a plane, or a health or exp prop in the prop-seeking states (prop and
+            // plane ids overlap, so the state picks the kind). Null when nothing has the id.
+            GameEntity otherTarget = GetAIByID(ai.aITarget.value, ai.aIState.value);
 
             // A plane with no health has its fire released every frame. Otherwise it presses fire
             // whenever attack speed is off cooldown.
@@ -178,11 +186,12 @@ public class AIInputSystem : IExecuteSystem
         return null;
     }
 
-    GameEntity GetAIByID(int ai) 
+    GameEntity GetAIByID(int ai, EnumType.AIState state) 
     {
-        for (int i = 0; i < ais.GetEntities().Length; i++)
+        var targets = state == EnumType.AIState.findHealthProp ? healthprops : state == EnumType.AIState.findExpProp ? expprops : planes;
+        for (int i = 0; i < targets.GetEntities().Length; i++)
         {
-            var input = ais.GetEntities()[i];
+            var input = targets.GetEntities()[i];
             if (input.iD.value == ai)
             {
                 return input;
@@ -240,11 +249,11 @@ public class AIInputSystem : IExecuteSystem
             skill.ReplaceSkillType(EnumType.SkillType.flash);
             if (skill.hasFlashDistance)
             {
-                skill.ReplaceFlashDistance(float.Parse(skillflash.distance));
+                skill.ReplaceFlashDistance(float.Parse(skillflash.distance, CultureInfo.InvariantCulture));
             }
             else
             {
-                skill.AddFlashDistance(float.Parse(skillflash.distance));
+                skill.AddFlashDistance(float.Parse(skillflash.distance, CultureInfo.InvariantCulture));
             }
 
             skill.ReplaceSkillLastTime(1);
@@ -256,11 +265,11 @@ public class AIInputSystem : IExecuteSystem
             skill.ReplaceSkillType(EnumType.SkillType.shield);
             if (skill.hasShieldPercent)
             {
-                skill.ReplaceShieldPercent(float.Parse(skillshield.shieldPercent));
+                skill.ReplaceShieldPercent(float.Parse(skillshield.shieldPercent, CultureInfo.InvariantCulture));
             }
             else
             {
-                skill.AddShieldPercent(float.Parse(skillshield.shieldPercent));
+                skill.AddShieldPercent(float.Parse(skillshield.shieldPercent, CultureInfo.InvariantCulture));
             }
             skill.ReplaceSkillLastTime(int.Parse(skillshield.lastTime) * FPSManager.fps);
             skill.ReplaceSkillCoolDown(int.Parse(skillshield.cd) * FPSManager.fps);

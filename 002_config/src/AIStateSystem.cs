@@ -76,7 +76,6 @@ public class AIStateSystem : IExecuteSystem
                     {
                         continue;
                     }
-                    haveState = true;
                     if (ent.isHealthprop && plane.currentHealth.value < plane.aIFindHealthUnderHealth.value)
                     {
                         plane.ReplaceAIState(AIState.findHealthProp);

@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// 气流系统
@@ -34,7 +35,7 @@ public class AirFlowSystem : IExecuteSystem
                 if (air.iD.value == planeEntity.airFlowEntity.value)
                 {
                     // The config row is chosen by the air entity's id.
-                    speed = float.Parse(plane.config.LoadedConfigData.configData.trapAirFlow[air.iD.value].speed);
+                    speed = float.Parse(plane.config.LoadedConfigData.configData.trapAirFlow[air.iD.value].speed, CultureInfo.InvariantCulture);
 
                     Vector3 vv3 = planeEntity.position.value + (air.gameObject.value.transform.forward * speed / FPSManager.fps);
 

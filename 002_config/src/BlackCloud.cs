@@ -15,10 +15,11 @@ public class BlackCloud : MonoBehaviour
         t = 0;
     }
 
-    void Update()
+    void FixedUpdate()
     {
-        // Once t passes 1 it resets to 0, so the collider is a trigger only in that one frame,
-        // about once per second.
+        // Once t passes 1 it resets to 0, so the collider is a trigger only in that one physics
+        // step, about once per second; stepping with physics keeps a pulse from falling between
+        // steps.
         t += Time.deltaTime;
         if (t > 1)
         {

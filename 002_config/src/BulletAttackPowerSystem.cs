@@ -3,6 +3,7 @@ using Entitas;
 
 using UnityEngine;
 using static EnumType;
+using System.Globalization;
 
 /// <summary>
 /// Multiplies each bullet's attack power once by its weapon coefficient from config.
@@ -25,37 +26,37 @@ public class BulletAttackPowerSystem : ReactiveSystem<GameEntity>
         foreach (var e in entities)
         {
             // Coefficient rows: laser 0, missile 1, multiBullet 2, side 3, back 4, runningFire 5,
-            // smallPlane 6. float.Parse throws on text it cannot read and follows the current
-            // culture.
+            // smallPlane 6. float.Parse throws on text it cannot read; the invariant culture reads
+            // the config's decimal point.
             switch (e.bulletType.value)
             {
                 case BulletType.laser:
-                    e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[0].param1));
+                    e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[0].param1, CultureInfo.InvariantCulture));
                     break;
                 case BulletType.missile:
-                    e.ReplaceAttackPower(e.attackPower.value *float.Parse(weapons[1].param1));
+                    e.ReplaceAttackPower(e.attackPower.value *float.Parse(weapons[1].param1, CultureInfo.InvariantCulture));
                     break;
                 case BulletType.multiBullet:
-                    e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[2].param1));
+                    e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[2].param1, CultureInfo.InvariantCulture));
                     break;
                 case BulletType.none:
                     // A plain bullet that is neither side nor back keeps its power but is still
                     // marked as done.
                     if (e.isSideBullet)
                     {
-                        e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[3].param1));
+                        e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[3].param1, CultureInfo.InvariantCulture));
                     }
                     else if (e.isBackBullet)
                     {
-                        e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[4].param1));
+                        e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[4].param1, CultureInfo.InvariantCulture));
 
                     }
                     break;
                 case BulletType.runningFire:
-                    e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[5].param1));
+                    e.ReplaceAttackPower(e.attackPower.value * float.Parse(weapons[5].param1, CultureInfo.InvariantCulture));
                     break;
                 case BulletType.smallPlane:
-                    e.ReplaceAttackPower(e.attackPower.value *float.Parse(weapons[6].param1));
+                    e.ReplaceAttackPower(e.attackPower.value *float.Parse(weapons[6].param1, CultureInfo.InvariantCulture));
                     break;
                 default:
                     break;

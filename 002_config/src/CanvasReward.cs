@@ -33,8 +33,8 @@ public class CanvasReward : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits for AdMgr to exist. If no reward video is loaded, the double button is disabled so it
-    /// cannot start an ad.
+    /// Waits for AdMgr to exist. The double button is enabled only while a reward video is loaded,
+    /// so it cannot start an ad without one.
     /// </summary>
     IEnumerator CorunLoaded()
     {
@@ -42,8 +42,7 @@ public class CanvasReward : MonoBehaviour
         {
             yield return null;
         }
-        if (!AdMgr.Instance.IsRewardVideoAdLoaded)
-            btnDouble.GetComponent<Button>().enabled = false;
+        btnDouble.GetComponent<Button>().enabled = AdMgr.Instance.IsRewardVideoAdLoaded;
     }
 
     void OnDisable()
@@ -62,6 +61,8 @@ public class CanvasReward : MonoBehaviour
     }
     void OnclickDouble()
     {
+        // The get button is taken away too, so the ad's callback pays the only reward.
+        btnGet.GetComponent<Button>().onClick.RemoveListener(OnclickGet);
         btnDouble.GetComponent<Button>().onClick.RemoveListener(OnclickDouble);
         MusicCtrl.instance.ButtonClick();
         StopCoroutine(CorunLookAD());

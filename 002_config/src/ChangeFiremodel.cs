@@ -51,7 +51,7 @@ public class ChangeFiremodel : MonoBehaviour
     void HaveChangeFire(IGroup<GameEntity> group, GameEntity entity, int index, IComponent previousComponent, IComponent newComponent)
     {
         GameEntity temp = entity;
-        // Only a change to joyStick on the local entity changes the controls here.
+        // Only a change on the local entity changes the controls here, to the new mode's control.
         if (temp.iD.value == GamingData.Instance.LocalID && temp.rightJoyStickMode.value == EnumType.RightJoyStickMode.joyStick)
         {
             click_bt.alpha = 0;
@@ -61,6 +61,16 @@ public class ChangeFiremodel : MonoBehaviour
             joy_bt.alpha = 1;
             joy_bt.interactable = true;
             joy_bt.blocksRaycasts = true;
+        }
+        else if (temp.iD.value == GamingData.Instance.LocalID)
+        {
+            click_bt.alpha = 1;
+            click_bt.interactable = true;
+            click_bt.blocksRaycasts = true;
+
+            joy_bt.alpha = 0;
+            joy_bt.interactable = false;
+            joy_bt.blocksRaycasts = false;
         }
     }
 

@@ -1,6 +1,7 @@
 using Assets.Scripts.Resource;
 using UnityEngine;
 using UnityEngine.UI;
+using System.Globalization;
 
 /// <summary>
 /// Hangar jet list. Each of the eleven jets has three preview models chosen by its reform level.
@@ -438,9 +439,9 @@ public class ChooseAndBuyPlane : MonoBehaviour
     /// </summary>
     private void ShowPlaneAttributes(int planetype)
     {
-        float health = float.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].health);
-        float attackPower = float.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].attackPower);
-        float speed = float.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].speed);
+        float health = float.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].health, CultureInfo.InvariantCulture);
+        float attackPower = float.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].attackPower, CultureInfo.InvariantCulture);
+        float speed = float.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].speed, CultureInfo.InvariantCulture);
         planeattributes[0].fillAmount = (float)System.Math.Round(health / 500, 1);
         planeattributes[1].fillAmount = (float)System.Math.Round(attackPower / 50, 1);
         planeattributes[2].fillAmount = (float)System.Math.Round(speed / 5, 1);

@@ -3,6 +3,7 @@ using Entitas;
 using UnityEngine;
 using DG.Tweening;
 using PathologicalGames;
+using System.Globalization;
 
 /// <summary>
 /// Turns each new bullet entity into a GameObject from pool "p". The prefab is chosen by bullet
@@ -69,7 +70,7 @@ public class CreateBulletSystem : ReactiveSystem<GameEntity>
                     float width = 1;
                     // weaponUpgrade[10].param1 is the width multiplier. For example, "1.5" gives
                     // _Width 1.5 and an x-scale of 1.5 on child 3.
-                    float addWidthScale = float.Parse(plane.config.LoadedConfigData.configData.weaponUpgrade[10].param1);
+                    float addWidthScale = float.Parse(plane.config.LoadedConfigData.configData.weaponUpgrade[10].param1, CultureInfo.InvariantCulture);
                     width *= addWidthScale;
                     bullet.transform.GetChild(0).GetComponent<SkinnedMeshRenderer>().material.SetFloat("_Width", width);
                     scale.x = addWidthScale;
@@ -85,7 +86,7 @@ public class CreateBulletSystem : ReactiveSystem<GameEntity>
                     float dis = 5;
                     // weaponUpgrade[11].param1 multiplies a base length of 5. For example, "2"
                     // gives _lenth 10 and a z-scale of 14 (7 × 2).
-                    float addRangeScale = float.Parse(plane.config.LoadedConfigData.configData.weaponUpgrade[11].param1);
+                    float addRangeScale = float.Parse(plane.config.LoadedConfigData.configData.weaponUpgrade[11].param1, CultureInfo.InvariantCulture);
                     dis *= addRangeScale;
                     bullet.transform.GetChild(0).GetComponent<SkinnedMeshRenderer>().material.SetFloat("_lenth", dis);
                     scale.z = 7f * addRangeScale;

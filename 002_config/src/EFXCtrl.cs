@@ -54,8 +54,10 @@ public class EFXCtrl : MonoBehaviour
                     if (Vector3.Distance(listEFX[i].position, listEFX[j].position) < 1f)
                     {
                         // Of two effects closer than 1 unit, the one with the lower weight is
-                        // dropped; on a tie the later one is dropped.
+                        // dropped; on a tie the later one is dropped. The list has shifted, so the
+                        // item now at i is compared again from i + 1.
                         CountWeight(listEFX, i, j);
+                        j = i;
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using Entitas;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Levels a plane up while its experience covers its current level's nextExp, carrying the
@@ -17,13 +18,13 @@ public class ExpSystem : ReactiveSystem<GameEntity>
         for (var i = 0; i < entities.Count; i++)
         {
             var e = entities[i];
-            while (e.currentExp.value >= float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value].nextExp))
+            while (e.currentExp.value >= float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value].nextExp, CultureInfo.InvariantCulture))
             {
                 // Every read uses the old level until ReplaceLevel, so the order matters. Each
                 // step multiplies scale by (1 + the next row's scale) and adds one upgrade point.
-                e.ReplaceCurrentExp(e.currentExp.value - float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value].nextExp));
-                e.ReplaceScale(e.scale.value * (1 + float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value + 1].scale)));
-                e.ReplaceNextExp(float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value + 1].nextExp));
+                e.ReplaceCurrentExp(e.currentExp.value - float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value].nextExp, CultureInfo.InvariantCulture));
+                e.ReplaceScale(e.scale.value * (1 + float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value + 1].scale, CultureInfo.InvariantCulture)));
+                e.ReplaceNextExp(float.Parse(plane.config.LoadedConfigData.configData.upGrade[e.level.value + 1].nextExp, CultureInfo.InvariantCulture));
                 e.ReplaceLevel(e.level.value + 1);
                 e.ReplaceUpGradePoints(e.upGradePoints.value + 1);
             }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Entitas;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Spends one upgrade point on the plane whose iD matches an input entity's currentUpGrade. A
@@ -86,13 +87,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["health"])
                                 {
                                     case 0:
-                                        addHealth = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].health);
+                                        addHealth = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].health, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addHealth = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].health);
+                                        addHealth = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].health, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addHealth = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].health);
+                                        addHealth = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].health, CultureInfo.InvariantCulture);
                                         break;
                                     // With a count of 3 or more, the amount stays 0 and only an
                                     // error is logged. The count below still rises and the point
@@ -113,13 +114,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["speed"])
                                 {
                                     case 0:
-                                        addSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].speed);
+                                        addSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].speed, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].speed);
+                                        addSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].speed, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].speed);
+                                        addSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].speed, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级speed有问题");
@@ -133,13 +134,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["attackPower"])
                                 {
                                     case 0:
-                                        addAttackPower = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].attackPower);
+                                        addAttackPower = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].attackPower, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addAttackPower = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].attackPower);
+                                        addAttackPower = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].attackPower, CultureInfo.InvariantCulture);
                                         break; 
                                     case 2:
-                                        addAttackPower = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].attackPower);
+                                        addAttackPower = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].attackPower, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级attackPower有问题");
@@ -153,13 +154,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["attackSpeed"])
                                 {
                                     case 0:
-                                        addAttackSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].attackSpeed);
+                                        addAttackSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].attackSpeed, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addAttackSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].attackSpeed);
+                                        addAttackSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].attackSpeed, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addAttackSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].attackSpeed);
+                                        addAttackSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].attackSpeed, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级attackSpeed有问题");
@@ -176,13 +177,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["attackRange"])
                                 {
                                     case 0:
-                                        addAttackRange = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].attackRange);
+                                        addAttackRange = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].attackRange, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addAttackRange = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].attackRange);
+                                        addAttackRange = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].attackRange, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addAttackRange = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].attackRange);
+                                        addAttackRange = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].attackRange, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级attackRange有问题");
@@ -196,13 +197,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["recover"])
                                 {
                                     case 0:
-                                        addRecover = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].recover);
+                                        addRecover = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].recover, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addRecover = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].recover);
+                                        addRecover = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].recover, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addRecover = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].recover);
+                                        addRecover = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].recover, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级recover有问题");
@@ -216,13 +217,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["bulletSpeed"])
                                 {
                                     case 0:
-                                        addBulletSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].bulletSpeed);
+                                        addBulletSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].bulletSpeed, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addBulletSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].bulletSpeed);
+                                        addBulletSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].bulletSpeed, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addBulletSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].bulletSpeed);
+                                        addBulletSpeed = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].bulletSpeed, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级bulletSpeed有问题");
@@ -236,13 +237,13 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                 switch (p.haveUpGrade.value["crit"])
                                 {
                                     case 0:
-                                        addCrit = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].crit);
+                                        addCrit = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[0].crit, CultureInfo.InvariantCulture);
                                         break;
                                     case 1:
-                                        addCrit = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].crit);
+                                        addCrit = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[1].crit, CultureInfo.InvariantCulture);
                                         break;
                                     case 2:
-                                        addCrit = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].crit);
+                                        addCrit = float.Parse(plane.config.LoadedConfigData.configData.attributeAddNum[2].crit, CultureInfo.InvariantCulture);
                                         break;
                                     default:
                                         UnityEngine.Debug.LogError("升级crit有问题");

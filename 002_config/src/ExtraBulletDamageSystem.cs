@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Entitas;
+using System.Globalization;
 
 /// <summary>
 /// Applies damage from side and back bullets. It adds the shield reduction, then on a kill records
@@ -35,9 +36,9 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                 GameEntity source = GetPlaneByID(item.hurtSource.value);
                 GameEntity target = GetPlaneByID(item.hurtTarget.value);
 
-                // Zero health still takes hits. A negative value or no CurrentHealth skips the
-                // bullet entirely, and it is not marked for destroy.
-                if (target.hasCurrentHealth && target.currentHealth.value >= 0)
+                // A target down to zero or without CurrentHealth takes no damage from the bullet,
+                // which is only marked for destroy.
+                if (target.hasCurrentHealth && target.currentHealth.value > 0)
                 {
                     float totalHealth = target.currentHealth.value;
                 
@@ -57,14 +58,14 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                                     // skill level of the jet in use, with 0 if nothing is saved.
                                     int SkillLevel = PlayerPrefs.GetInt(PrefsString.REFORM_SKILL_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET), 0);
                                     plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[SkillLevel];
-                                    totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent));
+                                    totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
                                 }
                             }
                             else
                             {
                                 // Other players always use the level 0 shield row.
                                 plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[0];
-                                totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent));
+                                totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
 
                             }
                         }
@@ -72,9 +73,8 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                         {
                             totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false);
                         }
-                        // Only going below zero counts as a kill. Landing exactly on 0 does not
-                        // set NoHealth here.
-                        if (totalHealth < 0)
+                        // Reaching zero counts as a kill.
+                        if (totalHealth <= 0)
                         {
 
                             if (source.iD.value == GamingData.Instance.LocalID)
@@ -92,11 +92,12 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                             }
                             totalHealth = 0;
                             source.ReplaceKillNum(source.killNum.value + 1);
-                            GamingData.Instance.killByWhicjEntity = source.name.value;
+                            if (target.iD.value == GamingData.Instance.LocalID)
+                                GamingData.Instance.killByWhicjEntity = source.name.value;
                             target.isNoHealth = true;
                             // Kill experience is indexed by the victim's level, so that level must
                             // be a valid row of killexpConfig.
-                            float totalAddExp = float.Parse(plane.config.LoadedConfigData.configData.killexpConfig[target.level.value].exp);
+                            float totalAddExp = float.Parse(plane.config.LoadedConfigData.configData.killexpConfig[target.level.value].exp, CultureInfo.InvariantCulture);
                             if (item.hurtSource.value == GamingData.Instance.LocalID)
                             {
                                 GamingData.Instance.totalExp += totalAddExp;
@@ -128,13 +129,13 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
 
                                     int SkillLevel = PlayerPrefs.GetInt(PrefsString.REFORM_SKILL_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET), 0);
                                     plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[SkillLevel];
-                                    totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent));
+                                    totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
                                 }
                             }
                             else
                             {
                                 plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[0];
-                                totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent));
+                                totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
 
                             }
                         }
@@ -142,7 +143,7 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                         {
                             totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false);
                         }
-                        if (totalHealth < 0)
+                        if (totalHealth <= 0)
                         {
                            
                             if (source.iD.value == GamingData.Instance.LocalID)
@@ -157,9 +158,10 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                             }
                             totalHealth = 0;
                             source.ReplaceKillNum(source.killNum.value + 1);
-                            GamingData.Instance.killByWhicjEntity = source.name.value;
+                            if (target.iD.value == GamingData.Instance.LocalID)
+                                GamingData.Instance.killByWhicjEntity = source.name.value;
                             target.isNoHealth = true;
-                            float totalAddExp = float.Parse(plane.config.LoadedConfigData.configData.killexpConfig[target.level.value].exp);
+                            float totalAddExp = float.Parse(plane.config.LoadedConfigData.configData.killexpConfig[target.level.value].exp, CultureInfo.InvariantCulture);
                             if (item.hurtSource.value == GamingData.Instance.LocalID)
                             {
                                 GamingData.Instance.totalExp += totalAddExp;
@@ -178,6 +180,10 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                     }
                     // Any bullet that got past the health check is marked for destroy, whichever
                     // branches ran.
+                    item.isDestroy = true;
+                }
+                else
+                {
                     item.isDestroy = true;
                 }
             }

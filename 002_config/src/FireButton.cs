@@ -16,6 +16,8 @@ public class FireButton : MonoBehaviour
 
     private bool isdown;
 
+    private Coroutine autoFire;
+
     public Image effectiveimage;
 	// Use this for initialization
 	void Start ()
@@ -56,11 +58,10 @@ public class FireButton : MonoBehaviour
         {
             if(inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             { 
-            // Setting isdown to false ends the auto-fire loop at its next check, at most 0.1 s
-            // later.
+            // Setting isdown to false and stopping the running loop ends the auto fire.
             inputs.GetEntities()[i].ReplaceFirePress(EnumType.ButtonState.up);
             isdown=false;
-            StopCoroutine(AutoFire1(null));
+            if (autoFire != null) StopCoroutine(autoFire);
             }
         }
     }
@@ -87,7 +88,9 @@ public class FireButton : MonoBehaviour
             if (inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             {
                 isdown = true;
-                StartCoroutine(AutoFire1(inputs.GetEntities()[i]));
+                // A loop left from a quick release is stopped, so only one runs.
+                if (autoFire != null) StopCoroutine(autoFire);
+                autoFire = StartCoroutine(AutoFire1(inputs.GetEntities()[i]));
             }
         }
     }
@@ -110,6 +113,7 @@ public class FireButton : MonoBehaviour
 
     void OnDisable()
     {
-        StopCoroutine(AutoFire1(null));
+        isdown = false;
+        if (autoFire != null) StopCoroutine(autoFire);
     }
 }

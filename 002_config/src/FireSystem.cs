@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Fires one volley per input entity whose FirePress turns down, and wires the "fire" joystick that
@@ -148,14 +149,14 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                             {
                                 // float.Parse throws on text that is not a number, which stops the
                                 // whole volley.
-                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[1].param1);
+                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[1].param1, CultureInfo.InvariantCulture);
                                 plane.ReplaceAttackPower(plane.attackPower.value * mul);
                                 ishaveUpGrade[0] = true;
                             }
                             if (!ishaveUpGrade[1] && plane.isBulletLevelUpAttackRangeUp)
                             {
-                                var mulspeed = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[2].param1);
-                                var mulrang = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[2].param2);
+                                var mulspeed = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[2].param1, CultureInfo.InvariantCulture);
+                                var mulrang = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[2].param2, CultureInfo.InvariantCulture);
                                 plane.ReplaceBulletSpeed(plane.bulletSpeed.value*mulspeed);
                                 plane.ReplaceAttackRange(plane.attackRange.value*mulrang);
                                 ishaveUpGrade[1] = true;
@@ -184,14 +185,14 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                             }
                             if (!ishaveUpGrade[0] && plane.isBulletLevelUpPowerUp)
                             {
-                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[4].param1);
+                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[4].param1, CultureInfo.InvariantCulture);
                                 plane.ReplaceAttackPower(plane.attackPower.value * mul);
                                 ishaveUpGrade[0] = true;
                             }
                             if (!ishaveUpGrade[1] && plane.isBulletLevelUpHitRangeDown)
                             {
-                                var mulspeed = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[5].param1);
-                                var mulrang = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[5].param2);
+                                var mulspeed = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[5].param1, CultureInfo.InvariantCulture);
+                                var mulrang = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[5].param2, CultureInfo.InvariantCulture);
                                 plane.ReplaceBulletSpeed(plane.bulletSpeed.value*mulspeed);
                                 plane.ReplaceAttackRange(plane.attackRange.value*mulrang);
                                 ishaveUpGrade[1] = true;
@@ -207,7 +208,7 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                             float begang = 5f, endang = 8f;
                             if (!ishaveUpGrade[0] && plane.isBulletLevelUpPowerUp)
                             {
-                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[7].param1);
+                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[7].param1, CultureInfo.InvariantCulture);
                                 plane.ReplaceAttackPower(plane.attackPower.value * mul);
                                 ishaveUpGrade[0] = true;
                             }
@@ -248,19 +249,20 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
 
                                 var bulletEntity2 = Contexts.sharedInstance.game.CreateEntity();
                                 CreateBullet(bulletEntity2, plane, plane.rotation.value,plane.position.value);
+                                bulletEntity2.AddWidth(0.3f);
                                 bulletEntity2.AddIndex(1);
                                 bulletEntity2.ReplacePosition(plane.position.value+Vector3.up *0.5f+ shipModelTransform.forward * 0.65f+shipModelTransform.right*0.5f);
                             }
                             if (!ishaveUpGrade[0] && plane.isBulletLevelUpHitRangeUp)
                             {
-                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[10].param1);
+                                var mul = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[10].param1, CultureInfo.InvariantCulture);
                                 plane.ReplaceAttackPower(plane.attackPower.value * mul);
                                 plane.ReplaceWidth(0.5f);
                                 ishaveUpGrade[0] = true;
                             }
                             if (!ishaveUpGrade[1] && plane.isBulletLevelUpAttackRangeUp)
                             {
-                                var mulrang = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[11].param1);
+                                var mulrang = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[11].param1, CultureInfo.InvariantCulture);
                                 plane.ReplaceAttackRange(plane.attackRange.value * mulrang);
                                 ishaveUpGrade[1] = true;
                             }
@@ -279,8 +281,8 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                             }
                             if (!ishaveUpGrade[0] && plane.isBulletLevelUpAttackSpeedUp)
                             {
-                                var mulspeed = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[13].param1);
-                                var mulpow = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[13].param2);
+                                var mulspeed = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[13].param1, CultureInfo.InvariantCulture);
+                                var mulpow = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[13].param2, CultureInfo.InvariantCulture);
                                 // The cast truncates toward zero, e.g. attackSpeed 10 × 0.75 = 7.5
                                 // gives 7.
                                 plane.ReplaceAttackSpeed((int)(plane.attackSpeed.value*mulspeed));
@@ -289,7 +291,7 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                             }
                             if (plane.isBulletLevelUpRuningNumUp)
                             {
-                                var addbullet = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[14].param1);
+                                var addbullet = float.Parse(global::plane.config.LoadedConfigData.configData.weaponUpgrade[14].param1, CultureInfo.InvariantCulture);
                                 // RunningBullet handles only totals of 2, 3 and 4. Any other total
                                 // creates no extra bullets.
                                 defaultbulletnum += (int)addbullet;
@@ -326,8 +328,8 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
         bulletEntity.AddAttackRange(BulletPlane.attackRange.value);
         if(bulletEntity.bulletType.value == EnumType.BulletType.missile||bulletEntity.bulletType.value == EnumType.BulletType.multiBullet)
         {
-            // Uses the rotation argument, not the aimed rotation set below. Example: at the origin
-            // facing +z with range 10, the end is (0, 0, 10).
+            // Uses the rotation argument until the aim step below turns the bullet. Example: at the
+            // origin facing +z with range 10, the end is (0, 0, 10).
             Vector3 endpos = position + rotation * Vector3.forward * bulletEntity.attackRange.value;
             bulletEntity.AddEndPosition(endpos);
         }
@@ -353,6 +355,11 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                 else
                 {
                     bulletEntity.ReplaceRotation(BulletPlane.rotation.value);
+                }
+                // The end point follows the aimed heading.
+                if (bulletEntity.hasEndPosition)
+                {
+                    bulletEntity.ReplaceEndPosition(position + bulletEntity.rotation.value * Vector3.forward * bulletEntity.attackRange.value);
                 }
             }
         }

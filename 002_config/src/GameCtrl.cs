@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using System.Globalization;
 
 /// <summary>
 /// Owns the Entitas systems and builds every entity of a round; systems only tick from Update while
@@ -93,33 +94,33 @@ public class GameCtrl : MonoBehaviour
 
         for (int i = 0; i < LoadedConfigData.configData.trapAirFlow.Length; i++)
         {
-            Vector3 airflow_pos = new Vector3(float.Parse(LoadedConfigData.configData.trapAirFlow[i].x), airflow_y,
-                    float.Parse(LoadedConfigData.configData.trapAirFlow[i].z));
-            float airflow_speed = float.Parse(LoadedConfigData.configData.trapAirFlow[i].speed);
+            Vector3 airflow_pos = new Vector3(float.Parse(LoadedConfigData.configData.trapAirFlow[i].x, CultureInfo.InvariantCulture), airflow_y,
+                    float.Parse(LoadedConfigData.configData.trapAirFlow[i].z, CultureInfo.InvariantCulture));
+            float airflow_speed = float.Parse(LoadedConfigData.configData.trapAirFlow[i].speed, CultureInfo.InvariantCulture);
             CreateAirFlow(i, flow_rotation, airflow_speed, airflow_pos);
         }
 
         for (int i = 0; i < LoadedConfigData.configData.trapBlackCloud.Length; i++)
         {
-            float hit_precent = float.Parse(LoadedConfigData.configData.trapBlackCloud[i].percent);
-            Vector3 cloud_position = new Vector3(float.Parse(LoadedConfigData.configData.trapBlackCloud[i].x), airflow_y,
-                    float.Parse(LoadedConfigData.configData.trapBlackCloud[i].z));
+            float hit_precent = float.Parse(LoadedConfigData.configData.trapBlackCloud[i].percent, CultureInfo.InvariantCulture);
+            Vector3 cloud_position = new Vector3(float.Parse(LoadedConfigData.configData.trapBlackCloud[i].x, CultureInfo.InvariantCulture), airflow_y,
+                    float.Parse(LoadedConfigData.configData.trapBlackCloud[i].z, CultureInfo.InvariantCulture));
             CreateBlackCloud(i, hit_precent, cloud_position, flow_rotation);
         }
 
         for (int i = 0; i < LoadedConfigData.configData.trapCloud.Length; i++)
         {
-            Vector3 cloudposition = new Vector3(float.Parse(LoadedConfigData.configData.trapCloud[i].x), airflow_y,
-                    float.Parse(LoadedConfigData.configData.trapCloud[i].z));
+            Vector3 cloudposition = new Vector3(float.Parse(LoadedConfigData.configData.trapCloud[i].x, CultureInfo.InvariantCulture), airflow_y,
+                    float.Parse(LoadedConfigData.configData.trapCloud[i].z, CultureInfo.InvariantCulture));
             // Every plain cloud gets the same id 0.
             CreateCloud(0, cloudposition, flow_rotation);
         }
 
         // 5 health props and 90 experience props, each sized by the first config entry; placement
         // runs over later frames.
-        StartCoroutine(ArrangeHealthprops(5, float.Parse(LoadedConfigData.configData.healthconfig[0].health)));
+        StartCoroutine(ArrangeHealthprops(5, float.Parse(LoadedConfigData.configData.healthconfig[0].health, CultureInfo.InvariantCulture)));
 
-        StartCoroutine(ArrangeExpprops(90, float.Parse(LoadedConfigData.configData.expconfig[0].exp)));
+        StartCoroutine(ArrangeExpprops(90, float.Parse(LoadedConfigData.configData.expconfig[0].exp, CultureInfo.InvariantCulture)));
     }
 
     public void GameOver(EnumType.GameOverBranch branch)
@@ -291,14 +292,14 @@ public class GameCtrl : MonoBehaviour
         game.AddLevel(0);
         game.AddUpGradePoints(0);
         // initPlaneType indexes initProperty directly, so it must be a valid index.
-        game.AddScale(float.Parse(LoadedConfigData.configData.initProperty[initPlaneType].scale));
+        game.AddScale(float.Parse(LoadedConfigData.configData.initProperty[initPlaneType].scale, CultureInfo.InvariantCulture));
         game.AddCurrentExp(0);
-        game.AddNextExp(float.Parse(LoadedConfigData.configData.upGrade[0].nextExp));
+        game.AddNextExp(float.Parse(LoadedConfigData.configData.upGrade[0].nextExp, CultureInfo.InvariantCulture));
         float currentexp = 0;
         for (int i = 0; i < level; i++)
         {
             // Example: level 2 with nextExp values 100 and 250 starts the plane at 350 experience.
-            currentexp += float.Parse(LoadedConfigData.configData.upGrade[i].nextExp);
+            currentexp += float.Parse(LoadedConfigData.configData.upGrade[i].nextExp, CultureInfo.InvariantCulture);
         }
         game.ReplaceCurrentExp(currentexp);
         LoadedConfigData.PlaneInitProperty(game, initPlaneType);
@@ -337,9 +338,9 @@ public class GameCtrl : MonoBehaviour
 
     private void CreateAIPlane()
     {
-        float search_range = float.Parse(LoadedConfigData.configData.aiBehaviorConfig[0].searchRange);
-        float under = float.Parse(LoadedConfigData.configData.aiBehaviorConfig[0].under);
-        float change = float.Parse(LoadedConfigData.configData.aiBehaviorConfig[0].change);
+        float search_range = float.Parse(LoadedConfigData.configData.aiBehaviorConfig[0].searchRange, CultureInfo.InvariantCulture);
+        float under = float.Parse(LoadedConfigData.configData.aiBehaviorConfig[0].under, CultureInfo.InvariantCulture);
+        float change = float.Parse(LoadedConfigData.configData.aiBehaviorConfig[0].change, CultureInfo.InvariantCulture);
         for (int i = 0; i < LoadedConfigData.configData.aiConfig.Length; i++)
         {
             int aiCount = int.Parse(LoadedConfigData.configData.aiConfig[i].num);

@@ -24,11 +24,20 @@ public partial class GameEntity {
     }
 
     // EndPosition
+    public bool hasEndPosition { get { return HasComponent(GameComponentsLookup.EndPosition); } }
+
     public void AddEndPosition(UnityEngine.Vector3 newValue) {
         var index = GameComponentsLookup.EndPosition;
         var component = CreateComponent<EndPositionComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
+    }
+
+    public void ReplaceEndPosition(UnityEngine.Vector3 newValue) {
+        var index = GameComponentsLookup.EndPosition;
+        var component = CreateComponent<EndPositionComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
     }
 
     // Expprop

@@ -66,8 +66,8 @@ public class GamingRank : MonoBehaviour
         }
         // OrderByDescending is stable, so pilots with equal kills keep the group's order.
         planeEntities = temps.OrderByDescending(s => s.killNum.value).ToList();
-        // Only as many rows as listRank holds are written. Rows past the number of planes keep
-        // their old text.
+        // Only as many rows as listRank holds are written. Rows past the number of planes are
+        // cleared.
         for (int i = 0; i < listRank.Count; i++)
         {
             if (i < planeEntities.Count)
@@ -75,6 +75,11 @@ public class GamingRank : MonoBehaviour
                 // Each row needs its name Text at child 1 and its kill count at child 2.
                 listRank[i].transform.GetChild(1).GetComponent<Text>().text = planeEntities[i].name.value;
                 listRank[i].transform.GetChild(2).GetComponent<Text>().text = planeEntities[i].killNum.value.ToString();
+            }
+            else
+            {
+                listRank[i].transform.GetChild(1).GetComponent<Text>().text = string.Empty;
+                listRank[i].transform.GetChild(2).GetComponent<Text>().text = string.Empty;
             }
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// 普通子弹击中判定,激光不在此处理
@@ -46,10 +47,14 @@ public class HurtHealthSystem : ReactiveSystem<GameEntity>
             GameEntity hurtSource = GetPlaneByID(entity.hurtSource.value);
             GameEntity hurtTarget = GetPlaneByID(entity.hurtTarget.value);
 
-            // Targets without health, or with health already below zero, take no damage. Laser
-            // hits are skipped here based on the source plane's current bullet type.
-            if (!hurtTarget.hasCurrentHealth || hurtTarget.currentHealth.value < 0 || hurtSource.bulletType.value == EnumType.BulletType.laser)
+            // Targets without health, or already down to zero, take no damage. Laser hits are
+            // skipped here based on the source plane's current bullet type. A skipped hit is still
+            // marked for destruction.
+            if (!hurtTarget.hasCurrentHealth || hurtTarget.currentHealth.value <= 0 || hurtSource.bulletType.value == EnumType.BulletType.laser)
+            {
+                entity.isDestroy = true;
                 continue;
+            }
 
             float currentHealth = hurtTarget.currentHealth.value;
 
@@ -68,14 +73,14 @@ public class HurtHealthSystem : ReactiveSystem<GameEntity>
 
                         // The final false selects the bullet variant of the crit calculation; the
                         // laser system passes true.
-                        currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, false) * (1 - float.Parse(skillShield.shieldPercent));
+                        currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, false) * (1 - float.Parse(skillShield.shieldPercent, CultureInfo.InvariantCulture));
                     }
                 }
                 else
                 {
                     //防御***现在是写死的
                     plane.config.SkillShield skillShield = plane.config.LoadedConfigData.configData.skillShield[0];
-                    currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, false) * (1 - float.Parse(skillShield.shieldPercent));
+                    currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, false) * (1 - float.Parse(skillShield.shieldPercent, CultureInfo.InvariantCulture));
                 }
             }
             else
@@ -83,7 +88,7 @@ public class HurtHealthSystem : ReactiveSystem<GameEntity>
                 currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, false);
             }
 
-            if (currentHealth < 0)
+            if (currentHealth <= 0)
             {
                 if (hurtSource.iD.value == GamingData.Instance.LocalID)
                 {
@@ -104,13 +109,14 @@ public class HurtHealthSystem : ReactiveSystem<GameEntity>
 
                 hurtSource.ReplaceKillNum(hurtSource.killNum.value + 1);
                 //记录自己最后击杀的飞机名称
-                GamingData.Instance.killByWhicjEntity = hurtSource.name.value;
+                if (hurtTarget.iD.value == GamingData.Instance.LocalID)
+                    GamingData.Instance.killByWhicjEntity = hurtSource.name.value;
 
                 hurtTarget.isNoHealth = true;
 
                 // Kill experience is indexed by the victim's level, so killexpConfig needs an
                 // entry for every reachable level.
-                float currentKillExp = float.Parse(plane.config.LoadedConfigData.configData.killexpConfig[hurtTarget.level.value].exp);
+                float currentKillExp = float.Parse(plane.config.LoadedConfigData.configData.killexpConfig[hurtTarget.level.value].exp, CultureInfo.InvariantCulture);
                 if (entity.hurtSource.value == GamingData.Instance.LocalID)
                 {
                     GamingData.Instance.totalExp += currentKillExp;

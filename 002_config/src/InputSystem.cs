@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Turns keyboard and joystick input into components on the local player's input entity only;
@@ -241,9 +242,10 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             input.ReplaceFirePress(EnumType.ButtonState.none);
         }
 
+        // Only this input's own plane, once down, has its fire released.
         foreach (GameEntity planeEntity in planes.GetEntities())
         {
-            if (planeEntity.isNoHealth)
+            if (planeEntity.isNoHealth && planeEntity.iD.value == input.iD.value)
             {
                 input.ReplaceFirePress(EnumType.ButtonState.none);
             }
@@ -324,11 +326,11 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             if (!skillEntity.hasFlashDistance)
             {
 
-                skillEntity.AddFlashDistance(float.Parse(skillFlash.distance));
+                skillEntity.AddFlashDistance(float.Parse(skillFlash.distance, CultureInfo.InvariantCulture));
             }
             else
             {
-                skillEntity.ReplaceFlashDistance(float.Parse(skillFlash.distance));
+                skillEntity.ReplaceFlashDistance(float.Parse(skillFlash.distance, CultureInfo.InvariantCulture));
             }
             // Flash lasts a single frame, and its distance comes from the level's config.
             skillEntity.ReplaceSkillLastTime(1);
@@ -347,11 +349,11 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             skillEntity.ReplaceSkillType(EnumType.SkillType.shield);
             if (!skillEntity.hasShieldPercent)
             {
-                skillEntity.AddShieldPercent(float.Parse(skillShield.shieldPercent));
+                skillEntity.AddShieldPercent(float.Parse(skillShield.shieldPercent, CultureInfo.InvariantCulture));
             }
             else
             {
-                skillEntity.ReplaceShieldPercent(float.Parse(skillShield.shieldPercent));
+                skillEntity.ReplaceShieldPercent(float.Parse(skillShield.shieldPercent, CultureInfo.InvariantCulture));
 
             }
             skillEntity.ReplaceSkillLastTime(int.Parse(skillShield.lastTime) * FPSManager.fps);
@@ -409,9 +411,10 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
             Debug.LogError("bullettype lazer");
             CleanLevelUpComponents(input);
 
-            // Laser and runningFire also force lock fire off.
+            // Laser and runningFire also force lock fire off, and the L toggle with it.
             input.ReplaceBulletType(EnumType.BulletType.laser);
             input.ReplaceLockFireInput(EnumType.LockFireInputState.stop);
+            currentLockState = false;
 
 
         }
@@ -423,6 +426,7 @@ public class InputSystem : IInitializeSystem, IExecuteSystem
 
             input.ReplaceBulletType(EnumType.BulletType.runningFire);
             input.ReplaceLockFireInput(EnumType.LockFireInputState.stop);
+            currentLockState = false;
 
         }
     }

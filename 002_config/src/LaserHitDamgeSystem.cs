@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// 激光击中判定,只存于激光
@@ -36,7 +37,8 @@ public class LaserHitDamgeSystem : IExecuteSystem
             }
 
             //旁边飞弹和尾巴飞弹不受影响
-            if (entity.isBackBullet || entity.isSideBullet || !hurtTarget.hasCurrentHealth || hurtTarget.currentHealth.value < 0)
+            // A target already down to zero takes no damage.
+            if (entity.isBackBullet || entity.isSideBullet || !hurtTarget.hasCurrentHealth || hurtTarget.currentHealth.value <= 0)
                 continue;
 
             float currentHealth = hurtTarget.currentHealth.value;
@@ -55,7 +57,7 @@ public class LaserHitDamgeSystem : IExecuteSystem
 
                         // True selects the laser variant of the crit calculation. Shielding scales
                         // damage by (1 - shieldPercent), as in the bullet path.
-                        currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value,true) * (1 - float.Parse(skillShield.shieldPercent));
+                        currentHealth -= MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value,true) * (1 - float.Parse(skillShield.shieldPercent, CultureInfo.InvariantCulture));
                     }
 
                 }
@@ -65,7 +67,7 @@ public class LaserHitDamgeSystem : IExecuteSystem
 
                     plane.config.SkillShield skillShield = plane.config.LoadedConfigData.configData.skillShield[0];
                     // Non-local shielded planes always use the level-0 shield config.
-                    currentHealth -=  MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, true) * (1 - float.Parse(skillShield.shieldPercent));
+                    currentHealth -=  MathMethods.DamageAfterCirt(entity.hurtValue.value, hurtSource.crit.value, true) * (1 - float.Parse(skillShield.shieldPercent, CultureInfo.InvariantCulture));
 
                 }
             }
@@ -76,7 +78,7 @@ public class LaserHitDamgeSystem : IExecuteSystem
 
 
 
-            if (currentHealth < 0)
+            if (currentHealth <= 0)
             {
                 //加入击落提示
                 if (hurtSource.iD.value == GamingData.Instance.LocalID)
@@ -98,13 +100,14 @@ public class LaserHitDamgeSystem : IExecuteSystem
 
                 hurtSource.ReplaceKillNum(hurtSource.killNum.value + 1);
                 //记录自己最后击杀的飞机名称
-                GamingData.Instance.killByWhicjEntity = hurtSource.name.value;
+                if (hurtTarget.iD.value == GamingData.Instance.LocalID)
+                    GamingData.Instance.killByWhicjEntity = hurtSource.name.value;
 
                 hurtTarget.isNoHealth = true;
 
                 // Kill experience is indexed by the victim's level.
                 var killConfigData = plane.config.LoadedConfigData.configData.killexpConfig[hurtTarget.level.value];
-                float currentKillExp = float.Parse(killConfigData.exp);
+                float currentKillExp = float.Parse(killConfigData.exp, CultureInfo.InvariantCulture);
                 if (entity.hurtSource.value == GamingData.Instance.LocalID)
                 {
                     GamingData.Instance.totalExp += currentKillExp;

@@ -188,7 +188,7 @@ public class MainCanvasCtrl : MonoBehaviour
     public void HideAllCanvas()
     {
         SetCanvasGroup(cgGaming, 0f, false);
-        SetCanvasGroup(MainCanvas_cg, 0f, true);
+        SetCanvasGroup(MainCanvas_cg, 0f, false);
         SetCanvasGroup(BacktoMain_cg, 0f, false);
 
         SetCanvasGroup(Shop_cg, 0f, false);

@@ -6,7 +6,7 @@ public class MathMethods : MonoBehaviour
     {
         float norm_u_norm_v = Mathf.Sqrt(2f + 2f * Vector3.Dot(u, v));
         Vector3 w = (1f / (norm_u_norm_v)) * Vector3.Cross(u, v);
-        return new Quaternion(0.5f * norm_u_norm_v, w.x, w.y, w.z);
+        return new Quaternion(w.x, w.y, w.z, 0.5f * norm_u_norm_v);
     }
 
     /// <summary>

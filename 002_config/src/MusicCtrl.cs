@@ -33,8 +33,12 @@ public class MusicCtrl : MonoBehaviour
         }
     }
 
+    Coroutine startAudio;
+
     public void StopAudioSource()
     {
+        // A pending re-enable would undo this stop.
+        if (startAudio != null) StopCoroutine(startAudio);
         // Only active objects are found, so sources on inactive objects keep their state.
         AudioSource[] musicSource = (AudioSource[])GameObject.FindObjectsOfType(typeof(AudioSource));
         foreach (AudioSource audio in musicSource)
@@ -45,8 +49,8 @@ public class MusicCtrl : MonoBehaviour
 
     public void StartAudioSource()
     {
-        StopCoroutine(CorunStartAudioSource());
-        StartCoroutine(CorunStartAudioSource());
+        if (startAudio != null) StopCoroutine(startAudio);
+        startAudio = StartCoroutine(CorunStartAudioSource());
     }
 
     IEnumerator CorunStartAudioSource()

@@ -4,6 +4,7 @@ using static EnumType;
 using PathologicalGames;
 using System.Collections;
 using UnityEngine;
+using System.Globalization;
 
 
 /// <summary>
@@ -141,6 +142,10 @@ public class PlaneMonoScript : MonoBehaviour
             planeLaserEffect.OnEntityAdded -= ShowLaserHitEffect;
             planeLaserEffect.OnEntityRemoved -= HideLaserHitEffect;
         }
+        if (laserOnPlane != null)
+        {
+            laserOnPlane.OnEntityUpdated -= UpdateLaserPos;
+        }
         if(lockTargets != null)
         {
             lockTargets.OnEntityUpdated -= UpdateLock;
@@ -187,7 +192,7 @@ public class PlaneMonoScript : MonoBehaviour
 
         // Only the first black-cloud entry's percent is used. float.Parse throws on a non-numeric
         // string, which ends this coroutine, so none of the subscriptions below would be made.
-        blackCloudSubHealthPercent = float.Parse(plane.config.LoadedConfigData.configData.trapBlackCloud[0].percent);
+        blackCloudSubHealthPercent = float.Parse(plane.config.LoadedConfigData.configData.trapBlackCloud[0].percent, CultureInfo.InvariantCulture);
 
         // The lock-range canvas is shown only on the local player's plane.
         if (selfEntity.iD.value == GamingData.Instance.LocalID)
@@ -292,19 +297,17 @@ public class PlaneMonoScript : MonoBehaviour
         if (lerpAngle > 3)
         {
             retQua = Quaternion.Euler(-innerPlaneRollZ);
-            // The blend uses FPSManager.lerpValue, so the 0.03 step is scaled by that value and
-            // not applied as a fixed amount per call.
-            innerPlane.localRotation = Quaternion.Lerp(innerPlane.localRotation, retQua, 0.03f * FPSManager.lerpValue);
         }
         else if (lerpAngle < -3)
         {
             retQua = Quaternion.Euler(innerPlaneRollZ);
-            innerPlane.localRotation = Quaternion.Lerp(innerPlane.localRotation, retQua, 0.03f * FPSManager.lerpValue);
         }
         else {
             retQua = Quaternion.Euler(Vector3.zero); ;
         }
 
+        // One blend a call. It uses FPSManager.lerpValue, so the 0.03 step is scaled by that value
+        // and not applied as a fixed amount per call.
         innerPlane.localRotation = Quaternion.Lerp(innerPlane.localRotation, retQua, 0.03f * FPSManager.lerpValue);
     }
 
@@ -373,7 +376,8 @@ public class PlaneMonoScript : MonoBehaviour
                 currentHealth = 0;
                 selfEntity.ReplaceCurrentHealth(currentHealth);
 
-                GamingData.Instance.killByWhicjEntity = "BlackCloud!";
+                if (selfEntity.iD.value == GamingData.Instance.LocalID)
+                    GamingData.Instance.killByWhicjEntity = "BlackCloud!";
                 selfEntity.isNoHealth = true;
             }
             selfEntity.ReplaceCurrentHealth(currentHealth);
@@ -438,7 +442,8 @@ public class PlaneMonoScript : MonoBehaviour
             }
         }
 
-        if ((entity.currentHealth.value / entity.totalHealth.value) > 0.2f)
+        // The fire shown below 20% health goes out with the plane.
+        if ((entity.currentHealth.value / entity.totalHealth.value) < 0.2f)
         {
             if (goOnfire.activeSelf)
             {

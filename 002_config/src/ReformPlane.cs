@@ -506,7 +506,20 @@ public class ReformPlane : MonoBehaviour
             case 3:
                 if (skilllevel < 10)
                 {
-                    needtime = int.Parse(plane.config.LoadedConfigData.configData.skillSpeedUps[skilllevel + 1].time);
+                    // The plane's skill kind picks the table, as for the price: 0 speed-up, 1 flash,
+                    // 2 shield.
+                    switch (int.Parse(plane.config.LoadedConfigData.configData.initProperty[planetype].skill))
+                    {
+                        case 1:
+                            needtime = int.Parse(plane.config.LoadedConfigData.configData.skillFlash[skilllevel + 1].time);
+                            break;
+                        case 2:
+                            needtime = int.Parse(plane.config.LoadedConfigData.configData.skillShield[skilllevel + 1].time);
+                            break;
+                        default:
+                            needtime = int.Parse(plane.config.LoadedConfigData.configData.skillSpeedUps[skilllevel + 1].time);
+                            break;
+                    }
                     islevelfull = false;
                 }
                 else
@@ -569,22 +582,22 @@ public class ReformPlane : MonoBehaviour
                                 Destroy(g3.GetComponent<EntityLink>());
                                 g3.GetComponentInChildren<ParticleSystem>().Play();
                             }
-                            // Only the visible tab is redrawn; other tabs reread their level from
-                            // PlayerPrefs when selected.
-                            if (ReformType == 1) ShowPlaneAttributes();
                             break;
                         case 2:
                             PlayerPrefs.SetInt(PrefsString.REFORM_WEAPON_LEVEL + planetype.ToString(), weaponlevel + 1);
-                            if (ReformType == 2) ShowWeaponAttributes();
                             break;
                         case 3:
                             PlayerPrefs.SetInt(PrefsString.REFORM_SKILL_LEVEL + planetype.ToString(), skilllevel + 1);
-                            if (ReformType == 3) ShowSkillAttributes();
                             break;
                         default:
                             Debug.LogError("改造有问题");
                             break;
                     }
+                    // The tab on screen is redrawn whichever track finished, so it leaves the
+                    // SpeedUp face; other tabs reread their level from PlayerPrefs when selected.
+                    if (ReformType == 1) ShowPlaneAttributes();
+                    else if (ReformType == 2) ShowWeaponAttributes();
+                    else if (ReformType == 3) ShowSkillAttributes();
                     // Removing the start time marks the plane as idle for the next OnEnable.
                     PlayerPrefs.DeleteKey(PrefsString.REFORM_TIME + planetype.ToString());
                     PlayerPrefs.SetInt(PrefsString.REFORM_TYPE + planetype.ToString(), 0);

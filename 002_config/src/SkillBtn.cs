@@ -2,6 +2,7 @@ using Entitas;
 using UnityEngine;
 using UnityEngine.UI;
 using DarkTonic.MasterAudio;
+using System.Globalization;
 
 /// <summary>
 /// Skill button for the local player's plane. OnEnable picks the skill once from the jet in use,
@@ -148,11 +149,11 @@ public class SkillBtn : MonoBehaviour
                 skill.ReplaceSkillType(EnumType.SkillType.flash);
                 if (!skill.hasFlashDistance)
                 {
-                    skill.AddFlashDistance(float.Parse(skillflash.distance));
+                    skill.AddFlashDistance(float.Parse(skillflash.distance, CultureInfo.InvariantCulture));
                 }
                 else
                 {
-                    skill.ReplaceFlashDistance(float.Parse(skillflash.distance));
+                    skill.ReplaceFlashDistance(float.Parse(skillflash.distance, CultureInfo.InvariantCulture));
                 }
                 // Flash lasts a single tick. Only its cooldown is scaled by fps.
                 skill.ReplaceSkillLastTime(1 );
@@ -183,11 +184,11 @@ public class SkillBtn : MonoBehaviour
                 skill.ReplaceSkillType(EnumType.SkillType.shield);
                 if (!skill.hasShieldPercent)
                 {
-                    skill.AddShieldPercent(float.Parse(skillshield.shieldPercent));
+                    skill.AddShieldPercent(float.Parse(skillshield.shieldPercent, CultureInfo.InvariantCulture));
                 }
                 else
                 {
-                    skill.ReplaceShieldPercent(float.Parse(skillshield.shieldPercent));
+                    skill.ReplaceShieldPercent(float.Parse(skillshield.shieldPercent, CultureInfo.InvariantCulture));
                 }
                 skill.ReplaceSkillLastTime(int.Parse(skillshield.lastTime) * FPSManager.fps);
                 skill.ReplaceSkillCoolDown(int.Parse(skillshield.cd) * FPSManager.fps);

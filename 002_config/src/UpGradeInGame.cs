@@ -61,7 +61,7 @@ public class UpGradeInGame : MonoBehaviour
         nonesprite = Resources.Load<Sprite>("空图");
         plane = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.UpGradePoints));
         inputs = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Input, GameMatcher.CurrentUpGrade));
-        // Fires when any component is replaced on a member plane, remote planes included, so the
+        // Fires when UpGradePoints is replaced on a member plane, remote planes included, so the
         // handler filters on LocalID itself.
         plane.OnEntityUpdated += UpdateUpGradeUI;
         attributeUpgradeadd[0].onClick.AddListener(attributeadd0);
@@ -114,7 +114,7 @@ public class UpGradeInGame : MonoBehaviour
             }
         }
         // After a weapon pick, slots 3 and 4 lose their listeners and are hidden. The listeners
-        // come back only in OnEnable.
+        // come back with the next weapon round.
         if (attributeUpgradeText[0].text == "missile")
         {
             attributeUpgradeadd[3].onClick.RemoveListener(attributeadd3);
@@ -250,14 +250,17 @@ public class UpGradeInGame : MonoBehaviour
                     StartCoroutine(ShowUpGrade());
                 }
 
-                // A row whose first entry is "missile" is a weapon round. All five slots get the
-                // BulletType names and icons, and the rest of the row is ignored.
+                // A row whose first entry is "missile" is a weapon round. All five slots are shown
+                // with the BulletType names and icons, and the rest of the row is ignored.
                 if (global::plane.config.LoadedConfigData.configData.attributePoint[count].attributepoints[0] == "missile")
                 {
-                    attributeUpgradeadd[3].gameObject.SetActive(true);
-                    attributeUpgradeadd[4].gameObject.SetActive(true);
+                    attributeUpgradeadd[3].onClick.RemoveListener(attributeadd3);
+                    attributeUpgradeadd[4].onClick.RemoveListener(attributeadd4);
+                    attributeUpgradeadd[3].onClick.AddListener(attributeadd3);
+                    attributeUpgradeadd[4].onClick.AddListener(attributeadd4);
                     for (int i = 0; i < 5; i++)
                     {
+                        attributeUpgradeadd[i].gameObject.SetActive(true);
                         attributeUpgradeText[i].text = Enum.GetName(typeof(EnumType.BulletType), i);
                         UpGradeImage[i].sprite = bullettype[i];
                     }

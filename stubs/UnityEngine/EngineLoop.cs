@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop, Time, Input and KeyCode (engine not available here): a fixed 30 fps frame loop driven by the host.
+// Stand-in for Unity's player loop, Time, Input and KeyCode (engine not available here): a fixed 30 fps frame loop driven by the host, with one physics step (FixedUpdate, then triggers) a frame.
 using System;
 using System.Collections.Generic;
 
@@ -52,6 +52,7 @@ namespace UnityEngine
                 RunCoroutines(false);
                 Ticked?.Invoke();
                 RunMessage(m => m.LateUpdate);
+                RunMessage(m => m.FixedUpdate);
                 Physics.Step();
                 RunCoroutines(true);
                 s_PastEndOfFrame = true;

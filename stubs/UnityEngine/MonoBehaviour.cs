@@ -116,7 +116,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
 
-        internal MethodInfo Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy;
+        internal MethodInfo Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy;
         internal MethodInfo OnTriggerEnter, OnTriggerStay, OnTriggerExit;
 
         internal static Messages For(Type t)
@@ -127,7 +127,7 @@ namespace UnityEngine
                 m = new Messages
                 {
                     Awake = Find(t, "Awake", 0), OnEnable = Find(t, "OnEnable", 0), Start = Find(t, "Start", 0),
-                    Update = Find(t, "Update", 0), LateUpdate = Find(t, "LateUpdate", 0),
+                    Update = Find(t, "Update", 0), LateUpdate = Find(t, "LateUpdate", 0), FixedUpdate = Find(t, "FixedUpdate", 0),
                     OnDisable = Find(t, "OnDisable", 0), OnDestroy = Find(t, "OnDestroy", 0),
                     OnTriggerEnter = Find(t, "OnTriggerEnter", 1), OnTriggerStay = Find(t, "OnTriggerStay", 1), OnTriggerExit = Find(t, "OnTriggerExit", 1),
                 };

@@ -230,6 +230,11 @@ public class AdapterTests : IDisposable
         Assert.Equal("a", named.CurrentSongName);
         MasterAudioMultiplayerAdapter.RestartAllPlaylists(actor);
         Assert.Equal("a", main.CurrentSongName);
+        // With no client connected only the local call runs, and it restarts every playlist.
+        MasterAudioMultiplayerAdapter.TriggerNextPlaylistClip(actor, "PC");
+        NetworkServer.Shutdown();
+        MasterAudioMultiplayerAdapter.RestartAllPlaylists(actor);
+        Assert.Equal("a", named.CurrentSongName);
 
         Assert.True(MasterAudioMultiplayerAdapter.TriggerPlaylistClip(actor, "PC", "b"));
         MasterAudioMultiplayerAdapter.MutePlaylist(actor, "PC");

@@ -84,6 +84,12 @@ namespace Game.Tests
             Assert.Contains("FireClick: [Fire]", play.Show());
             play.Key("Space");
             Assert.Equal(3, shots.Count);
+
+            // Another plane going down leaves the local plane's fire alone.
+            play.Do("wait 1");
+            Play.Plane(100).isNoHealth = true;
+            play.Key("Space");
+            Assert.Equal(4, shots.Count);
         }
 
         [Fact]
@@ -359,6 +365,37 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void A_plane_hit_by_several_bullets_in_one_frame_is_shot_down_once()
+        {
+            // Twin missiles, not locked on, strike the target and a plane beside it together: both
+            // blasts reach it.
+            using var play = Round(1, 100, 101);
+            var target = Play.Plane(100);
+            var me = Play.Me.position.value;
+            play.Key("L");
+            play.Key("L");
+            play.Key("Alpha6");
+            var spots = new[] { (target, me + new Vector3(1, 0, 3)), (Play.Plane(101), me + new Vector3(-1, 0, 3)) };
+            play.Put(2, spots);
+            target.ReplaceCurrentHealth(1);
+            play.Do("press Space");
+            play.Put(6, spots);
+            play.Do("up Space");
+            Assert.Equal(1, Play.Me.killNum.value);
+
+            play.Do("wait 1");
+            play.Key("Keypad4");
+            play.Key("Alpha6");
+            var ahead = Play.Me.position.value + new Vector3(0, 0, 3);
+            play.Put(2, (target, ahead));
+            play.Do("hold Fire");
+            target.ReplaceCurrentHealth(1);
+            play.Put(3, (target, ahead));
+            play.Do("release Fire");
+            Assert.Equal(2, Play.Me.killNum.value);
+        }
+
+        [Fact]
         public void The_picker_offers_a_stat_up_to_three_times_and_back_or_side_once()
         {
             using var play = Round();
@@ -375,6 +412,22 @@ namespace Game.Tests
             Assert.Matches("^ \\[Upgrade[01] \"(side|attackSpeed)\" Icon=\\w+\\] \\[Upgrade[01] \"(side|attackSpeed)\" Icon=\\w+\\]$", offer);
             Assert.Contains("side", offer);
             Assert.Contains("attackSpeed", offer);
+
+            // The weapon round after it shows all five slots again, and so does the next weapon
+            // round, ten levels on, whose slots 3 and 4 still answer.
+            play.Do("tap Upgrade0", "frames 1");
+            me.ReplaceCurrentExp(me.currentExp.value + float.Parse(Config.upGrade[4].nextExp));
+            play.Do("wait 0.5");
+            Assert.Contains("[Upgrade2 \"multiBullet\" Icon=multiBullet]", play.Show());
+            play.Do("tap Upgrade1", "frames 1");
+            me.ReplaceCurrentExp(me.currentExp.value + Enumerable.Range(5, 10).Sum(l => float.Parse(Config.upGrade[l].nextExp)));
+            play.Do("wait 1");
+            for (int round = 5; round < 14; round++)
+            {
+                play.Do("tap Upgrade0", "wait 0.5");
+            }
+            play.Do("tap Upgrade3", "frames 1");
+            Assert.Equal(EnumType.BulletType.laser, me.bulletType.value);
         }
     }
 }

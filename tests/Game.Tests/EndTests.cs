@@ -80,6 +80,8 @@ namespace Game.Tests
             play.Do("wait 1");
             var show = play.Show();
             Assert.Contains("ReviveCanvas: Countdown=10", show);
+            // The fire shown on a burning plane goes out when it goes down.
+            Assert.False(Play.Me.gameObject.value.transform.Find("OnFire(Clone)").gameObject.activeSelf);
             play.Do("tap ReviveWatchAd", "wait 0.9");
             Assert.True(Play.Me.isNoHealth);
             for (int i = 0; i < 10 && Play.Me.isNoHealth; i++)
@@ -140,6 +142,25 @@ namespace Game.Tests
             Assert.Contains("music: gamestart", show);
             play.Do("tap Fight", "wait 1");
             Assert.Contains("GamingCanvas:", play.Show());
+
+            // 17 kills lie between the last two thresholds: the top tier's box and pay. With no
+            // video loaded the double button is off, and it is back once one has loaded.
+            AdMgr.RewardVideoLoaded = false;
+            Play.Me.ReplaceKillNum(17);
+            Play.Die();
+            play.Do("wait 1");
+            show = play.Show();
+            Assert.Contains("RewardCanvas: BoxIcon=box0", show);
+            Assert.NotEqual("", play.Host.Run("tap Double"));
+            play.Do("tap Get");
+            Assert.Contains("Money=340 Diamond=51", play.Show());
+            AdMgr.RewardVideoLoaded = true;
+            play.Do("tap Restart", "wait 0.5");
+            Play.Tough();
+            play.Do("wait 0.5");
+            Play.Die();
+            play.Do("wait 1", "tap ReviveClose", "wait 1", "tap Double");
+            Assert.Contains("AccountCanvas:", play.Show());
         }
 
         [Fact]

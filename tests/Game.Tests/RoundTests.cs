@@ -24,6 +24,27 @@ namespace Game.Tests
             Assert.Equal(ais + 1, show.Split('\n').Count(l => l.StartsWith("  plane ")));
             Assert.Contains("props: 5 health, 90 exp; traps: 2 air flows, 2 black clouds, 3 clouds", show);
             Assert.Contains("music: gameplay", show);
+            // The hidden main menu takes no touches during the round.
+            Assert.NotEqual("", play.Host.Run("tap ChoosePlane"));
+        }
+
+        [Fact]
+        public void Config_decimals_read_the_same_on_a_device_that_writes_a_decimal_comma()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using var play = new Play();
+                play.Do("tap ChoosePlane", "tap Jet3");
+                Assert.Contains("SpeedBar=90%", play.Show());
+                play.Do("tap Back", "tap Fight", "wait 0.5");
+                Assert.Equal(0.05f, Play.Me.crit.value, 4);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -51,6 +72,27 @@ namespace Game.Tests
             Assert.False(victim.isNoHealth);
             Assert.Equal(victim.totalHealth.value, victim.currentHealth.value);
             Assert.True(Vector3.Distance(at, victim.position.value) > 1);
+
+            // Chasing the local plane (the state held), an AI plane turns to it and uses a skill.
+            var chaser = Play.Plane(101);
+            chaser.ReplaceAIChangeStateCurrentTick(1000);
+            chaser.ReplaceAIState(EnumType.AIState.follow);
+            chaser.ReplaceAITarget(1);
+            play.Frames(1);
+            var aim = Contexts.sharedInstance.game.GetEntities().Single(e => e.isInput && e.iD.value == 101).rotation.value * Vector3.forward;
+            Assert.True(Vector3.Dot(aim, (Play.Me.position.value - chaser.position.value).normalized) > 0.99f);
+            Assert.True(Contexts.sharedInstance.game.GetEntities().Single(e => e.isSkill && e.iD.value == 101).skillCoolDown.value > 0);
+
+            // Finding nothing but itself, a plane drops its old state and target.
+            var lone = Play.Plane(102);
+            lone.aISearchRange.value = 0.1f;
+            lone.ReplacePosition(new Vector3(20, 0, -20));
+            lone.ReplaceAIChangeStateCurrentTick(1);
+            lone.ReplaceAIState(EnumType.AIState.follow);
+            lone.ReplaceAITarget(1);
+            play.Frames(1);
+            Assert.Equal(EnumType.AIState.none, lone.aIState.value);
+            Assert.Equal(0, lone.aITarget.value);
         }
 
         [Fact]

@@ -2,12 +2,13 @@ using UnityEngine;
 using Entitas;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace plane.config
 {
     /// <summary>
-    /// Every table field is a string parsed at use time; a malformed value throws then, and
-    /// float.Parse follows the current culture's decimal separator.
+    /// Every table field is a string parsed at use time; a malformed value throws then. Decimals
+    /// are parsed with the invariant culture, so a point is read whatever the device's culture.
     /// </summary>
     [Serializable]
     public class InitProperty
@@ -249,25 +250,25 @@ namespace plane.config
             // type is used directly as a row index into initProperty; a value outside the table
             // throws.
             InitProperty random = configData.initProperty[type];
-            plane.AddAttackPower(float.Parse(random.attackPower));
-            plane.AddAttackRange(float.Parse(random.attackRange));
+            plane.AddAttackPower(float.Parse(random.attackPower, CultureInfo.InvariantCulture));
+            plane.AddAttackRange(float.Parse(random.attackRange, CultureInfo.InvariantCulture));
             //初始攻速读表对数据进行转换
-            float attackSpeed = float.Parse(random.attackSpeed);
+            float attackSpeed = float.Parse(random.attackSpeed, CultureInfo.InvariantCulture);
             // Seconds are converted to frames and truncated: 0.5 s at 30 fps gives 15, and 0.55 s
             // gives 16.
             int attackSpeedData = (int)(attackSpeed * FPSManager.fps);
             plane.AddAttackSpeed(attackSpeedData);
-            plane.AddBulletSpeed(float.Parse(random.bulletSpeed));
+            plane.AddBulletSpeed(float.Parse(random.bulletSpeed, CultureInfo.InvariantCulture));
 
-            plane.AddCurrentHealth(float.Parse(random.health));
-            plane.ReplaceCurrentHealth(float.Parse(random.health));
-            plane.AddTotalHealth(float.Parse(random.health));
-            plane.ReplaceTotalHealth(float.Parse(random.health));
+            plane.AddCurrentHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
+            plane.ReplaceCurrentHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
+            plane.AddTotalHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
+            plane.ReplaceTotalHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
 
-            plane.AddHealthRecover(float.Parse(random.recover));
+            plane.AddHealthRecover(float.Parse(random.recover, CultureInfo.InvariantCulture));
 
-            plane.AddSpeed(float.Parse(random.speed));
-            plane.AddCrit(float.Parse(random.crit));
+            plane.AddSpeed(float.Parse(random.speed, CultureInfo.InvariantCulture));
+            plane.AddCrit(float.Parse(random.crit, CultureInfo.InvariantCulture));
 
             // Only the plane with ID 1 gets the saved reform bonuses; every other plane keeps the
             // base table values.
@@ -291,35 +292,35 @@ namespace plane.config
             if (level != 0)
             {
                 //血量
-                ratio = float.Parse(configData.reformPlane[level].health);
+                ratio = float.Parse(configData.reformPlane[level].health, CultureInfo.InvariantCulture);
                 // ratio is a fraction added to the base: health 100 with ratio 0.2 gives 120, set
                 // as both current and total.
-                plane.ReplaceCurrentHealth(float.Parse(random.health) * (1.0f + ratio));
-                plane.ReplaceTotalHealth(float.Parse(random.health) * (1.0f + ratio));
+                plane.ReplaceCurrentHealth(float.Parse(random.health, CultureInfo.InvariantCulture) * (1.0f + ratio));
+                plane.ReplaceTotalHealth(float.Parse(random.health, CultureInfo.InvariantCulture) * (1.0f + ratio));
                 //攻击
-                float ratio1 = float.Parse(configData.reformPlane[level].attackPower);
-                plane.ReplaceAttackPower(float.Parse(random.attackPower) * (1.0f + ratio1));
+                float ratio1 = float.Parse(configData.reformPlane[level].attackPower, CultureInfo.InvariantCulture);
+                plane.ReplaceAttackPower(float.Parse(random.attackPower, CultureInfo.InvariantCulture) * (1.0f + ratio1));
                 //速度
-                ratio = float.Parse(configData.reformPlane[level].speed);
-                plane.ReplaceSpeed(float.Parse(random.speed) * (1.0f + ratio));
+                ratio = float.Parse(configData.reformPlane[level].speed, CultureInfo.InvariantCulture);
+                plane.ReplaceSpeed(float.Parse(random.speed, CultureInfo.InvariantCulture) * (1.0f + ratio));
             }
 
             level = PlayerPrefs.GetInt(PrefsString.REFORM_WEAPON_LEVEL + type.ToString(), 0);
             if (level != 0)
             {
                 //攻速
-                float attackSpeed = float.Parse(configData.reformWeapon[level].attackSpeed);
+                float attackSpeed = float.Parse(configData.reformWeapon[level].attackSpeed, CultureInfo.InvariantCulture);
                 // The base interval is scaled and then converted to frames: 0.5 s with a -0.2
                 // ratio gives 0.4 s, which is 12 frames at 30 fps.
-                ratio = float.Parse(random.attackSpeed) * (1.0f + attackSpeed);
+                ratio = float.Parse(random.attackSpeed, CultureInfo.InvariantCulture) * (1.0f + attackSpeed);
                 int attackSpeedData = (int)(ratio * FPSManager.fps);
                 plane.ReplaceAttackSpeed(attackSpeedData);
                 //射程
-                float ratio2 = float.Parse(configData.reformWeapon[level].attackRange);
-                plane.ReplaceAttackRange(float.Parse(random.attackRange) * (1.0f + ratio2));
+                float ratio2 = float.Parse(configData.reformWeapon[level].attackRange, CultureInfo.InvariantCulture);
+                plane.ReplaceAttackRange(float.Parse(random.attackRange, CultureInfo.InvariantCulture) * (1.0f + ratio2));
                 //暴击率
-                ratio = float.Parse(configData.reformWeapon[level].crit);
-                plane.ReplaceCrit(float.Parse(random.crit) * (1.0f + ratio));
+                ratio = float.Parse(configData.reformWeapon[level].crit, CultureInfo.InvariantCulture);
+                plane.ReplaceCrit(float.Parse(random.crit, CultureInfo.InvariantCulture) * (1.0f + ratio));
             }
         }
 
@@ -369,7 +370,7 @@ namespace plane.config
                 PlayerPrefs.SetInt(PrefsString.MONEY, money + int.Parse(reward[3].money) * killNum * needDouble);
                 PlayerPrefs.SetInt(PrefsString.DIAMOND, diamond + int.Parse(reward[3].diamond) * killNum * needDouble);
             }
-            else if (killNum > param4)
+            else if (killNum > param3)
             {
                 GamingData.Instance.rewardMoney = int.Parse(reward[4].money) * killNum * needDouble;
                 GamingData.Instance.rewardDiamond = int.Parse(reward[4].diamond) * killNum * needDouble;
@@ -402,7 +403,7 @@ namespace plane.config
             {
                 return 1;
             }
-            else if (killNum > killed4)
+            else if (killNum > killed3)
             {
                 return 0;
             }
@@ -426,7 +427,7 @@ namespace plane.config
             float scale = initScale;
             for (int i = 0; i <= lvl; i++)
             {
-                scale = scale + float.Parse(configData.upGrade[i].scale);
+                scale = scale + float.Parse(configData.upGrade[i].scale, CultureInfo.InvariantCulture);
             }
             return scale;
         }
