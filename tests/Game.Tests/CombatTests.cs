@@ -58,6 +58,11 @@ namespace Game.Tests
             Assert.True(Forward(me).z < -0.99f);
             play.Do("up S", "frames 1");
             Assert.Equal(0, Step(play));
+            foreach (var key in new[] { "A", "D" })
+            {
+                play.Do("press " + key, "wait 0.5", "up " + key, "frames 1");
+                Assert.Equal(0, Step(play));
+            }
         }
 
         [Fact]
