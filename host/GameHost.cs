@@ -64,12 +64,12 @@ namespace Host
             {
                 string verb = words[0].ToLowerInvariant();
                 bool input = Array.IndexOf(new[] { "tap", "hold", "release", "push", "free", "press", "up", "type" }, verb) >= 0;
-                if (input && lastInputFrame == Time.frameCount)
-                {
-                    EngineLoop.Frame();
-                }
                 if (input)
                 {
+                    if (lastInputFrame == Time.frameCount)
+                    {
+                        EngineLoop.Frame();
+                    }
                     lastInputFrame = Time.frameCount;
                 }
                 switch (verb)
