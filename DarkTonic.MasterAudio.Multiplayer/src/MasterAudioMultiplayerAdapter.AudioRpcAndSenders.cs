@@ -122,7 +122,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerClipInPlaylistControllerByName);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -142,7 +142,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdChangePlaylistByName);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistName);
@@ -162,7 +162,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdChangePlaylistInPlaylistControllerByName);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -183,7 +183,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdFadePlaylistToVolume);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(targetVolume);
@@ -203,7 +203,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdFadePlaylistToVolumeInPlaylistControllerByName);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistControllerName);
@@ -224,7 +224,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdFadeAllPlaylistsToVolume);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(targetVolume);
@@ -244,7 +244,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdDeletePlaylist);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(playlistName);
@@ -263,7 +263,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdFireCustomEvent);
             networkWriter.Write(this.GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(customEventName);
@@ -293,7 +293,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             }
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)5);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdCreateCustomEvent);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(customEventName);

@@ -19,11 +19,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         protected static void InvokeCmdCmdPlaySound(NetworkBehaviour obj, NetworkReader reader) {
             // The guard comes before any read because, when it fails, the reader is left untouched
             // and the command is dropped.
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPlaySound called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPlaySound(reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPlaySound(reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
         }
         
         /// <summary>
@@ -31,11 +31,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// string. The position sits second, between the sound name and the first float.
         /// </summary>
         protected static void InvokeCmdCmdPlaySoundAtVector3(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPlaySoundAtVector3 called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPlaySoundAtVector3(reader.ReadString(), reader.ReadVector3(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPlaySoundAtVector3(reader.ReadString(), reader.ReadVector3(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
         }
         
         /// <summary>
@@ -44,11 +44,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// packed write or every later field is misread.
         /// </summary>
         protected static void InvokeCmdCmdPlaySoundAtTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPlaySoundAtTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPlaySoundAtTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPlaySoundAtTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
         }
         
         /// <summary>
@@ -57,11 +57,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// values.
         /// </summary>
         protected static void InvokeCmdCmdPlaySoundFollowTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPlaySoundFollowTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPlaySoundFollowTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPlaySoundFollowTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadString());
         }
         
         /// <summary>
@@ -69,11 +69,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// of the group-of-transform commands, which start with a string.
         /// </summary>
         protected static void InvokeCmdCmdStopAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopAllSoundsOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
@@ -81,55 +81,55 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// below share this layout.
         /// </summary>
         protected static void InvokeCmdCmdStopSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopSoundGroupOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// Same two-field layout as CmdStopAllSoundsOfTransform: packed uint, then string.
         /// </summary>
         protected static void InvokeCmdCmdPauseAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseAllSoundsOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// Same layout as CmdStopSoundGroupOfTransform: string, packed uint, string.
         /// </summary>
         protected static void InvokeCmdCmdPauseSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseSoundGroupOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// Packed uint, then string, matching the other all-sounds-of-transform commands.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseAllSoundsOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseAllSoundsOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseAllSoundsOfTransform(reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// String, packed uint, string, as in the other sound-group-of-transform commands.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseSoundGroupOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
@@ -137,33 +137,33 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// second string.
         /// </summary>
         protected static void InvokeCmdCmdFadeOutSoundGroupOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdFadeOutSoundGroupOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdFadeOutSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdFadeOutSoundGroupOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString(), reader.ReadSingle());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdStopAllOfSound(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopAllOfSound called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopAllOfSound(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopAllOfSound(reader.ReadString());
         }
         
         /// <summary>
         /// A string, then one float.
         /// </summary>
         protected static void InvokeCmdCmdFadeOutAllOfSound(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdFadeOutAllOfSound called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdFadeOutAllOfSound(reader.ReadString(), reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdFadeOutAllOfSound(reader.ReadString(), reader.ReadSingle());
         }
         
         /// <summary>
@@ -171,44 +171,44 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// nothing on the wire tells them apart.
         /// </summary>
         protected static void InvokeCmdCmdRouteGroupToBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdRouteGroupToBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdRouteGroupToBus(reader.ReadString(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdRouteGroupToBus(reader.ReadString(), reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdRefillSoundGroupPool(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdRefillSoundGroupPool called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdRefillSoundGroupPool(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdRefillSoundGroupPool(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdPauseSoundGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseSoundGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseSoundGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseSoundGroup(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseSoundGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseSoundGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseSoundGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseSoundGroup(reader.ReadString());
         }
         
         /// <summary>
@@ -216,99 +216,99 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// the writer would go undetected and silently exchange their meanings.
         /// </summary>
         protected static void InvokeCmdCmdFadeSoundGroupToVolume(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdFadeSoundGroupToVolume called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdFadeSoundGroupToVolume(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
+            ((MasterAudioMultiplayerAdapter)obj).CmdFadeSoundGroupToVolume(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdDeleteSoundGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdDeleteSoundGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdDeleteSoundGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdDeleteSoundGroup(reader.ReadString());
         }
         
         /// <summary>
         /// A string, then one float.
         /// </summary>
         protected static void InvokeCmdCmdSetGroupVolume(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdSetGroupVolume called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdSetGroupVolume(reader.ReadString(), reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdSetGroupVolume(reader.ReadString(), reader.ReadSingle());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdMuteGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdMuteGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdMuteGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdMuteGroup(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnmuteGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnmuteGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnmuteGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteGroup(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdSoloGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdSoloGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdSoloGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdSoloGroup(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnsoloGroup(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnsoloGroup called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnsoloGroup(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnsoloGroup(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single float.
         /// </summary>
         protected static void InvokeCmdCmdSetMasterMixerVolume(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdSetMasterMixerVolume called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdSetMasterMixerVolume(reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdSetMasterMixerVolume(reader.ReadSingle());
         }
         
         /// <summary>
         /// The payload is a single float.
         /// </summary>
         protected static void InvokeCmdCmdSetPlaylistMasterVolume(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdSetPlaylistMasterVolume called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdSetPlaylistMasterVolume(reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdSetPlaylistMasterVolume(reader.ReadSingle());
         }
         
         /// <summary>
@@ -316,242 +316,242 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// applies.
         /// </summary>
         protected static void InvokeCmdCmdPauseMixer(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseMixer called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseMixer();
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseMixer();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseMixer(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseMixer called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseMixer();
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseMixer();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdStopMixer(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopMixer called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopMixer();
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopMixer();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdStopEverything(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopEverything called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopEverything();
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopEverything();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdPauseEverything(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseEverything called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseEverything();
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseEverything();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseEverything(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseEverything called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseEverything();
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseEverything();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdMuteEverything(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdMuteEverything called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdMuteEverything();
+            ((MasterAudioMultiplayerAdapter)obj).CmdMuteEverything();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdUnmuteEverything(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnmuteEverything called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnmuteEverything();
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteEverything();
         }
         
         /// <summary>
         /// A string, then one float.
         /// </summary>
         protected static void InvokeCmdCmdChangeBusPitch(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdChangeBusPitch called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdChangeBusPitch(reader.ReadString(), reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdChangeBusPitch(reader.ReadString(), reader.ReadSingle());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdMuteBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdMuteBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdMuteBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdMuteBus(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnmuteBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnmuteBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnmuteBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteBus(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdToggleMuteBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdToggleMuteBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdToggleMuteBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdToggleMuteBus(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdPauseBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseBus(reader.ReadString());
         }
         
         /// <summary>
         /// String, packed uint, string, the same layout as the sound-group-of-transform commands.
         /// </summary>
         protected static void InvokeCmdCmdPauseBusOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseBusOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// String, packed uint, string.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseBusOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseBusOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// String, packed uint, string.
         /// </summary>
         protected static void InvokeCmdCmdStopBusOfTransform(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopBusOfTransform called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopBusOfTransform(reader.ReadString(), reader.ReadPackedUInt32(), reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdSoloBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdSoloBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdSoloBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdSoloBus(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnsoloBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnsoloBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnsoloBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnsoloBus(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdStopBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdStopBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdStopBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdStopBus(reader.ReadString());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnpauseBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnpauseBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnpauseBus(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnpauseBus(reader.ReadString());
         }
         
         /// <summary>
         /// A string, then one bool.
         /// </summary>
         protected static void InvokeCmdCmdCreateBus(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdCreateBus called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdCreateBus(reader.ReadString(), reader.ReadBoolean());
+            ((MasterAudioMultiplayerAdapter)obj).CmdCreateBus(reader.ReadString(), reader.ReadBoolean());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdDeleteBusByName(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdDeleteBusByName called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdDeleteBusByName(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdDeleteBusByName(reader.ReadString());
         }
         
         /// <summary>
@@ -559,11 +559,11 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// same risk of same-typed values being swapped unnoticed.
         /// </summary>
         protected static void InvokeCmdCmdFadeBusToVolume(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdFadeBusToVolume called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdFadeBusToVolume(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
+            ((MasterAudioMultiplayerAdapter)obj).CmdFadeBusToVolume(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadBoolean(), reader.ReadBoolean());
         }
         
         /// <summary>
@@ -571,22 +571,22 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// position.
         /// </summary>
         protected static void InvokeCmdCmdAddSoundGroupToDuckList(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdAddSoundGroupToDuckList called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdAddSoundGroupToDuckList(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+            ((MasterAudioMultiplayerAdapter)obj).CmdAddSoundGroupToDuckList(reader.ReadString(), reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdRemoveSoundGroupFromDuckList(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdRemoveSoundGroupFromDuckList called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdRemoveSoundGroupFromDuckList(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdRemoveSoundGroupFromDuckList(reader.ReadString());
         }
         
         /// <summary>
@@ -594,143 +594,143 @@ namespace DarkTonic.MasterAudio.Multiplayer {
         /// be read back to back.
         /// </summary>
         protected static void InvokeCmdCmdChangePlaylistPitch(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdChangePlaylistPitch called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdChangePlaylistPitch(reader.ReadString(), reader.ReadSingle(), reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdChangePlaylistPitch(reader.ReadString(), reader.ReadSingle(), reader.ReadString());
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdMutePlaylist(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdMutePlaylist called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdMutePlaylist();
+            ((MasterAudioMultiplayerAdapter)obj).CmdMutePlaylist();
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdMutePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdMutePlaylistControllerByName called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdMutePlaylistControllerByName(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdMutePlaylistControllerByName(reader.ReadString());
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdMuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdMuteAllPlaylists called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdMuteAllPlaylists();
+            ((MasterAudioMultiplayerAdapter)obj).CmdMuteAllPlaylists();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdUnmutePlaylist(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnmutePlaylist called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnmutePlaylist();
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnmutePlaylist();
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdUnmutePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnmutePlaylistControllerByName called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnmutePlaylistControllerByName(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnmutePlaylistControllerByName(reader.ReadString());
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdUnmuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdUnmuteAllPlaylists called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdUnmuteAllPlaylists();
+            ((MasterAudioMultiplayerAdapter)obj).CmdUnmuteAllPlaylists();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdToggleMutePlaylist(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdToggleMutePlaylist called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdToggleMutePlaylist();
+            ((MasterAudioMultiplayerAdapter)obj).CmdToggleMutePlaylist();
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdToggleMutePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdToggleMutePlaylistControllerByName called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdToggleMutePlaylistControllerByName(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdToggleMutePlaylistControllerByName(reader.ReadString());
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdToggleMuteAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdToggleMuteAllPlaylists called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdToggleMuteAllPlaylists();
+            ((MasterAudioMultiplayerAdapter)obj).CmdToggleMuteAllPlaylists();
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdPausePlaylist(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPausePlaylist called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPausePlaylist();
+            ((MasterAudioMultiplayerAdapter)obj).CmdPausePlaylist();
         }
         
         /// <summary>
         /// The payload is a single string.
         /// </summary>
         protected static void InvokeCmdCmdPausePlaylistControllerByName(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPausePlaylistControllerByName called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPausePlaylistControllerByName(reader.ReadString());
+            ((MasterAudioMultiplayerAdapter)obj).CmdPausePlaylistControllerByName(reader.ReadString());
         }
         
         /// <summary>
         /// No payload is read, and the server check still applies.
         /// </summary>
         protected static void InvokeCmdCmdPauseAllPlaylists(NetworkBehaviour obj, NetworkReader reader) {
-            if ((NetworkServer.active == false)) {
+            if (!NetworkServer.active) {
                 UnityEngine.Debug.LogError("Command CmdPauseAllPlaylists called on client.");
                 return;
             }
-            ((MasterAudioMultiplayerAdapter)(obj)).CmdPauseAllPlaylists();
+            ((MasterAudioMultiplayerAdapter)obj).CmdPauseAllPlaylists();
         }
     }
 }

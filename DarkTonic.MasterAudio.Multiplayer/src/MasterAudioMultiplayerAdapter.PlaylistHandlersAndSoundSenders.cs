@@ -184,7 +184,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // UNET messages start with a two-byte size followed by a two-byte type; this zero only
             // reserves the size slot so the type and payload land at the right offsets.
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             // The packed hash selects which registered handler the server runs; a mismatch with
             // the server's registration drops or misroutes the command.
             networkWriter.WritePackedUInt32((uint)kCmdCmdPlaySound);
@@ -219,7 +219,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPlaySoundAtVector3);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -248,7 +248,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPlaySoundAtTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -280,7 +280,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPlaySoundFollowTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -307,7 +307,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllSoundsOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -329,7 +329,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopSoundGroupOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -351,7 +351,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseAllSoundsOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -372,7 +372,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdPauseSoundGroupOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -394,7 +394,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseAllSoundsOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.WritePackedUInt32(sourceViewId);
@@ -415,7 +415,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdUnpauseSoundGroupOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -437,7 +437,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadeOutSoundGroupOfTransform);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -462,7 +462,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdStopAllOfSound);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);
@@ -482,7 +482,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             NetworkWriter networkWriter = new NetworkWriter();
             networkWriter.Write((short)0);
-            networkWriter.Write((short)MsgType.Command);
+            networkWriter.Write(MsgType.Command);
             networkWriter.WritePackedUInt32((uint)kCmdCmdFadeOutAllOfSound);
             networkWriter.Write(GetComponent<NetworkIdentity>().netId);
             networkWriter.Write(sType);

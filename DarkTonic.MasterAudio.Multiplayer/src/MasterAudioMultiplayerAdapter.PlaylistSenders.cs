@@ -35,7 +35,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
             writer.Write((short)0);
             // The message type must follow the length so the server routes this message to its
             // command handler rather than treating it as another message kind.
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             // The packed command id tells the server which command to run. It must match the id
             // the server side registers for CmdMutePlaylist, or the message goes to the wrong
@@ -70,7 +70,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdMutePlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -100,7 +100,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdMuteAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -128,7 +128,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdUnmutePlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -155,7 +155,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdUnmutePlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -183,7 +183,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdUnmuteAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -211,7 +211,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdToggleMutePlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -238,7 +238,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdToggleMutePlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -266,7 +266,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdToggleMuteAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -294,7 +294,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdPausePlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -321,7 +321,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdPausePlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -349,7 +349,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdPauseAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -376,7 +376,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdUnpausePlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -403,7 +403,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdUnpausePlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -431,7 +431,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdUnpauseAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -458,7 +458,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopPlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -485,7 +485,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -513,7 +513,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -540,7 +540,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerNextPlaylistClip);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -567,7 +567,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerNextClipInPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -595,7 +595,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerNextClipAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -623,7 +623,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerRandomPlaylistClip);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -651,7 +651,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerRandomClipInPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -679,7 +679,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerRandomClipAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -706,7 +706,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdRestartPlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -733,7 +733,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdRestartPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -761,7 +761,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdRestartAllPlaylists);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -788,7 +788,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStartPlaylist);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -817,7 +817,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStartPlaylistInPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -848,7 +848,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopLoopingAllCurrentSongs);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -875,7 +875,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopLoopingCurrentSong);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -902,7 +902,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopLoopingCurrentSongInPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -930,7 +930,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdQueuePlaylistClip);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -959,7 +959,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdQueueClipInPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -990,7 +990,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopPlaylistAfterCurrentSong);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -1017,7 +1017,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopPlaylistAfterCurrentSongInPlaylistControllerByName);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -1045,7 +1045,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdStopAllPlaylistsAfterCurrentSongs);
             writer.Write(GetComponent<NetworkIdentity>().netId);
@@ -1072,7 +1072,7 @@ namespace DarkTonic.MasterAudio.Multiplayer
 
             NetworkWriter writer = new NetworkWriter();
             writer.Write((short)0);
-            writer.Write((short)MsgType.Command);
+            writer.Write(MsgType.Command);
 
             writer.WritePackedUInt32((uint)MasterAudioMultiplayerAdapter.kCmdCmdTriggerPlaylistClip);
             writer.Write(GetComponent<NetworkIdentity>().netId);
