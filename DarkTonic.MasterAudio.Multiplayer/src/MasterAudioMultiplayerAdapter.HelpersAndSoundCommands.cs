@@ -178,7 +178,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 // Each hop records this object's index among its siblings, prepended so the
                 // finished path reads from the identity object down. Example: identity -> child 2
                 // -> child 0 (actor) gives "2,0".
-                transformPath.Insert(0, currentParent.GetSiblingIndex() + ",");
+                transformPath.Insert(0, currentParent.GetSiblingIndex() + IndexSeparator.ToString());
 
                 currentParent = currentParent.parent;
                 view = currentParent.GetComponent<NetworkIdentity>();
@@ -201,7 +201,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // The '~' separates the index path from a name check, e.g. "2,0~Gun" or just "~Gun"
             // when the identity is on the actor. FindTransformFromPath splits on this same
             // character, so names must not contain it.
-            transformPath.Append('~' + finalActorName);
+            transformPath.Append(NameSeparator + finalActorName);
 
             return view;
         }
@@ -212,7 +212,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 return callerTrans;
             }
             
-            var split = transformPathAndName.Split('~');
+            var split = transformPathAndName.Split(NameSeparator);
             string lastChildName = null;
 
             // With no '~', lastChildName stays null. If CheckClientTargetName is on, the check
@@ -224,7 +224,7 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             var transformPath = split[0].Trim();
 
             // RemoveEmptyEntries lets "~Name" (an empty path) resolve to the caller itself.
-            var pathSplit = transformPath.Split(new char[] {','}, StringSplitOptions.RemoveEmptyEntries);
+            var pathSplit = transformPath.Split(new char[] {IndexSeparator}, StringSplitOptions.RemoveEmptyEntries);
             for (var i = 0; i < pathSplit.Length; i++) {
                 int childNum;
                 // A part that is not a number ends the walk early, and the sound then plays on the
@@ -324,8 +324,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             // Keep only the last 5 characters, e.g. "EnemySoldier (Clone)" becomes "EnemySoldier"
             // and then "ldier". Both sender and receiver must apply this same rule, so change it
             // in one place only.
-            if (actorName.Length > 5) {
-                actorName = actorName.Substring(actorName.Length - 5);
+            if (actorName.Length > LastXCharsOfNameToMatch) {
+                actorName = actorName.Substring(actorName.Length - LastXCharsOfNameToMatch);
             }
 
             return actorName;
@@ -422,10 +422,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
                 // A nullable float cannot be sent as it is, so it goes as a flag plus a value. The
                 // 1 only fills the slot when hasPitch is false.
                 var hasPitch = pitch != null;
-                var pitchInt = pitch == null ? 1 : pitch.Value;
+                var pitchValue = pitch == null ? 1 : pitch.Value;
                 // The command is sent even if local playback failed (result null), so other
                 // players may still hear it.
-                Instance.CmdPlaySound(sType, volPercentage, hasPitch, pitchInt, delaySoundTime, variationName);
+                Instance.CmdPlaySound(sType, volPercentage, hasPitch, pitchValue, delaySoundTime, variationName);
             }
 
             return result;
@@ -460,8 +460,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             if (CanSendRPCs) {
                 var hasPitch = pitch != null;
-                var pitchInt = pitch == null ? 1 : pitch.Value;
-                Instance.CmdPlaySoundAtVector3(sType, sourcePosition, volPercentage, hasPitch, pitchInt, delaySoundTime, variationName);
+                var pitchValue = pitch == null ? 1 : pitch.Value;
+                Instance.CmdPlaySoundAtVector3(sType, sourcePosition, volPercentage, hasPitch, pitchValue, delaySoundTime, variationName);
             }
 
             return result;
@@ -501,9 +501,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             if (CanSendRPCs) {
                 var hasPitch = pitch != null;
-                var pitchInt = pitch == null ? 1 : pitch.Value;
+                var pitchValue = pitch == null ? 1 : pitch.Value;
                 // viewId is non-null here because the guard above returned when it was null.
-                Instance.CmdPlaySoundAtTransform(sType, viewId.Value, transformPath, volPercentage, hasPitch, pitchInt, delaySoundTime, variationName);
+                Instance.CmdPlaySoundAtTransform(sType, viewId.Value, transformPath, volPercentage, hasPitch, pitchValue, delaySoundTime, variationName);
             }
 
             return result;
@@ -541,8 +541,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
 
             if (CanSendRPCs) {
                 var hasPitch = pitch != null;
-                var pitchInt = pitch == null ? 1 : pitch.Value;
-                Instance.CmdPlaySoundFollowTransform(sType, viewId.Value, transformPath, volPercentage, hasPitch, pitchInt, delaySoundTime, variationName);
+                var pitchValue = pitch == null ? 1 : pitch.Value;
+                Instance.CmdPlaySoundFollowTransform(sType, viewId.Value, transformPath, volPercentage, hasPitch, pitchValue, delaySoundTime, variationName);
             }
 
             return result;
