@@ -659,8 +659,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.StopSoundGroupOfTransform(actorTransform, t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.StopSoundGroupOfTransform(actorTransform, groupName);
                 }
             } else {
                 MasterAudio.StopSoundGroupOfTransform(actorTransform, sType);
@@ -696,8 +696,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.PauseSoundGroupOfTransform(actorTransform, t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.PauseSoundGroupOfTransform(actorTransform, groupName);
                 }
             } else {
                 MasterAudio.PauseSoundGroupOfTransform(actorTransform, sType);
@@ -733,8 +733,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.UnpauseSoundGroupOfTransform(actorTransform, t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.UnpauseSoundGroupOfTransform(actorTransform, groupName);
                 }
             } else {
                 MasterAudio.UnpauseSoundGroupOfTransform(actorTransform, sType);
@@ -755,8 +755,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.FadeOutSoundGroupOfTransform(actorTransform, t, fadeTime);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.FadeOutSoundGroupOfTransform(actorTransform, groupName, fadeTime);
                 }
             } else {
                 MasterAudio.FadeOutSoundGroupOfTransform(actorTransform, sType, fadeTime);
@@ -773,8 +773,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.StopAllOfSound(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.StopAllOfSound(groupName);
                 }
             } else {
                 MasterAudio.StopAllOfSound(sType);
@@ -791,8 +791,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.FadeOutAllOfSound(t, fadeTime);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.FadeOutAllOfSound(groupName, fadeTime);
                 }
             } else {
                 MasterAudio.FadeOutAllOfSound(sType, fadeTime);
@@ -809,8 +809,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.RouteGroupToBus(t, busName);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.RouteGroupToBus(groupName, busName);
                 }
             } else {
                 MasterAudio.RouteGroupToBus(sType, busName);
@@ -827,8 +827,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.RefillSoundGroupPool(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.RefillSoundGroupPool(groupName);
                 }
             } else {
                 MasterAudio.RefillSoundGroupPool(sType);
@@ -845,8 +845,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.PauseSoundGroup(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.PauseSoundGroup(groupName);
                 }
             } else {
                 MasterAudio.PauseSoundGroup(sType);
@@ -863,8 +863,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.UnpauseSoundGroup(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.UnpauseSoundGroup(groupName);
                 }
             } else {
                 MasterAudio.UnpauseSoundGroup(sType);
@@ -881,10 +881,10 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
+                foreach (var groupName in allGroupNames) {
                     // The null argument is passed in the position of the fade-finished callback.
                     // Callbacks cannot cross the network.
-                    MasterAudio.FadeSoundGroupToVolume(t, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
+                    MasterAudio.FadeSoundGroupToVolume(groupName, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
                 }
             } else {
                 MasterAudio.FadeSoundGroupToVolume(sType, newVolume, fadeTime, null, willStopAfterFade, willResetVolumeAfterFade);
@@ -923,8 +923,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.MuteGroup(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.MuteGroup(groupName);
                 }
             } else {
                 MasterAudio.MuteGroup(sType);
@@ -941,9 +941,9 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
+                foreach (var groupName in allGroupNames) {
                     // The second argument is always true, both for "[All]" and for a single group.
-                    MasterAudio.UnmuteGroup(t, true);
+                    MasterAudio.UnmuteGroup(groupName, true);
                 }
             } else {
                 MasterAudio.UnmuteGroup(sType, true);
@@ -960,8 +960,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.SoloGroup(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.SoloGroup(groupName);
                 }
             } else {
                 MasterAudio.SoloGroup(sType);
@@ -978,8 +978,8 @@ namespace DarkTonic.MasterAudio.Multiplayer {
             if (sType == "[All]") {
                 var allGroupNames = AllGroups();
 
-                foreach (var t in allGroupNames) {
-                    MasterAudio.UnsoloGroup(t);
+                foreach (var groupName in allGroupNames) {
+                    MasterAudio.UnsoloGroup(groupName);
                 }
             } else {
                 MasterAudio.UnsoloGroup(sType);
