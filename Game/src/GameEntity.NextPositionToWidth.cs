@@ -1,4 +1,4 @@
-// Entitas-generated entity API for the Game context, continued from GameEntity.cs.
+// Entitas-generated entity API for the Game context, continued from GameEntity.cs: components NextPosition to Width.
 public partial class GameEntity {
 
     // NextPosition
