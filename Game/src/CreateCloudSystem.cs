@@ -28,8 +28,8 @@ public class CreateCloudSystem : ReactiveSystem<GameEntity>
             // The integer Random.Range excludes its upper bound, which gives indices 0 to 4. The
             // bound must grow with the list.
             int index = UnityEngine.Random.Range(0, 5);
-            GameObject human = GameObject.Instantiate(gos[index], e.position.value, e.rotation.value);
-            human.LinkEntity(e);
+            GameObject cloud = GameObject.Instantiate(gos[index], e.position.value, e.rotation.value);
+            cloud.LinkEntity(e);
         }
     }
 
