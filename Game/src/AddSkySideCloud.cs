@@ -29,7 +29,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             // This row runs x from -34 to -34 + 15*5 = 41 at z = 34, just above y 0.
             g.transform.position = new Vector3(-offset + i*size, 0.1f, offset);
             // SetParent keeps the world position by default, so the placement above stays.
@@ -41,7 +41,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             // Second row, one step further out at z = 34 + 5 = 39.
             g.transform.position = new Vector3(-offset + i * size, 0.1f, offset + size);
             g.transform.SetParent(this.transform);
@@ -50,7 +50,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             // Far row on the opposite edge at z = -34 - 5 = -39.
             g.transform.position = new Vector3(-offset + i * size, 0.1f, -offset - size);
             g.transform.SetParent(this.transform);
@@ -59,7 +59,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(-offset + i * size, 0.1f, -offset);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
@@ -69,7 +69,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(-offset, 0.1f, -offset+ i*size);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
@@ -77,7 +77,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(-offset - size, 0.1f, -offset + i * size);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
@@ -85,7 +85,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(-offset - size*2, 0.1f, -offset + i * size);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
@@ -95,7 +95,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(offset, 0.1f, -offset + i * size);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
@@ -103,7 +103,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(offset + size, 0.1f, -offset + i * size);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
@@ -111,7 +111,7 @@ public class AddSkySideCloud : MonoBehaviour
         for (int i = 0; i < maxNums; i++)
         {
             var index = Random.Range(0, gos.Count);
-            GameObject g = Instantiate(gos[index]) as GameObject;
+            GameObject g = Instantiate(gos[index]);
             g.transform.position = new Vector3(offset + size * 2, 0.1f, -offset + i * size);
             g.transform.SetParent(this.transform);
             g.layer = LayerCtrl.instance.sceneLayer;
