@@ -17,7 +17,7 @@ public class MoveSystem : IExecuteSystem
 
     float sp;
     Transform ts;
-    Vector3 v3;
+    Vector3 newPosition;
     public void Execute()
     {
         for (int i = 0; i < planes.GetEntities().Length; i++)
@@ -25,28 +25,28 @@ public class MoveSystem : IExecuteSystem
             GameEntity p = planes.GetEntities()[i];
             for (int j = 0; j < inputs.GetEntities().Length; j++)
             {
-                GameEntity h = inputs.GetEntities()[j];
+                GameEntity input = inputs.GetEntities()[j];
                 if (!p.isNoHealth)
                 {
-                    if (p.iD.value == h.iD.value)
+                    if (p.iD.value == input.iD.value)
                     {
-                        if (h.inputMovePress.value == EnumType.ButtonState.down)
+                        if (input.inputMovePress.value == EnumType.ButtonState.down)
                         {
-                            p.ReplaceNextDirection(h.rotation.value);
+                            p.ReplaceNextDirection(input.rotation.value);
                             // Each frame the plane turns a fraction of the remaining angle toward
                             // the input rotation. With lerpValue 1, that is 10% of the remaining
                             // angle.
-                            p.ReplaceRotation(Quaternion.Lerp(p.rotation.value, h.rotation.value, 0.1f * FPSManager.lerpValue));
+                            p.ReplaceRotation(Quaternion.Lerp(p.rotation.value, input.rotation.value, 0.1f * FPSManager.lerpValue));
                             sp = TotalSpeed(p);
                             ts = p.gameObject.value.transform;
                             // Speed is per second, so dividing by fps gives the step for one
                             // frame. At speed 30 and 60 fps, that is 0.5 units.
-                            v3 = p.position.value + ts.forward * sp / (float)FPSManager.fps;
+                            newPosition = p.position.value + ts.forward * sp / FPSManager.fps;
                             // A step that would leave the allowed area is dropped, not clamped.
                             // The plane stays where it is.
-                            if (ScreenCount.IsInMaxOffset(v3))
+                            if (ScreenCount.IsInMaxOffset(newPosition))
                             {
-                                p.ReplacePosition(v3);
+                                p.ReplacePosition(newPosition);
                             }
                             else
                             {
