@@ -23,7 +23,7 @@ public class AIInputSystem : IExecuteSystem
 
     float xx;
     float zz;
-    Vector3 v3 ;
+    Vector3 direction ;
     Quaternion quat ;
     public AIInputSystem(Contexts c)
     {
@@ -67,8 +67,8 @@ public class AIInputSystem : IExecuteSystem
                     continue;
                 }
 
-                v3 = (otherTarget.position.value - ai.position.value);
-                quat = Quaternion.LookRotation(v3);
+                direction = (otherTarget.position.value - ai.position.value);
+                quat = Quaternion.LookRotation(direction);
                 ReplaceAIRotation(ai, quat);
 
                 // Skills are used only while chasing the local player.
@@ -92,8 +92,8 @@ public class AIInputSystem : IExecuteSystem
                             // Random heading on the XZ plane, with each axis drawn from [-1, 1].
                             xx = UnityEngine.Random.Range(-1f, 1f);
                             zz = UnityEngine.Random.Range(-1f, 1f);
-                            v3 = new Vector3(xx, 0f, zz);
-                            quat = Quaternion.LookRotation(v3);
+                            direction = new Vector3(xx, 0f, zz);
+                            quat = Quaternion.LookRotation(direction);
                             ReplaceAIRotation(ai, quat);
                             break;
                         case EnumType.AIState.escape:
@@ -104,8 +104,8 @@ public class AIInputSystem : IExecuteSystem
                                 continue;
                             }
                             // Points from the target to this AI, so the plane turns away from it.
-                            v3 = ai.position.value - otherTarget.position.value ;
-                            quat = Quaternion.LookRotation(v3);
+                            direction = ai.position.value - otherTarget.position.value ;
+                            quat = Quaternion.LookRotation(direction);
                             ReplaceAIRotation(ai, quat);
 
                             break;
@@ -115,8 +115,8 @@ public class AIInputSystem : IExecuteSystem
                             {
                                 continue;
                             }
-                            v3 =(otherTarget.position.value - ai.position.value);
-                            quat = Quaternion.LookRotation(v3);
+                            direction =(otherTarget.position.value - ai.position.value);
+                            quat = Quaternion.LookRotation(direction);
                             ReplaceAIRotation(ai, quat);
                             break;
                         case EnumType.AIState.findExpProp:
@@ -125,15 +125,15 @@ public class AIInputSystem : IExecuteSystem
                             {
                                 continue;
                             }
-                            v3 =(otherTarget.position.value - ai.position.value);
-                            quat = Quaternion.LookRotation(v3);
+                            direction =(otherTarget.position.value - ai.position.value);
+                            quat = Quaternion.LookRotation(direction);
                             ReplaceAIRotation(ai, quat);
                             break;
                         case EnumType.AIState.center:
 
                             // Heads toward the world origin.
-                            v3 = Vector3.zero - ai.position.value;
-                            quat = Quaternion.LookRotation(v3);
+                            direction = Vector3.zero - ai.position.value;
+                            quat = Quaternion.LookRotation(direction);
                             ReplaceAIRotation(ai, quat);
                             break;
 
