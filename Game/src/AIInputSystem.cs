@@ -44,7 +44,7 @@ public class AIInputSystem : IExecuteSystem
             GameEntity ai = ais.GetEntities()[i];
             // The target is a plane, or a health or exp prop in the prop-seeking states (prop and
             // plane ids overlap, so the state picks the kind). Null when nothing has the id.
-            GameEntity otherTarget = GetAIByID(ai.aITarget.value, ai.aIState.value);
+            GameEntity otherTarget = GetTargetByID(ai.aITarget.value, ai.aIState.value);
 
             // A plane with no health has its fire released every frame. Otherwise it presses fire
             // whenever attack speed is off cooldown.
@@ -186,15 +186,15 @@ public class AIInputSystem : IExecuteSystem
         return null;
     }
 
-    GameEntity GetAIByID(int ai, EnumType.AIState state) 
+    GameEntity GetTargetByID(int id, EnumType.AIState state) 
     {
         var targets = state == EnumType.AIState.findHealthProp ? healthprops : state == EnumType.AIState.findExpProp ? expprops : planes;
         for (int i = 0; i < targets.GetEntities().Length; i++)
         {
-            var input = targets.GetEntities()[i];
-            if (input.iD.value == ai)
+            var target = targets.GetEntities()[i];
+            if (target.iD.value == id)
             {
-                return input;
+                return target;
             }
         }
         return null;
