@@ -9,11 +9,11 @@ using UnityEngine;
 public class CleanInputSystem : ReactiveSystem<GameEntity>
 {
 
-    IGroup<GameEntity> gos;
+    IGroup<GameEntity> planes;
 
     public CleanInputSystem(Contexts c) : base(c.game)
     {
-        gos = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.GameObject, GameMatcher.Destroy));
+        planes = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.GameObject, GameMatcher.Destroy));
     }
 
     /// <summary>
@@ -22,15 +22,15 @@ public class CleanInputSystem : ReactiveSystem<GameEntity>
     /// </summary>
     protected override void Execute(List<GameEntity> entities)
     {
-        for (int i = 0; i < gos.GetEntities().Length; i++)
+        for (int i = 0; i < planes.GetEntities().Length; i++)
         {
-            var go = gos.GetEntities()[i];
+            var plane = planes.GetEntities()[i];
             for (int j = entities.Count - 1; j >= 0; j--)
             {
                 var ent = entities[j];
-                if (go.iD.value == ent.iD.value)
+                if (plane.iD.value == ent.iD.value)
                 {
-                    if (go.isDestroy)
+                    if (plane.isDestroy)
                     {
                         // The flag on the plane is checked again because the group can hold it
                         // while it is being changed.
