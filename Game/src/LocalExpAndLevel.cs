@@ -11,7 +11,7 @@ public class LocalExpAndLevel : MonoBehaviour
     private Text txtLevel;
     private Image slider;
 
-    private IGroup<GameEntity> plane;
+    private IGroup<GameEntity> planes;
 
     void OnEnable ()
     {
@@ -19,23 +19,23 @@ public class LocalExpAndLevel : MonoBehaviour
         txtLevel = transform.GetChild(0).GetComponent<Text>();
         slider = transform.GetChild(2).GetComponent<Image>();
 
-        plane = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, 
+        planes = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, 
                                                                         GameMatcher.ID,
                                                                         GameMatcher.CurrentExp,
                                                                         GameMatcher.NextExp,
                                                                         GameMatcher.Level));
         // Only add and update events are followed. The display changes when the local plane enters
         // the group or one of its matched components is replaced.
-        plane.OnEntityAdded += AddExp;
-        plane.OnEntityUpdated += UpdateExp;
+        planes.OnEntityAdded += AddExp;
+        planes.OnEntityUpdated += UpdateExp;
     }
 
     void OnDisable()
     {
-        if(plane != null)
+        if(planes != null)
         {
-            plane.OnEntityAdded -= AddExp;
-            plane.OnEntityUpdated -= UpdateExp;
+            planes.OnEntityAdded -= AddExp;
+            planes.OnEntityUpdated -= UpdateExp;
         }
     }
 
