@@ -36,7 +36,7 @@ public class SkillBtn : MonoBehaviour
     /// Full cooldown in seconds for the chosen skill at its upgrade level. CoolTimeUpdate divides
     /// by it to size the mask.
     /// </summary>
-    int cd0;
+    int coolDownSeconds;
 	// Use this for initialization
 	void OnEnable () 
     {
@@ -59,17 +59,17 @@ public class SkillBtn : MonoBehaviour
 
         if (skillid == 0)
         {
-            cd0 = int.Parse(plane.config.LoadedConfigData.configData.skillSpeedUps[skilllevel].cd);
+            coolDownSeconds = int.Parse(plane.config.LoadedConfigData.configData.skillSpeedUps[skilllevel].cd);
             skillbtn.onClick.AddListener(AccelerateSkill);
         }
         else if (skillid == 1)
         {
-            cd0 = int.Parse(plane.config.LoadedConfigData.configData.skillFlash[skilllevel].cd);
+            coolDownSeconds = int.Parse(plane.config.LoadedConfigData.configData.skillFlash[skilllevel].cd);
             skillbtn.onClick.AddListener(FlickerSkill);
         }
         else if (skillid == 2)
         {
-            cd0 = int.Parse(plane.config.LoadedConfigData.configData.skillShield[skilllevel].cd);
+            coolDownSeconds = int.Parse(plane.config.LoadedConfigData.configData.skillShield[skilllevel].cd);
             skillbtn.onClick.AddListener(ShieldSkill);
         }
 	}
@@ -208,7 +208,7 @@ public class SkillBtn : MonoBehaviour
             return;
         }
         // Skips the fill division when the full cooldown is zero.
-        if (cd0 == 0)
+        if (coolDownSeconds == 0)
         {
             return;
         }
@@ -221,7 +221,7 @@ public class SkillBtn : MonoBehaviour
         }
         // Fraction of the cooldown left. 150 ticks remaining of a 10 s cooldown at 30 fps gives
         // 0.5.
-        skillMask.fillAmount = item.skillCoolDown.value/((float)cd0*FPSManager.fps);
+        skillMask.fillAmount = item.skillCoolDown.value/((float)coolDownSeconds*FPSManager.fps);
 
     }
 
