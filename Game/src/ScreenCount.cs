@@ -23,8 +23,8 @@ public class ScreenCount : MonoBehaviour
     /// </summary>
     public static bool IsInScreen(Vector3 pos)
     {
-        Vector3 v3 = Camera.main.WorldToScreenPoint(pos);
-        return v3.x > 0 && v3.x < Screen.width && v3.y > 0 && v3.y < Screen.height;
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(pos);
+        return screenPos.x > 0 && screenPos.x < Screen.width && screenPos.y > 0 && screenPos.y < Screen.height;
     }
 
     //根据世界坐标方向识别转换为屏幕当前方向的世界坐标
