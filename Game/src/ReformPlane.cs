@@ -73,22 +73,22 @@ public class ReformPlane : MonoBehaviour
         // upgrade finishes (2→3 and 9→10). Below level 3 the existing model is kept.
         if (planelevel > 2 && planelevel < 10)
         {
-            GameObject g2 = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_2");
+            GameObject prefab = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_2");
             Destroy(showplane.transform.GetChild(1).gameObject);
-            GameObject g3 = Instantiate(g2, showplane.transform.position, showplane.transform.rotation, showplane.transform);
+            GameObject model = Instantiate(prefab, showplane.transform.position, showplane.transform.rotation, showplane.transform);
             // The copy keeps only its visuals; its PlaneMonoScript and EntityLink are removed.
-            Destroy(g3.GetComponent<PlaneMonoScript>());
-            Destroy(g3.GetComponent<EntityLink>());
-            g3.GetComponentInChildren<ParticleSystem>().Play();
+            Destroy(model.GetComponent<PlaneMonoScript>());
+            Destroy(model.GetComponent<EntityLink>());
+            model.GetComponentInChildren<ParticleSystem>().Play();
         }
         else if (planelevel == 10)
         {
-            GameObject g2 = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_3");
+            GameObject prefab = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_3");
             Destroy(showplane.transform.GetChild(1).gameObject);
-            GameObject g3 = Instantiate(g2, showplane.transform.position, showplane.transform.rotation, showplane.transform);
-            Destroy(g3.GetComponent<PlaneMonoScript>());
-            Destroy(g3.GetComponent<EntityLink>());
-            g3.GetComponentInChildren<ParticleSystem>().Play();
+            GameObject model = Instantiate(prefab, showplane.transform.position, showplane.transform.rotation, showplane.transform);
+            Destroy(model.GetComponent<PlaneMonoScript>());
+            Destroy(model.GetComponent<EntityLink>());
+            model.GetComponentInChildren<ParticleSystem>().Play();
         }
         // A stored start time means an upgrade is still running. The countdown resumes from that
         // time, so time spent away from the screen counts.
@@ -566,21 +566,21 @@ public class ReformPlane : MonoBehaviour
                             PlayerPrefs.SetInt(PrefsString.REFORM_PLANE_LEVEL + planetype.ToString(), planelevel + 1);
                             if (planelevel == 2)
                             {
-                                GameObject g2 = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_2");
+                                GameObject prefab = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_2");
                                 Destroy(showplane.transform.GetChild(1).gameObject);
-                                GameObject g3 = Instantiate(g2, showplane.transform.position, showplane.transform.rotation, showplane.transform);
-                                Destroy(g3.GetComponent<PlaneMonoScript>());
-                                Destroy(g3.GetComponent<EntityLink>());
-                                g3.GetComponentInChildren<ParticleSystem>().Play();
+                                GameObject model = Instantiate(prefab, showplane.transform.position, showplane.transform.rotation, showplane.transform);
+                                Destroy(model.GetComponent<PlaneMonoScript>());
+                                Destroy(model.GetComponent<EntityLink>());
+                                model.GetComponentInChildren<ParticleSystem>().Play();
                             }
                             if (planelevel == 9)
                             {
-                                GameObject g2 = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_3");
+                                GameObject prefab = Resources.Load<GameObject>("JET_" + planetype.ToString() + "_3");
                                 Destroy(showplane.transform.GetChild(1).gameObject);
-                                GameObject g3 = Instantiate(g2, showplane.transform.position, showplane.transform.rotation, showplane.transform);
-                                Destroy(g3.GetComponent<PlaneMonoScript>());
-                                Destroy(g3.GetComponent<EntityLink>());
-                                g3.GetComponentInChildren<ParticleSystem>().Play();
+                                GameObject model = Instantiate(prefab, showplane.transform.position, showplane.transform.rotation, showplane.transform);
+                                Destroy(model.GetComponent<PlaneMonoScript>());
+                                Destroy(model.GetComponent<EntityLink>());
+                                model.GetComponentInChildren<ParticleSystem>().Play();
                             }
                             break;
                         case 2:
