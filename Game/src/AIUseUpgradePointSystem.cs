@@ -23,8 +23,7 @@ public class AIUseUpgradePointSystem : ReactiveSystem<GameEntity>
     {
         foreach (var e in entities)
         {
-            var ens = inputs.GetEntities();
-            foreach (var item in ens)
+            foreach (var item in inputs.GetEntities())
             {
                 if (item.iD.value == e.iD.value)
                 {
