@@ -46,24 +46,24 @@ public class CanvasHealth : MonoBehaviour {
     private void AddPanelHealth(IGroup<GameEntity> group,GameEntity entity,int index,IComponent component)
     {
         // 创建血条
-        GameObject obj = Instantiate(goHealth);
+        GameObject healthPanel = Instantiate(goHealth);
         // Bars go under child 0 and names under child 1, so the canvas needs both children in that
         // order.
-        obj.transform.SetParent(transform.GetChild(0));
+        healthPanel.transform.SetParent(transform.GetChild(0));
         // SetParent keeps the world transform by default, so scale and rotation are reset to fit
         // the canvas.
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localRotation = Quaternion.identity;
-        obj.GetComponent<PanelHealth>().SetEntity(entity);
-        listHealth.Add(obj);
+        healthPanel.transform.localScale = Vector3.one;
+        healthPanel.transform.localRotation = Quaternion.identity;
+        healthPanel.GetComponent<PanelHealth>().SetEntity(entity);
+        listHealth.Add(healthPanel);
 
         // 创建名称
-        GameObject obj2 = Instantiate(goName);
-        obj2.transform.SetParent(transform.GetChild(1));
-        obj2.transform.localScale = Vector3.one;
-        obj2.transform.localRotation = Quaternion.identity;
-        obj2.GetComponent<PanelName>().SetEntity(entity);
-        listName.Add(obj2);
+        GameObject namePanel = Instantiate(goName);
+        namePanel.transform.SetParent(transform.GetChild(1));
+        namePanel.transform.localScale = Vector3.one;
+        namePanel.transform.localRotation = Quaternion.identity;
+        namePanel.GetComponent<PanelName>().SetEntity(entity);
+        listName.Add(namePanel);
     }
 
     private void RemovePanelHealth(IGroup<GameEntity> group, GameEntity entity, int index, IComponent component)
