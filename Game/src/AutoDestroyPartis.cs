@@ -13,8 +13,7 @@ public class AutoDestroyPartis : MonoBehaviour {
     {
         for (int i = 0; i < this.GetComponents<ParticleSystem>().Length; i++)
         {
-            var arr = this.GetComponents<ParticleSystem>();
-            arr[i].Play();
+            this.GetComponents<ParticleSystem>()[i].Play();
         }
 
         if (autoDestroy)
@@ -33,8 +32,7 @@ public class AutoDestroyPartis : MonoBehaviour {
         this.StopAllCoroutines();
         for (int i = 0; i < this.GetComponents<ParticleSystem>().Length; i++)
         {
-            var arr = this.GetComponents<ParticleSystem>();
-            arr[i].Stop();
+            this.GetComponents<ParticleSystem>()[i].Stop();
         }
     }
 
@@ -44,8 +42,7 @@ public class AutoDestroyPartis : MonoBehaviour {
 
         for (int i = 0; i < this.GetComponents<ParticleSystem>().Length; i++)
         {
-            var arr = this.GetComponents<ParticleSystem>();
-            arr[i].Stop();
+            this.GetComponents<ParticleSystem>()[i].Stop();
         }
         this.StopAllCoroutines();
         Destroy(this.gameObject);

@@ -16,8 +16,7 @@ public class CleanEntitySystem : ReactiveSystem<GameEntity>
     {
         for (int i = entities.Count - 1; i >= 0; i--)
         {
-            var ent = entities[i];
-            ent.Destroy();
+            entities[i].Destroy();
         }
     }
 

@@ -207,8 +207,7 @@ public class PlaneMonoScript : MonoBehaviour
         // Health, laser-hit and lock changes made during this 0.3 s wait are not seen, because
         // their handlers subscribe only after it.
         yield return new WaitForSeconds(0.3f);
-        ParticleSystem[] pss = GetComponentsInChildren<ParticleSystem>();
-        foreach (var ps in pss)
+        foreach (var ps in GetComponentsInChildren<ParticleSystem>())
         {
             ps.Play();
         }
