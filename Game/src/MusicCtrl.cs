@@ -71,7 +71,7 @@ public class MusicCtrl : MonoBehaviour
         //背景音乐
         var materaudio = Instantiate(masterAudio);
         DontDestroyOnLoad(materaudio);
-        GameObject go = (GameObject)Instantiate(goPlaylist);
+        GameObject go = Instantiate(goPlaylist);
         playlistController = go.GetComponent<PlaylistController>();
         playlistController.PlaylistVolume = 0.3f;
         // Parented under this persistent object, so the playlist survives scene loads with it.
