@@ -3,34 +3,34 @@ using UnityEngine;
 
 public class HealthRecoverSystem : IExecuteSystem
 {
-    IGroup<GameEntity> plane;
+    IGroup<GameEntity> planes;
     float everysecondhealth=0;
-    int myfps = 0;
+    int frameCounter = 0;
     bool addhealth = false;
     public HealthRecoverSystem(Contexts c)
     {
-        plane = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.CurrentHealth, GameMatcher.TotalHealth));
+        planes = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.CurrentHealth, GameMatcher.TotalHealth));
     }
     /// <summary>
     /// Heals once every fps + 1 calls. With fps 30, calls 1 to 30 only count and call 31 heals.
     /// </summary>
     public void Execute()
     {
-        if (myfps < FPSManager.fps)
+        if (frameCounter < FPSManager.fps)
         {
-            myfps++;
+            frameCounter++;
             addhealth = false;
         }
         else
         {
-            myfps = 0;
+            frameCounter = 0;
             addhealth = true;
         }
         if (addhealth)
         {
-            for (int i = 0; i < plane.GetEntities().Length; i++)
+            for (int i = 0; i < planes.GetEntities().Length; i++)
             {       
-                var entity = plane.GetEntities()[i];
+                var entity = planes.GetEntities()[i];
                 if (entity.isNoHealth)
                     continue;
                 var curhp = entity.currentHealth.value;
