@@ -4,11 +4,11 @@ using UnityEngine;
 
 public class InputSkillCoolDownSystem : IExecuteSystem
 {
-    IGroup<GameEntity> inputs;
+    IGroup<GameEntity> skills;
 
     public InputSkillCoolDownSystem(Contexts c)
     {
-        inputs = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Skill, GameMatcher.SkillCoolDown));
+        skills = c.game.GetGroup(GameMatcher.AllOf(GameMatcher.Skill, GameMatcher.SkillCoolDown));
     }
 
     /// <summary>
@@ -17,18 +17,18 @@ public class InputSkillCoolDownSystem : IExecuteSystem
     /// </summary>
     public void Execute()
     {
-        for (int i = 0; i < inputs.GetEntities().Length; i++)
+        for (int i = 0; i < skills.GetEntities().Length; i++)
         {
-            GameEntity input = inputs.GetEntities()[i];
+            GameEntity skill = skills.GetEntities()[i];
 
-            int skillCoolDown = input.skillCoolDown.value;
+            int skillCoolDown = skill.skillCoolDown.value;
             skillCoolDown--;
             if (skillCoolDown <= 0)
             {
                 skillCoolDown = 0;
             }
 
-            input.ReplaceSkillCoolDown(skillCoolDown);
+            skill.ReplaceSkillCoolDown(skillCoolDown);
         }
     }
 }
