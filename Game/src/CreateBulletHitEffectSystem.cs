@@ -24,9 +24,9 @@ public class CreateBulletHitEffectSystem : ReactiveSystem<GameEntity>
         foreach (var ent in entities)
         {
             ent.isDestroy = true;
-            int type = 1;    //效果持续时间1S
+            int weight = 1;    //效果持续时间1S
             if (ent.bulletType.value == BulletType.none) //没有类型的从炮台射出的子弹类型为2   2S
-                type = 2;
+                weight = 2;
 
             float scale = 1;
             // Without a bomb range the effect keeps scale 1.
@@ -34,7 +34,7 @@ public class CreateBulletHitEffectSystem : ReactiveSystem<GameEntity>
                 scale = ent.bulletBombRange.value;  //等级越高爆炸范围越大
 
 
-            efx.SetGO(ent.position.value, type, GetGoByType(ent.bulletType.value), scale);
+            efx.SetGO(ent.position.value, weight, GetGoByType(ent.bulletType.value), scale);
             EFXCtrl.instance.AddEFX(efx);
         }
     }
