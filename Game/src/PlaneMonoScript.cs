@@ -25,7 +25,7 @@ public class PlaneMonoScript : MonoBehaviour
     private GameEntity selfEntity;
     private GameContext ctx;
     private IGroup<GameEntity> planes;
-    private IGroup<GameEntity> group;
+    private IGroup<GameEntity> movingPlanes;
     private IGroup<GameEntity> planecloudgroup;
 
     private IGroup<GameEntity> planeScalegroup;
@@ -106,9 +106,9 @@ public class PlaneMonoScript : MonoBehaviour
     /// </summary>
     private void OnDestroy()
     {
-        if (group != null)
+        if (movingPlanes != null)
         {
-            group.OnEntityUpdated -= OnMove;
+            movingPlanes.OnEntityUpdated -= OnMove;
         }
         if (planecloudgroup != null)
         {
@@ -170,8 +170,8 @@ public class PlaneMonoScript : MonoBehaviour
 
         ctx = Contexts.sharedInstance.game;
         planes = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.ID));
-        group = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.Position, GameMatcher.Speed, GameMatcher.NextDirection, GameMatcher.ID));
-        group.OnEntityUpdated += OnMove;
+        movingPlanes = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.Position, GameMatcher.Speed, GameMatcher.NextDirection, GameMatcher.ID));
+        movingPlanes.OnEntityUpdated += OnMove;
 
         planecloudgroup = ctx.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.InCloud, GameMatcher.ID));
         planecloudgroup.OnEntityAdded += PlaneInCloud;
@@ -250,7 +250,7 @@ public class PlaneMonoScript : MonoBehaviour
             return;
         }
     }
-    private void PlaneExitCloud(IGroup<GameEntity> thegroup, GameEntity entity, int index, IComponent component)
+    private void PlaneExitCloud(IGroup<GameEntity> group, GameEntity entity, int index, IComponent component)
     {
         if (!selfEntity.hasID || !entity.hasID)
         {
@@ -288,26 +288,26 @@ public class PlaneMonoScript : MonoBehaviour
         float fromAngle = Mathf.Atan2(fromFwd.x, fromFwd.z) * Mathf.Rad2Deg;
         float toAngle = Mathf.Atan2(toFwd.x, toFwd.z) * Mathf.Rad2Deg;
 
-        float lerpAngle = Mathf.DeltaAngle(fromAngle, toAngle);
+        float turnAngle = Mathf.DeltaAngle(fromAngle, toAngle);
 
-        Quaternion retQua;
+        Quaternion targetRoll;
         // Turns of 3 degrees or less either way count as straight, and the model eases back to
         // level.
-        if (lerpAngle > 3)
+        if (turnAngle > 3)
         {
-            retQua = Quaternion.Euler(-innerPlaneRollZ);
+            targetRoll = Quaternion.Euler(-innerPlaneRollZ);
         }
-        else if (lerpAngle < -3)
+        else if (turnAngle < -3)
         {
-            retQua = Quaternion.Euler(innerPlaneRollZ);
+            targetRoll = Quaternion.Euler(innerPlaneRollZ);
         }
         else {
-            retQua = Quaternion.Euler(Vector3.zero); ;
+            targetRoll = Quaternion.Euler(Vector3.zero); ;
         }
 
         // One blend a call. It uses FPSManager.lerpValue, so the 0.03 step is scaled by that value
         // and not applied as a fixed amount per call.
-        innerPlane.localRotation = Quaternion.Lerp(innerPlane.localRotation, retQua, 0.03f * FPSManager.lerpValue);
+        innerPlane.localRotation = Quaternion.Lerp(innerPlane.localRotation, targetRoll, 0.03f * FPSManager.lerpValue);
     }
 
     /// <summary>
