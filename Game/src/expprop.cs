@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class expprop : MonoBehaviour
 {
-    private Collider[] col;
-    private Collider[] col2;
+    private Collider[] propHits;
+    private Collider[] trapHits;
 
     #region 碰撞检测
 
@@ -40,7 +40,7 @@ public class expprop : MonoBehaviour
     /// Draws random points on y = 0 within ±MaxOffset until one has no health or exp prop and no
     /// cloud or black cloud within 0.8. There is no attempt limit.
     /// </summary>
-    private void RecreateExpprops(GameObject obj)
+    private void RecreateExpprops(GameObject prop)
     {
         bool isDone = false;
         float rangeSearch = 0.8f;
@@ -50,20 +50,20 @@ public class expprop : MonoBehaviour
             Vector3 randomV = new Vector3(Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
             // This prop has not moved yet, so a point within 0.8 of its current place is rejected
             // because of its own collider.
-            col = Physics.OverlapSphere(randomV, rangeSearch, LayerCtrl.instance.propsMask);
-            for (int i = 0; i < col.Length; ++i)
+            propHits = Physics.OverlapSphere(randomV, rangeSearch, LayerCtrl.instance.propsMask);
+            for (int i = 0; i < propHits.Length; ++i)
             {
-                if (col[i].gameObject.GetEntity().isHealthprop || col[i].gameObject.GetEntity().isExpprop)
+                if (propHits[i].gameObject.GetEntity().isHealthprop || propHits[i].gameObject.GetEntity().isExpprop)
                 {
                     isDone = false;
                     break;
                 }
             }
 
-            col2 = Physics.OverlapSphere(randomV, rangeSearch, LayerCtrl.instance.trapsMask);
-            for (int i = 0; i < col2.Length; ++i)
+            trapHits = Physics.OverlapSphere(randomV, rangeSearch, LayerCtrl.instance.trapsMask);
+            for (int i = 0; i < trapHits.Length; ++i)
             {
-                if (col2[i].gameObject.GetEntity().isCloud || col2[i].gameObject.GetEntity().isBlackCloud)
+                if (trapHits[i].gameObject.GetEntity().isCloud || trapHits[i].gameObject.GetEntity().isBlackCloud)
                 {
                     isDone = false;
                     break;
@@ -73,8 +73,8 @@ public class expprop : MonoBehaviour
             if (isDone)
             {
                 // The entity position and the transform are both set so they agree at once.
-                obj.GetEntity().ReplacePosition(randomV);
-                obj.transform.position = randomV;
+                prop.GetEntity().ReplacePosition(randomV);
+                prop.transform.position = randomV;
             }
         }
     }
