@@ -22,16 +22,16 @@ public class PlayerInformation : MonoBehaviour {
     /// An empty name stores "Plane.io". Names over 8 characters are cut, e.g. "Skywalker1" becomes
     /// "Skywalke".
     /// </summary>
-    void NameChange(string arg0)
+    void NameChange(string newName)
     {
-        string inputtext = arg0;
-        if (arg0 == string.Empty)
+        string inputtext = newName;
+        if (newName == string.Empty)
         {
             inputtext = "Plane.io";
         }
-        else if (arg0.Length > 8)
+        else if (newName.Length > 8)
         {
-            inputtext = arg0.Substring(0, 8);
+            inputtext = newName.Substring(0, 8);
         }
             PlayerPrefs.SetString(PrefsString.NAME, inputtext);
             GA_Ctrl.GA_EVENT("HomeScreen","EditNameBtn",1);
