@@ -73,11 +73,11 @@ public class HurtColliderSystem : ReactiveSystem<GameEntity>
     }
     bool OuterAlsoInInner(Collider outer, Collider[] inner)
     {
-        var go = outer.gameObject;
+        var outerObject = outer.gameObject;
         for (int i = 0; i < inner.Length; i++)
         {
-            var go2 = inner[i].gameObject;
-            if(go == go2)
+            var innerObject = inner[i].gameObject;
+            if(outerObject == innerObject)
             {
                 return true;
             }
