@@ -26,8 +26,8 @@ public class CreateBlackCloudSystem : ReactiveSystem<GameEntity>
             // Random.Range with ints excludes the upper bound, giving 0 to 4 to match the five
             // prefabs loaded above. Adding a prefab needs a larger bound.
             int index = Random.Range(0, 5);
-            GameObject g = GameObject.Instantiate(listGos[index], e.position.value, e.rotation.value);
-            g.LinkEntity(e);
+            GameObject cloud = GameObject.Instantiate(listGos[index], e.position.value, e.rotation.value);
+            cloud.LinkEntity(e);
         }
     }
 
