@@ -39,7 +39,7 @@ public class FireButton : MonoBehaviour
 
         eventTrigger.triggers.Add(downtrigger);
         eventTrigger.triggers.Add(uptrigger);
-	    StopCoroutine(AutoFire1(null));
+	    StopCoroutine(AutoFireLoop(null));
 	}
 
     void OnDestroy()
@@ -90,12 +90,12 @@ public class FireButton : MonoBehaviour
                 isdown = true;
                 // A loop left from a quick release is stopped, so only one runs.
                 if (autoFire != null) StopCoroutine(autoFire);
-                autoFire = StartCoroutine(AutoFire1(inputs.GetEntities()[i]));
+                autoFire = StartCoroutine(AutoFireLoop(inputs.GetEntities()[i]));
             }
         }
     }
 
-    IEnumerator AutoFire1(GameEntity input)
+    IEnumerator AutoFireLoop(GameEntity input)
     {
         while(isdown)
         {
