@@ -30,7 +30,7 @@ public class UpGradeInGame : MonoBehaviour
     private Sprite sidesprite;
     private Sprite backsprite;
     private Sprite nonesprite;              //空图
-    private IGroup<GameEntity> plane;
+    private IGroup<GameEntity> planes;
     private IGroup<GameEntity> inputs;
 
     /// <summary>
@@ -59,11 +59,11 @@ public class UpGradeInGame : MonoBehaviour
         sidesprite = Resources.Load<Sprite>("side");
         backsprite = Resources.Load<Sprite>("back");
         nonesprite = Resources.Load<Sprite>("空图");
-        plane = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.UpGradePoints));
+        planes = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Plane, GameMatcher.UpGradePoints));
         inputs = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Input, GameMatcher.CurrentUpGrade));
         // Fires when UpGradePoints is replaced on a member plane, remote planes included, so the
         // handler filters on LocalID itself.
-        plane.OnEntityUpdated += UpdateUpGradeUI;
+        planes.OnEntityUpdated += UpdateUpGradeUI;
         attributeUpgradeadd[0].onClick.AddListener(attributeadd0);
         attributeUpgradeadd[1].onClick.AddListener(attributeadd1);
         attributeUpgradeadd[2].onClick.AddListener(attributeadd2);
@@ -103,7 +103,7 @@ public class UpGradeInGame : MonoBehaviour
     /// </summary>
     private void attributeadd4()
     {
-        for (int i = 0; i < plane.count; i++)
+        for (int i = 0; i < planes.count; i++)
         {
             if (inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             {
@@ -127,7 +127,7 @@ public class UpGradeInGame : MonoBehaviour
 
     private void attributeadd3()
     {
-        for (int i = 0; i < plane.count; i++)
+        for (int i = 0; i < planes.count; i++)
         {
             if (inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             {
@@ -152,10 +152,10 @@ public class UpGradeInGame : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        if (plane != null)
+        if (planes != null)
         {
-            plane.OnEntityUpdated -= UpdateUpGradeUI;
-            plane = null;
+            planes.OnEntityUpdated -= UpdateUpGradeUI;
+            planes = null;
             inputs = null;
         }
         attributeUpgradeadd[0].onClick.RemoveListener(attributeadd0);
@@ -168,7 +168,7 @@ public class UpGradeInGame : MonoBehaviour
 
     private void attributeadd2()
     {
-        for (int i = 0; i < plane.count; i++)
+        for (int i = 0; i < planes.count; i++)
         {
             if (inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             {
@@ -190,7 +190,7 @@ public class UpGradeInGame : MonoBehaviour
 
     private void attributeadd1()
     {
-        for (int i = 0; i < plane.count; i++)
+        for (int i = 0; i < planes.count; i++)
         {
             if (inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             {
@@ -212,7 +212,7 @@ public class UpGradeInGame : MonoBehaviour
 
     private void attributeadd0()
     {
-        for (int i = 0; i < plane.count; i++)
+        for (int i = 0; i < planes.count; i++)
         {
             if (inputs.GetEntities()[i].iD.value == GamingData.Instance.LocalID)
             {
@@ -244,7 +244,7 @@ public class UpGradeInGame : MonoBehaviour
             {
                 // Config row for the round being offered. For example, level 5 with 2 unspent
                 // points uses row 3. attributePoint must have more entries than this index.
-                int count = entity.level.value - entity.upGradePoints.value;
+                int row = entity.level.value - entity.upGradePoints.value;
                 if (entity.iD.value == GamingData.Instance.LocalID)
                 {
                     StartCoroutine(ShowUpGrade());
@@ -252,7 +252,7 @@ public class UpGradeInGame : MonoBehaviour
 
                 // A row whose first entry is "missile" is a weapon round. All five slots are shown
                 // with the BulletType names and icons, and the rest of the row is ignored.
-                if (global::plane.config.LoadedConfigData.configData.attributePoint[count].attributepoints[0] == "missile")
+                if (global::plane.config.LoadedConfigData.configData.attributePoint[row].attributepoints[0] == "missile")
                 {
                     attributeUpgradeadd[3].onClick.RemoveListener(attributeadd3);
                     attributeUpgradeadd[4].onClick.RemoveListener(attributeadd4);
@@ -270,11 +270,11 @@ public class UpGradeInGame : MonoBehaviour
                     // Pool of entries the plane can still take: "back" and "side" at most once,
                     // everything else up to 3 times. Every name in the row must be a key in
                     // haveUpGrade, or the lookup throws.
-                    int poolcount = global::plane.config.LoadedConfigData.configData.attributePoint[count].attributepoints.Count;
+                    int poolcount = global::plane.config.LoadedConfigData.configData.attributePoint[row].attributepoints.Count;
                     List<string> typegame = new List<string>();
                     for (int j = 0; j < poolcount; j++)
                     {
-                        string typename = global::plane.config.LoadedConfigData.configData.attributePoint[count].attributepoints[j];
+                        string typename = global::plane.config.LoadedConfigData.configData.attributePoint[row].attributepoints[j];
                         if (typename == "back" || typename == "side")
                         {
                             if (entity.haveUpGrade.value[typename] < 1)
