@@ -271,7 +271,7 @@ public class UpGradeInGame : MonoBehaviour
                     // everything else up to 3 times. Every name in the row must be a key in
                     // haveUpGrade, or the lookup throws.
                     int poolcount = global::plane.config.LoadedConfigData.configData.attributePoint[row].attributepoints.Count;
-                    List<string> typegame = new List<string>();
+                    List<string> candidates = new List<string>();
                     for (int j = 0; j < poolcount; j++)
                     {
                         string typename = global::plane.config.LoadedConfigData.configData.attributePoint[row].attributepoints[j];
@@ -279,13 +279,13 @@ public class UpGradeInGame : MonoBehaviour
                         {
                             if (entity.haveUpGrade.value[typename] < 1)
                             {
-                                typegame.Add(typename);
+                                candidates.Add(typename);
                             }
                             continue;
                         }
                         if (entity.haveUpGrade.value[typename] < 3)
                         {
-                            typegame.Add(typename);
+                            candidates.Add(typename);
                         }
                     }
                     // Draws up to three distinct entries without replacement. With a pool of 2,
@@ -293,66 +293,66 @@ public class UpGradeInGame : MonoBehaviour
                     // left as they were.
                     for (int i = 0; i < 3; i++)
                     {
-                        if (typegame.Count > 0)
+                        if (candidates.Count > 0)
                         {
-                            int R = UnityEngine.Random.Range(0, typegame.Count);
-                            switch (typegame[R])
+                            int pick = UnityEngine.Random.Range(0, candidates.Count);
+                            switch (candidates[pick])
                             {
                                 case "bullet"://攻击力
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = bulletsprite;
                                     break;
                                 case "health"://血量
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = healthsprite;
                                     break;
                                 case "speed"://飞机速度
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = speedsprite;
                                     break;
                                 case "attackPower"://攻击力
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = attackPowersprite;
                                     break;
                                 case "attackSpeed"://攻击速度
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = attackSpeedsprite;
                                     break;
                                 case "attackRange"://攻击范围
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = attackRangesprite;
                                     break;
                                 case "recover": //恢复速度
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = recoversprite;
                                     break;
                                 case "bulletSpeed"://子弹速度
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = bulletSpeedsprite;
                                     break;
                                 case "crit"://暴击概率
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = critsprite;
                                     break;
                                 case "side":
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = sidesprite;
                                     break;
                                 case "back":
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     UpGradeImage[i].sprite = backsprite;
                                     break;
                                 // An unknown name gets its text but keeps whatever sprite the slot
                                 // already had.
                                 default:
-                                    attributeUpgradeText[i].text = typegame[R];
+                                    attributeUpgradeText[i].text = candidates[pick];
                                     break;
                             }
                             if (!attributeUpgradeadd[i].gameObject.activeSelf)
                             {
                                 attributeUpgradeadd[i].gameObject.SetActive(true);
                             }
-                            typegame.RemoveAt(R);
+                            candidates.RemoveAt(pick);
                         }
                         else
                         {
@@ -361,7 +361,7 @@ public class UpGradeInGame : MonoBehaviour
                             attributeUpgradeadd[i].gameObject.SetActive(false);
                         }
                     }
-                    typegame.Clear();
+                    candidates.Clear();
                 }
             }
             // With no points left the panel is hidden. This also runs after the last point is
