@@ -249,26 +249,26 @@ namespace plane.config
         {
             // type is used directly as a row index into initProperty; a value outside the table
             // throws.
-            InitProperty random = configData.initProperty[type];
-            plane.AddAttackPower(float.Parse(random.attackPower, CultureInfo.InvariantCulture));
-            plane.AddAttackRange(float.Parse(random.attackRange, CultureInfo.InvariantCulture));
+            InitProperty initProperty = configData.initProperty[type];
+            plane.AddAttackPower(float.Parse(initProperty.attackPower, CultureInfo.InvariantCulture));
+            plane.AddAttackRange(float.Parse(initProperty.attackRange, CultureInfo.InvariantCulture));
             //初始攻速读表对数据进行转换
-            float attackSpeed = float.Parse(random.attackSpeed, CultureInfo.InvariantCulture);
+            float attackSpeed = float.Parse(initProperty.attackSpeed, CultureInfo.InvariantCulture);
             // Seconds are converted to frames and truncated: 0.5 s at 30 fps gives 15, and 0.55 s
             // gives 16.
             int attackSpeedData = (int)(attackSpeed * FPSManager.fps);
             plane.AddAttackSpeed(attackSpeedData);
-            plane.AddBulletSpeed(float.Parse(random.bulletSpeed, CultureInfo.InvariantCulture));
+            plane.AddBulletSpeed(float.Parse(initProperty.bulletSpeed, CultureInfo.InvariantCulture));
 
-            plane.AddCurrentHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
-            plane.ReplaceCurrentHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
-            plane.AddTotalHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
-            plane.ReplaceTotalHealth(float.Parse(random.health, CultureInfo.InvariantCulture));
+            plane.AddCurrentHealth(float.Parse(initProperty.health, CultureInfo.InvariantCulture));
+            plane.ReplaceCurrentHealth(float.Parse(initProperty.health, CultureInfo.InvariantCulture));
+            plane.AddTotalHealth(float.Parse(initProperty.health, CultureInfo.InvariantCulture));
+            plane.ReplaceTotalHealth(float.Parse(initProperty.health, CultureInfo.InvariantCulture));
 
-            plane.AddHealthRecover(float.Parse(random.recover, CultureInfo.InvariantCulture));
+            plane.AddHealthRecover(float.Parse(initProperty.recover, CultureInfo.InvariantCulture));
 
-            plane.AddSpeed(float.Parse(random.speed, CultureInfo.InvariantCulture));
-            plane.AddCrit(float.Parse(random.crit, CultureInfo.InvariantCulture));
+            plane.AddSpeed(float.Parse(initProperty.speed, CultureInfo.InvariantCulture));
+            plane.AddCrit(float.Parse(initProperty.crit, CultureInfo.InvariantCulture));
 
             // Only the plane with ID 1 gets the saved reform bonuses; every other plane keeps the
             // base table values.
@@ -281,7 +281,7 @@ namespace plane.config
         //改装替换属性读表
         public static void ReplacePlanePropertyByInitAndReform(GameEntity plane, int type)
         {
-            InitProperty random = configData.initProperty[type];
+            InitProperty initProperty = configData.initProperty[type];
 
             //本地属性改变
             int level = 0;
@@ -295,14 +295,14 @@ namespace plane.config
                 ratio = float.Parse(configData.reformPlane[level].health, CultureInfo.InvariantCulture);
                 // ratio is a fraction added to the base: health 100 with ratio 0.2 gives 120, set
                 // as both current and total.
-                plane.ReplaceCurrentHealth(float.Parse(random.health, CultureInfo.InvariantCulture) * (1.0f + ratio));
-                plane.ReplaceTotalHealth(float.Parse(random.health, CultureInfo.InvariantCulture) * (1.0f + ratio));
+                plane.ReplaceCurrentHealth(float.Parse(initProperty.health, CultureInfo.InvariantCulture) * (1.0f + ratio));
+                plane.ReplaceTotalHealth(float.Parse(initProperty.health, CultureInfo.InvariantCulture) * (1.0f + ratio));
                 //攻击
-                float ratio1 = float.Parse(configData.reformPlane[level].attackPower, CultureInfo.InvariantCulture);
-                plane.ReplaceAttackPower(float.Parse(random.attackPower, CultureInfo.InvariantCulture) * (1.0f + ratio1));
+                float attackRatio = float.Parse(configData.reformPlane[level].attackPower, CultureInfo.InvariantCulture);
+                plane.ReplaceAttackPower(float.Parse(initProperty.attackPower, CultureInfo.InvariantCulture) * (1.0f + attackRatio));
                 //速度
                 ratio = float.Parse(configData.reformPlane[level].speed, CultureInfo.InvariantCulture);
-                plane.ReplaceSpeed(float.Parse(random.speed, CultureInfo.InvariantCulture) * (1.0f + ratio));
+                plane.ReplaceSpeed(float.Parse(initProperty.speed, CultureInfo.InvariantCulture) * (1.0f + ratio));
             }
 
             level = PlayerPrefs.GetInt(PrefsString.REFORM_WEAPON_LEVEL + type.ToString(), 0);
@@ -312,15 +312,15 @@ namespace plane.config
                 float attackSpeed = float.Parse(configData.reformWeapon[level].attackSpeed, CultureInfo.InvariantCulture);
                 // The base interval is scaled and then converted to frames: 0.5 s with a -0.2
                 // ratio gives 0.4 s, which is 12 frames at 30 fps.
-                ratio = float.Parse(random.attackSpeed, CultureInfo.InvariantCulture) * (1.0f + attackSpeed);
+                ratio = float.Parse(initProperty.attackSpeed, CultureInfo.InvariantCulture) * (1.0f + attackSpeed);
                 int attackSpeedData = (int)(ratio * FPSManager.fps);
                 plane.ReplaceAttackSpeed(attackSpeedData);
                 //射程
-                float ratio2 = float.Parse(configData.reformWeapon[level].attackRange, CultureInfo.InvariantCulture);
-                plane.ReplaceAttackRange(float.Parse(random.attackRange, CultureInfo.InvariantCulture) * (1.0f + ratio2));
+                float rangeRatio = float.Parse(configData.reformWeapon[level].attackRange, CultureInfo.InvariantCulture);
+                plane.ReplaceAttackRange(float.Parse(initProperty.attackRange, CultureInfo.InvariantCulture) * (1.0f + rangeRatio));
                 //暴击率
                 ratio = float.Parse(configData.reformWeapon[level].crit, CultureInfo.InvariantCulture);
-                plane.ReplaceCrit(float.Parse(random.crit, CultureInfo.InvariantCulture) * (1.0f + ratio));
+                plane.ReplaceCrit(float.Parse(initProperty.crit, CultureInfo.InvariantCulture) * (1.0f + ratio));
             }
         }
 
