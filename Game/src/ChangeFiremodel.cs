@@ -17,10 +17,10 @@ public class ChangeFiremodel : MonoBehaviour
         inputs.OnEntityUpdated += HaveChangeFire;
         for (int j = 0; j < inputs.GetEntities().Length; j++)
         {
-            GameEntity temp = inputs.GetEntities()[j];
-            if (temp.iD.value == GamingData.Instance.LocalID)
+            GameEntity input = inputs.GetEntities()[j];
+            if (input.iD.value == GamingData.Instance.LocalID)
             {
-                if (temp.rightJoyStickMode.value == EnumType.RightJoyStickMode.click)
+                if (input.rightJoyStickMode.value == EnumType.RightJoyStickMode.click)
                 {
                     click_bt.alpha = 1;
                     click_bt.interactable = true;
@@ -50,9 +50,8 @@ public class ChangeFiremodel : MonoBehaviour
     /// </summary>
     void HaveChangeFire(IGroup<GameEntity> group, GameEntity entity, int index, IComponent previousComponent, IComponent newComponent)
     {
-        GameEntity temp = entity;
         // Only a change on the local entity changes the controls here, to the new mode's control.
-        if (temp.iD.value == GamingData.Instance.LocalID && temp.rightJoyStickMode.value == EnumType.RightJoyStickMode.joyStick)
+        if (entity.iD.value == GamingData.Instance.LocalID && entity.rightJoyStickMode.value == EnumType.RightJoyStickMode.joyStick)
         {
             click_bt.alpha = 0;
             click_bt.interactable = false;
@@ -62,7 +61,7 @@ public class ChangeFiremodel : MonoBehaviour
             joy_bt.interactable = true;
             joy_bt.blocksRaycasts = true;
         }
-        else if (temp.iD.value == GamingData.Instance.LocalID)
+        else if (entity.iD.value == GamingData.Instance.LocalID)
         {
             click_bt.alpha = 1;
             click_bt.interactable = true;

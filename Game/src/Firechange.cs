@@ -31,13 +31,13 @@ public class Firechange : MonoBehaviour
         Debug.LogError("click is ok");
         for (int j = 0; j < inputs.GetEntities().Length; j++)
         {
-            GameEntity temp = inputs.GetEntities()[j];
-            if (temp.iD.value == GamingData.Instance.LocalID)
+            GameEntity input = inputs.GetEntities()[j];
+            if (input.iD.value == GamingData.Instance.LocalID)
             {
                 // Any mode other than click switches back to click.
-                if (temp.rightJoyStickMode.value == EnumType.RightJoyStickMode.click)
+                if (input.rightJoyStickMode.value == EnumType.RightJoyStickMode.click)
                 {
-                    temp.ReplaceRightJoyStickMode(EnumType.RightJoyStickMode.joyStick);
+                    input.ReplaceRightJoyStickMode(EnumType.RightJoyStickMode.joyStick);
                     // The hidden control gets alpha 0 and no raycasts, so touches reach only the
                     // shown one.
                     click_bt.alpha = 0;
@@ -50,7 +50,7 @@ public class Firechange : MonoBehaviour
                 }
                 else
                 {
-                    temp.ReplaceRightJoyStickMode(EnumType.RightJoyStickMode.click);
+                    input.ReplaceRightJoyStickMode(EnumType.RightJoyStickMode.click);
                     click_bt.alpha = 1;
                     click_bt.interactable=true;
                     click_bt.blocksRaycasts = true;
@@ -59,7 +59,7 @@ public class Firechange : MonoBehaviour
                     joy_bt.interactable = false;
                     joy_bt.blocksRaycasts = false;
                 }
-                Debug.LogError(temp.rightJoyStickMode.value);
+                Debug.LogError(input.rightJoyStickMode.value);
             }
         }
     }
