@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class healthprop : MonoBehaviour
 {
-    private Collider[] col;
-    private Collider[] col2;
+    private Collider[] propHits;
+    private Collider[] trapHits;
 
     private void OnTriggerEnter(Collider col)
     {
@@ -18,25 +18,25 @@ public class healthprop : MonoBehaviour
         // Heals any plane, not just the local one; the sound plays only for the local plane.
         if (col.gameObject.layer == LayerCtrl.instance.planeLayer)
         {
-            GameEntity localplane = col.gameObject.GetEntity();
+            GameEntity planeEntity = col.gameObject.GetEntity();
             float health;
-            health = localplane.currentHealth.value;
-            if (localplane.iD.value == GamingData.Instance.LocalID)
+            health = planeEntity.currentHealth.value;
+            if (planeEntity.iD.value == GamingData.Instance.LocalID)
             {
                 MusicCtrl.instance.GetHealth();
             }
             health += base.gameObject.GetEntity().propcapacity.value;
             // Healing is capped at the plane's total health.
-            if (health > localplane.totalHealth.value)
+            if (health > planeEntity.totalHealth.value)
             {
-                health = localplane.totalHealth.value;
+                health = planeEntity.totalHealth.value;
             }
-            localplane.ReplaceCurrentHealth(health);
+            planeEntity.ReplaceCurrentHealth(health);
             RecreateHealthprops(base.gameObject);
         }
     }
 
-    private void RecreateHealthprops(GameObject obj)
+    private void RecreateHealthprops(GameObject prop)
     {
         bool caninstance = false;
         float radius = 0.8f;
@@ -46,19 +46,19 @@ public class healthprop : MonoBehaviour
         {
             caninstance = true;
             Vector3 position = new Vector3(UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
-            col = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
-            for (int j = 0; j < col.Length; j++)
+            propHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
+            for (int j = 0; j < propHits.Length; j++)
             {
-                if (col[j].gameObject.GetEntity().isHealthprop || col[j].gameObject.GetEntity().isExpprop)
+                if (propHits[j].gameObject.GetEntity().isHealthprop || propHits[j].gameObject.GetEntity().isExpprop)
                 {
                     caninstance = false;
                     break;
                 }
             }
-            col2 = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
-            for (int j = 0; j < col2.Length; j++)
+            trapHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
+            for (int j = 0; j < trapHits.Length; j++)
             {
-                if (col2[j].gameObject.GetEntity().isCloud || col2[j].gameObject.GetEntity().isBlackCloud)
+                if (trapHits[j].gameObject.GetEntity().isCloud || trapHits[j].gameObject.GetEntity().isBlackCloud)
                 {
                     caninstance = false;
                     break;
@@ -66,8 +66,8 @@ public class healthprop : MonoBehaviour
             }
             if (caninstance)
             {
-                obj.GetEntity().ReplacePosition(position);
-                obj.transform.position = position;
+                prop.GetEntity().ReplacePosition(position);
+                prop.transform.position = position;
             }
         }
     }
