@@ -23,8 +23,8 @@ public class GameCtrl : MonoBehaviour
     public bool isRuning;
     private GameEntity selfEntity;
 
-    private Collider[] col;
-    private Collider[] col2;
+    private Collider[] propHits;
+    private Collider[] trapHits;
 
     private void Awake()
     {
@@ -87,8 +87,8 @@ public class GameCtrl : MonoBehaviour
         // One random horizontal heading is shared by every air flow, storm cloud and cloud; y is
         // zeroed so LookRotation stays flat.
         Vector3 ran_v = UnityEngine.Random.onUnitSphere;
-        Vector3 vv = new Vector3(ran_v.x, 0, ran_v.z);
-        Quaternion flow_rotation = Quaternion.LookRotation(vv);
+        Vector3 flow_direction = new Vector3(ran_v.x, 0, ran_v.z);
+        Quaternion flow_rotation = Quaternion.LookRotation(flow_direction);
         // Traps sit slightly below the planes' height of 0.
         float airflow_y = -0.1f;
 
@@ -423,19 +423,19 @@ public class GameCtrl : MonoBehaviour
         {
             yield return null;
             Vector3 position = new Vector3(UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
-            col = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
-            for (int j = 0; j < col.Length; j++)
+            propHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
+            for (int j = 0; j < propHits.Length; j++)
             {
-                if (col[j].gameObject.GetEntity().isHealthprop || col[j].gameObject.GetEntity().isExpprop)
+                if (propHits[j].gameObject.GetEntity().isHealthprop || propHits[j].gameObject.GetEntity().isExpprop)
                 {
                     caninstance = false;
                     break;
                 }
             }
-            col2 = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
-            for (int j = 0; j < col2.Length; j++)
+            trapHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
+            for (int j = 0; j < trapHits.Length; j++)
             {
-                if (col2[j].gameObject.GetEntity().isCloud || col2[j].gameObject.GetEntity().isBlackCloud)
+                if (trapHits[j].gameObject.GetEntity().isCloud || trapHits[j].gameObject.GetEntity().isBlackCloud)
                 {
                     caninstance = false;
                     break;
@@ -475,19 +475,19 @@ public class GameCtrl : MonoBehaviour
         {
             yield return null;
             Vector3 position = new Vector3(UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
-            col = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
-            for (int j = 0; j < col.Length; j++)
+            propHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
+            for (int j = 0; j < propHits.Length; j++)
             {
-                if (col[j].gameObject.GetEntity().isHealthprop || col[j].gameObject.GetEntity().isExpprop)
+                if (propHits[j].gameObject.GetEntity().isHealthprop || propHits[j].gameObject.GetEntity().isExpprop)
                 {
                     caninstance = false;
                     break;
                 }
             }
-            col2 = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
-            for (int j = 0; j < col2.Length; j++)
+            trapHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
+            for (int j = 0; j < trapHits.Length; j++)
             {
-                if (col2[j].gameObject.GetEntity().isCloud || col2[j].gameObject.GetEntity().isBlackCloud)
+                if (trapHits[j].gameObject.GetEntity().isCloud || trapHits[j].gameObject.GetEntity().isBlackCloud)
                 {
                     caninstance = false;
                     break;
