@@ -256,9 +256,9 @@ public class GameCtrl : MonoBehaviour
             {
                 // Prefab variant follows the jet's reform level: below 3 gives _1, 3 to 9 gives
                 // _2, 10 and above gives _3.
-                if ((PlayerPrefs.GetInt(PrefsString.REFORM_PLANE_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET))) < 3)
+                if (PlayerPrefs.GetInt(PrefsString.REFORM_PLANE_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET)) < 3)
                     game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_1");
-                else if ((PlayerPrefs.GetInt(PrefsString.REFORM_PLANE_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET)) < 10))
+                else if (PlayerPrefs.GetInt(PrefsString.REFORM_PLANE_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET)) < 10)
                     game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_2");
                 else
                     game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_3");
@@ -443,8 +443,7 @@ public class GameCtrl : MonoBehaviour
             }
             if (caninstance)
             {
-                Quaternion rotation = Quaternion.identity;
-                CreateHealthProp(i, position, rotation, capacity);
+                CreateHealthProp(i, position, Quaternion.identity, capacity);
             }
             if (!caninstance)
             {
@@ -495,8 +494,7 @@ public class GameCtrl : MonoBehaviour
             }
             if (caninstance)
             {
-                Quaternion rotation = Quaternion.identity;
-                CreateExpProp(i, position, rotation, capacity);
+                CreateExpProp(i, position, Quaternion.identity, capacity);
             }
             if (!caninstance)
             {
