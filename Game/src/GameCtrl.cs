@@ -423,7 +423,7 @@ public class GameCtrl : MonoBehaviour
         {
             yield return null;
             Vector3 position = new Vector3(UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
-            propHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
+            propHits = Physics.OverlapSphere(position, radius, LayerCtrl.instance.propsMask);
             for (int j = 0; j < propHits.Length; j++)
             {
                 if (propHits[j].gameObject.GetEntity().isHealthprop || propHits[j].gameObject.GetEntity().isExpprop)
@@ -432,7 +432,7 @@ public class GameCtrl : MonoBehaviour
                     break;
                 }
             }
-            trapHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
+            trapHits = Physics.OverlapSphere(position, radius, LayerCtrl.instance.trapsMask);
             for (int j = 0; j < trapHits.Length; j++)
             {
                 if (trapHits[j].gameObject.GetEntity().isCloud || trapHits[j].gameObject.GetEntity().isBlackCloud)
@@ -474,7 +474,7 @@ public class GameCtrl : MonoBehaviour
         {
             yield return null;
             Vector3 position = new Vector3(UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
-            propHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
+            propHits = Physics.OverlapSphere(position, radius, LayerCtrl.instance.propsMask);
             for (int j = 0; j < propHits.Length; j++)
             {
                 if (propHits[j].gameObject.GetEntity().isHealthprop || propHits[j].gameObject.GetEntity().isExpprop)
@@ -483,7 +483,7 @@ public class GameCtrl : MonoBehaviour
                     break;
                 }
             }
-            trapHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
+            trapHits = Physics.OverlapSphere(position, radius, LayerCtrl.instance.trapsMask);
             for (int j = 0; j < trapHits.Length; j++)
             {
                 if (trapHits[j].gameObject.GetEntity().isCloud || trapHits[j].gameObject.GetEntity().isBlackCloud)

@@ -46,7 +46,7 @@ public class healthprop : MonoBehaviour
         {
             caninstance = true;
             Vector3 position = new Vector3(UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset), 0, UnityEngine.Random.Range(-ScreenCount.MaxOffset, ScreenCount.MaxOffset));
-            propHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.propsMask);
+            propHits = Physics.OverlapSphere(position, radius, LayerCtrl.instance.propsMask);
             for (int j = 0; j < propHits.Length; j++)
             {
                 if (propHits[j].gameObject.GetEntity().isHealthprop || propHits[j].gameObject.GetEntity().isExpprop)
@@ -55,7 +55,7 @@ public class healthprop : MonoBehaviour
                     break;
                 }
             }
-            trapHits = Physics.OverlapSphere(position, radius, (int)LayerCtrl.instance.trapsMask);
+            trapHits = Physics.OverlapSphere(position, radius, LayerCtrl.instance.trapsMask);
             for (int j = 0; j < trapHits.Length; j++)
             {
                 if (trapHits[j].gameObject.GetEntity().isCloud || trapHits[j].gameObject.GetEntity().isBlackCloud)
