@@ -40,11 +40,11 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                 // which is only marked for destroy.
                 if (target.hasCurrentHealth && target.currentHealth.value > 0)
                 {
-                    float totalHealth = target.currentHealth.value;
+                    float health = target.currentHealth.value;
                 
                     if (item.isSideBullet)
                     {
-                        totalHealth = target.currentHealth.value;
+                        health = target.currentHealth.value;
                         // Shield damage is the crit-adjusted hit times (1 - shieldPercent). For
                         // example, 100 with shieldPercent 0.3 deals 70.
                         if (target.skillType.value == EnumType.SkillType.shield)
@@ -58,39 +58,39 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                                     // skill level of the jet in use, with 0 if nothing is saved.
                                     int SkillLevel = PlayerPrefs.GetInt(PrefsString.REFORM_SKILL_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET), 0);
                                     plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[SkillLevel];
-                                    totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
+                                    health -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
                                 }
                             }
                             else
                             {
                                 // Other players always use the level 0 shield row.
                                 plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[0];
-                                totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
+                                health -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
 
                             }
                         }
                         else
                         {
-                            totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false);
+                            health -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false);
                         }
                         // Reaching zero counts as a kill.
-                        if (totalHealth <= 0)
+                        if (health <= 0)
                         {
 
                             if (source.iD.value == GamingData.Instance.LocalID)
                             {
 
                                 GameObject prefab = UnityEngine.Resources.Load<GameObject>("shootdownText");
-                                GameObject cloneParticle = GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity, CanvasHealthtext.transform);
-                                cloneParticle.transform.localScale = Vector3.one;
-                                cloneParticle.transform.localRotation = Quaternion.identity;
+                                GameObject shootdownText = GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity, CanvasHealthtext.transform);
+                                shootdownText.transform.localScale = Vector3.one;
+                                shootdownText.transform.localRotation = Quaternion.identity;
                                 Vector3 screenPosition = Camera.main.WorldToScreenPoint(target.position.value);
                                 // Moves screen coordinates to an anchor at the canvas centre and
                                 // lifts the text by 80. On a 1920x1080 screen, a plane at pixel
                                 // (960, 540) gives (0, 80).
-                                cloneParticle.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(screenPosition.x - Screen.width / 2, screenPosition.y - Screen.height / 2 + 80f, screenPosition.z);
+                                shootdownText.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(screenPosition.x - Screen.width / 2, screenPosition.y - Screen.height / 2 + 80f, screenPosition.z);
                             }
-                            totalHealth = 0;
+                            health = 0;
                             source.ReplaceKillNum(source.killNum.value + 1);
                             if (target.iD.value == GamingData.Instance.LocalID)
                                 GamingData.Instance.killByWhicjEntity = source.name.value;
@@ -112,14 +112,14 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                             }
                             source.ReplaceCurrentExp(sourceCurrentExp);
                         }
-                        target.ReplaceCurrentHealth(totalHealth);
+                        target.ReplaceCurrentHealth(health);
                         item.isDestroy = true;
                     }
                     if (item.isBackBullet)
                     {
                         // Re-reads health that the side branch may have just replaced. A bullet
                         // with both flags takes both hits in turn.
-                        totalHealth = target.currentHealth.value;
+                        health = target.currentHealth.value;
                         if (target.skillType.value == EnumType.SkillType.shield)
                         {
                             if (target.iD.value == GamingData.Instance.LocalID)
@@ -129,34 +129,34 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
 
                                     int SkillLevel = PlayerPrefs.GetInt(PrefsString.REFORM_SKILL_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET), 0);
                                     plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[SkillLevel];
-                                    totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
+                                    health -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
                                 }
                             }
                             else
                             {
                                 plane.config.SkillShield data = plane.config.LoadedConfigData.configData.skillShield[0];
-                                totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
+                                health -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false) * (1f - float.Parse(data.shieldPercent, CultureInfo.InvariantCulture));
 
                             }
                         }
                         else
                         {
-                            totalHealth -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false);
+                            health -= MathMethods.DamageAfterCirt(item.hurtValue.value, source.crit.value, false);
                         }
-                        if (totalHealth <= 0)
+                        if (health <= 0)
                         {
                            
                             if (source.iD.value == GamingData.Instance.LocalID)
                             {
                                
                                 GameObject prefab = UnityEngine.Resources.Load<GameObject>("shootdownText");
-                                GameObject cloneParticle = GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity, CanvasHealthtext.transform);
-                                cloneParticle.transform.localScale = Vector3.one;
-                                cloneParticle.transform.localRotation = Quaternion.identity;
+                                GameObject shootdownText = GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity, CanvasHealthtext.transform);
+                                shootdownText.transform.localScale = Vector3.one;
+                                shootdownText.transform.localRotation = Quaternion.identity;
                                 Vector3 screenPosition = Camera.main.WorldToScreenPoint(target.position.value);
-                                cloneParticle.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(screenPosition.x - Screen.width / 2, screenPosition.y - Screen.height / 2 + 80f, screenPosition.z);
+                                shootdownText.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(screenPosition.x - Screen.width / 2, screenPosition.y - Screen.height / 2 + 80f, screenPosition.z);
                             }
-                            totalHealth = 0;
+                            health = 0;
                             source.ReplaceKillNum(source.killNum.value + 1);
                             if (target.iD.value == GamingData.Instance.LocalID)
                                 GamingData.Instance.killByWhicjEntity = source.name.value;
@@ -175,7 +175,7 @@ public class ExtraBulletDamageSystem : ReactiveSystem<GameEntity>
                             source.ReplaceCurrentExp(sourceCurrentExp);
 
                         }
-                        target.ReplaceCurrentHealth(totalHealth);
+                        target.ReplaceCurrentHealth(health);
                         item.isDestroy = true;
                     }
                     // Any bullet that got past the health check is marked for destroy, whichever
