@@ -315,13 +315,13 @@ public class MainCanvasCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// bl sets interactable, raycast blocking and active state together. Alpha is set separately.
+    /// shown sets interactable, raycast blocking and active state together. Alpha is set separately.
     /// </summary>
-    void SetCanvasGroup(CanvasGroup cg,float i,bool bl)
+    void SetCanvasGroup(CanvasGroup cg,float alpha,bool shown)
     {
-        cg.alpha = i;
-        cg.interactable = bl;
-        cg.blocksRaycasts = bl;
-        cg.gameObject.SetActive(bl);
+        cg.alpha = alpha;
+        cg.interactable = shown;
+        cg.blocksRaycasts = shown;
+        cg.gameObject.SetActive(shown);
     }
 }
