@@ -15,15 +15,15 @@ public class AttackRangeSystem : ReactiveSystem<GameEntity>
     }
 
 
-    Vector3 v3;
+    Vector3 displacement;
     float dis;
     protected override void Execute(List<GameEntity> entities)
     {
         for (int i = 0; i < entities.Count; i++)
         {
             var ent = entities[i];
-            v3 = ent.position.value - ent.initPos.value;
-            dis = v3.magnitude;
+            displacement = ent.position.value - ent.initPos.value;
+            dis = displacement.magnitude;
             // Straight-line distance from the spawn point. Example: initPos (0,0,0) and position
             // (3,4,0) give 5, destroyed only when attackRange is below 5.
             if(dis > ent.attackRange.value)
