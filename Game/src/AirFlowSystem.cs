@@ -37,13 +37,13 @@ public class AirFlowSystem : IExecuteSystem
                     // The config row is chosen by the air entity's id.
                     speed = float.Parse(plane.config.LoadedConfigData.configData.trapAirFlow[air.iD.value].speed, CultureInfo.InvariantCulture);
 
-                    Vector3 vv3 = planeEntity.position.value + (air.gameObject.value.transform.forward * speed / FPSManager.fps);
+                    Vector3 movedPosition = planeEntity.position.value + (air.gameObject.value.transform.forward * speed / FPSManager.fps);
 
                       // Outside the allowed offset the plane keeps its position. Replacing it with
                       // the same value still raises Entitas update events.
-                      if (ScreenCount.IsInMaxOffset(vv3))
+                      if (ScreenCount.IsInMaxOffset(movedPosition))
                       {
-                          planeEntity.ReplacePosition(vv3);
+                          planeEntity.ReplacePosition(movedPosition);
                       }
                       else
                       {
