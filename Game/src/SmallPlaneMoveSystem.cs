@@ -50,8 +50,8 @@ public class SmallPlaneMoveSystem : IExecuteSystem {
                 } else {
                     if (p.canLockFire.value && p.hasLockFireTargetPos) {
                         var dir = p.lockFireTargetPos.value - p.position.value;
-                        var left = Vector3.Cross(dir.normalized, Vector3.down);
-                        s.ReplaceNextPosition(ts.position + (dir.normalized * 1.3f) + (-left * 1.3f));
+                        var right = Vector3.Cross(dir.normalized, Vector3.down);
+                        s.ReplaceNextPosition(ts.position + (dir.normalized * 1.3f) + (-right * 1.3f));
                         s.ReplaceNextDirection(Quaternion.LookRotation(dir.normalized));
                     } else {
                         // Without a lock, the left escort uses a 1.5 offset and the transform
