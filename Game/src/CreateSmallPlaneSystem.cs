@@ -49,16 +49,16 @@ public class CreateSmallPlaneSystem : IExecuteSystem
     /// </summary>
     void CreateSmallEntity(int index, GameEntity plane)
     {
-        bool isCreate = false;
+        bool exists = false;
         for (int i = 0; i < smalls.GetEntities().Length; i++)
         {
             GameEntity small = smalls.GetEntities()[i];
             if (small.index.value == index && small.bulletPlane.value == plane.iD.value)
             {
-                isCreate = true;
+                exists = true;
             }
         }
-        if (!isCreate)
+        if (!exists)
         {
             GameEntity entity = Contexts.sharedInstance.game.CreateEntity();
 
@@ -73,12 +73,12 @@ public class CreateSmallPlaneSystem : IExecuteSystem
             entity.AddNextPosition(plane.position.value);
 
             // Drones are instantiated, not pooled.
-            var obj = GameObject.Instantiate(goSmall, plane.position.value, plane.rotation.value);
+            var smallPlaneObject = GameObject.Instantiate(goSmall, plane.position.value, plane.rotation.value);
             // The ID is the GameObject instance ID, so it is unique among live objects. It is
             // added after Instantiate, which means the entity joins the smalls group only from
             // this point.
-            entity.AddID(obj.GetInstanceID());
-            obj.LinkEntity(entity);
+            entity.AddID(smallPlaneObject.GetInstanceID());
+            smallPlaneObject.LinkEntity(entity);
         }
     }
 }
