@@ -54,10 +54,10 @@ public class CreateBulletSystem : ReactiveSystem<GameEntity>
         foreach (var e in entities)
         {
             // The owner's input entity is found through bulletPlane. Every branch of
-            // GetBulletPathByType reads it, except the plain and side cases of type none.
+            // GetBulletPrefabByType reads it, except the plain and side cases of type none.
             GameEntity input = GetInputByID(e.bulletPlane.value);
-            GameObject path = GetBulletPathByType(e, input);
-            GameObject bullet = PoolManager.Pools["p"].Spawn(path, e.position.value, e.rotation.value).gameObject;
+            GameObject prefab = GetBulletPrefabByType(e, input);
+            GameObject bullet = PoolManager.Pools["p"].Spawn(prefab, e.position.value, e.rotation.value).gameObject;
 
             // Both branches write the shader values and the scale. A pooled laser keeps whatever
             // its last spawn set, so skipping the default branch would leave old upgrade values on
@@ -140,7 +140,7 @@ public class CreateBulletSystem : ReactiveSystem<GameEntity>
     /// Each case returns directly, so there is no fall-through. Any upgrade not listed for a type
     /// falls to that type's base prefab through default.
     /// </summary>
-    private GameObject GetBulletPathByType(GameEntity bul, GameEntity input)
+    private GameObject GetBulletPrefabByType(GameEntity bul, GameEntity input)
     {
         switch (bul.bulletType.value)
         {
