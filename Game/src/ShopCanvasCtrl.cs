@@ -24,13 +24,13 @@ public class ShopCanvasCtrl : MonoBehaviour
         Toggle[0].isOn = true;
     }
 
-    void chooseFuel(bool arg0)
+    void chooseFuel(bool isOn)
     {
         MusicCtrl.instance.ButtonClick();
 
         // A hidden panel also stops blocking raycasts and taking input, so it cannot catch taps
         // meant for the visible one.
-        if (arg0 == true)
+        if (isOn == true)
         {
             notonchooseImage[2].color = new Color(1, 1, 1, 0);
             //显示这个面板的数据
@@ -47,11 +47,11 @@ public class ShopCanvasCtrl : MonoBehaviour
         }
     }
 
-    void ChooseProp(bool arg0)
+    void ChooseProp(bool isOn)
     {
         MusicCtrl.instance.ButtonClick();
 
-        if (arg0 == true)
+        if (isOn == true)
         {
             notonchooseImage[1].color = new Color(1, 1, 1, 0);
             //显示这个面板的数据
@@ -71,9 +71,9 @@ public class ShopCanvasCtrl : MonoBehaviour
     /// <summary>
     /// Unlike the other tabs, this handler plays no click sound.
     /// </summary>
-    void ChooseGem(bool arg0)
+    void ChooseGem(bool isOn)
     {
-        if (arg0 == true)
+        if (isOn == true)
         {
             notonchooseImage[0].color = new Color(1, 1, 1, 0);
             //显示这个面板的数据
