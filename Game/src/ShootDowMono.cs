@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class ShootDowMono : MonoBehaviour
 {
-    Vector3 positioninit;
+    Vector3 endPosition;
 
 	void Start () {
         MusicCtrl.instance.KillLater();
-	    positioninit = new Vector3(transform.position.x,transform.position.y,transform.position.z+7.4f);
-        transform.DOMove(positioninit, 3f);
+	    endPosition = new Vector3(transform.position.x,transform.position.y,transform.position.z+7.4f);
+        transform.DOMove(endPosition, 3f);
 	    Color c = transform.GetComponent<UnityEngine.UI.Text>().color;
         Color newC=new Color(c.r,c.g,c.b,0);
         transform.GetComponent<UnityEngine.UI.Text>().DOColor(newC, 3f);
