@@ -61,8 +61,7 @@ public class BulletMonoScript : MonoBehaviour
         {
             return null;
         }
-        var _planes = planes.GetEntities();
-        foreach (var item in _planes)
+        foreach (var item in planes.GetEntities())
         {
             if (item.iD.value == id)
             {
