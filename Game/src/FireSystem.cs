@@ -134,13 +134,11 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                             {
                                 // Count upgrade: two missiles, 1 unit to the right and 1 unit to
                                 // the left of the plane along its right axis.
-                                Vector3 pos = plane.position.value + plane.gameObject.value.transform.right * 1;
-                                bulletEntity.ReplacePosition(pos);
+                                bulletEntity.ReplacePosition(plane.position.value + plane.gameObject.value.transform.right * 1);
                                 var bulletEntity2 = Contexts.sharedInstance.game.CreateEntity();
                                 bulletEntity2.AddBulletBombRange(2);
                                 CreateBullet(bulletEntity2, plane, plane.rotation.value, plane.position.value);
-                                Vector3 pos2 = plane.position.value + plane.gameObject.value.transform.right * (-1);
-                                bulletEntity2.ReplacePosition(pos2);
+                                bulletEntity2.ReplacePosition(plane.position.value + plane.gameObject.value.transform.right * (-1));
                             }
                             // Upgrades change the plane's stats, not this volley's. Bullets
                             // already created keep the values copied before this line, and bullets
@@ -330,8 +328,7 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
         {
             // Uses the rotation argument until the aim step below turns the bullet. Example: at the
             // origin facing +z with range 10, the end is (0, 0, 10).
-            Vector3 endpos = position + rotation * Vector3.forward * bulletEntity.attackRange.value;
-            bulletEntity.AddEndPosition(endpos);
+            bulletEntity.AddEndPosition(position + rotation * Vector3.forward * bulletEntity.attackRange.value);
         }
         SetBulletLevelUpComponents(bulletEntity, BulletPlane);
 
@@ -344,13 +341,11 @@ public class FireSystem:ReactiveSystem<GameEntity>,IInitializeSystem
                 // plane heading.
                 if (input.rightJoyStickMode.value == EnumType.RightJoyStickMode.joyStick && input.rightInputMoveWay.value.magnitude>0.08f)
                 {
-                    Quaternion rot = Quaternion.LookRotation(ScreenCount.WorldDirection(input.rightInputMoveWay.value));
-                    bulletEntity.ReplaceRotation(rot);
+                    bulletEntity.ReplaceRotation(Quaternion.LookRotation(ScreenCount.WorldDirection(input.rightInputMoveWay.value)));
                 }
                 else if (BulletPlane.canLockFire.value)
                 {
-                    Quaternion rot = Quaternion.LookRotation(BulletPlane.lockFireTargetPos.value - BulletPlane.position.value);
-                    bulletEntity.ReplaceRotation(rot);
+                    bulletEntity.ReplaceRotation(Quaternion.LookRotation(BulletPlane.lockFireTargetPos.value - BulletPlane.position.value));
                 }
                 else
                 {
