@@ -97,12 +97,12 @@ public class HurtHealthSystem : ReactiveSystem<GameEntity>
                     shootdownT.transform.localScale = Vector3.one;
                     shootdownT.transform.localRotation = Quaternion.identity;
 
-                    Vector3 linePos = Camera.main.WorldToScreenPoint(hurtTarget.position.value);
+                    Vector3 screenPosition = Camera.main.WorldToScreenPoint(hurtTarget.position.value);
 
                     // anchoredPosition is measured from the canvas centre, so half the screen size
                     // is subtracted and the text is raised 80 px. For example, on 1920x1080 a
                     // screen point (1200, 700) gives (240, 240).
-                    shootdownT.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(linePos.x - Screen.width / 2, linePos.y - Screen.height / 2 + 80f, linePos.z);
+                    shootdownT.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(screenPosition.x - Screen.width / 2, screenPosition.y - Screen.height / 2 + 80f, screenPosition.z);
                 }
 
                 currentHealth = 0;

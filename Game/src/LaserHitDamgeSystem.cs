@@ -88,11 +88,11 @@ public class LaserHitDamgeSystem : IExecuteSystem
                     shootdownT.transform.localScale = Vector3.one;
                     shootdownT.transform.localRotation = Quaternion.identity;
 
-                    Vector3 linePos = Camera.main.WorldToScreenPoint(hurtTarget.position.value);
+                    Vector3 screenPosition = Camera.main.WorldToScreenPoint(hurtTarget.position.value);
 
                     // Offsets from the canvas centre and raises the text 80 px, matching the
                     // bullet path.
-                    shootdownT.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(linePos.x - Screen.width / 2, linePos.y - Screen.height / 2 + 80f, linePos.z);
+                    shootdownT.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(screenPosition.x - Screen.width / 2, screenPosition.y - Screen.height / 2 + 80f, screenPosition.z);
 
                 }
 
