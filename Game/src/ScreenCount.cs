@@ -76,18 +76,18 @@ public class ScreenCount : MonoBehaviour
 
 
 
-    public static bool IsInMaxOffset(Vector3 v3)
+    public static bool IsInMaxOffset(Vector3 position)
     {
         // Bounds are exclusive, and the Y value is ignored.
-        if (v3.x < MaxOffset && v3.x > -MaxOffset && v3.z < MaxOffset && v3.z > -MaxOffset)
+        if (position.x < MaxOffset && position.x > -MaxOffset && position.z < MaxOffset && position.z > -MaxOffset)
         {
             return true;
         }
         return false;
     }
-    public static bool IsInAIMaxOffset(Vector3 v3)
+    public static bool IsInAIMaxOffset(Vector3 position)
     {
-        if (v3.x < MaxOffsetAI && v3.x > -MaxOffsetAI && v3.z < MaxOffsetAI && v3.z > -MaxOffsetAI)
+        if (position.x < MaxOffsetAI && position.x > -MaxOffsetAI && position.z < MaxOffsetAI && position.z > -MaxOffsetAI)
         {
             return true;
         }
