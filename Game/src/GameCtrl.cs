@@ -226,29 +226,29 @@ public class GameCtrl : MonoBehaviour
     /// Builds a plane entity. Level n pre-fills experience with the sum of the first n
     /// upGrade.nextExp values, so n must not exceed that table's length.
     /// </summary>
-    private void SetEntityComponent(GameEntity game, int id, string planeName, Vector3 pos, EnumType.BulletType bulletType, bool isAI, int initPlaneType, int level)
+    private void SetEntityComponent(GameEntity plane, int id, string planeName, Vector3 pos, EnumType.BulletType bulletType, bool isAI, int initPlaneType, int level)
     {
-        game.isPlane = true;
-        game.AddID(id);
-        game.AddName(planeName);
-        game.AddRotation(Quaternion.identity);
-        game.AddPosition(pos);
-        game.AddNextDirection(Quaternion.LookRotation(ScreenCount.WorldDirection(EnumType.Way.up)));
-        game.AddBulletType(EnumType.BulletType.missile);
-        game.AddSkillType(EnumType.SkillType.none);
-        game.isInCloud = false;
-        game.AddInputMoveWay(Vector2.zero);
-        game.AddKillNum(0);
-        game.ReplaceKillNum(0);
-        game.AddType(initPlaneType);
+        plane.isPlane = true;
+        plane.AddID(id);
+        plane.AddName(planeName);
+        plane.AddRotation(Quaternion.identity);
+        plane.AddPosition(pos);
+        plane.AddNextDirection(Quaternion.LookRotation(ScreenCount.WorldDirection(EnumType.Way.up)));
+        plane.AddBulletType(EnumType.BulletType.missile);
+        plane.AddSkillType(EnumType.SkillType.none);
+        plane.isInCloud = false;
+        plane.AddInputMoveWay(Vector2.zero);
+        plane.AddKillNum(0);
+        plane.ReplaceKillNum(0);
+        plane.AddType(initPlaneType);
 
         if (isAI)
         {
             // Integer Random.Range excludes the upper bound, so AI prefab variants are 1 to 3.
-            game.AddPrefab("Jet_" + initPlaneType + "_" + UnityEngine.Random.Range(1, 4));
-            game.isAI = true;
-            game.AddScore(0);
-            game.ReplaceBulletType(EnumType.BulletType.missile);
+            plane.AddPrefab("Jet_" + initPlaneType + "_" + UnityEngine.Random.Range(1, 4));
+            plane.isAI = true;
+            plane.AddScore(0);
+            plane.ReplaceBulletType(EnumType.BulletType.missile);
         }
         else
         {
@@ -257,23 +257,23 @@ public class GameCtrl : MonoBehaviour
                 // Prefab variant follows the jet's reform level: below 3 gives _1, 3 to 9 gives
                 // _2, 10 and above gives _3.
                 if (PlayerPrefs.GetInt(PrefsString.REFORM_PLANE_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET)) < 3)
-                    game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_1");
+                    plane.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_1");
                 else if (PlayerPrefs.GetInt(PrefsString.REFORM_PLANE_LEVEL + PlayerPrefs.GetInt(PrefsString.IN_USE_JET)) < 10)
-                    game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_2");
+                    plane.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_2");
                 else
-                    game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_3");
+                    plane.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_3");
 
             }
             else
             {
-                game.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_1");
+                plane.AddPrefab("Jet_" + PlayerPrefs.GetInt(PrefsString.IN_USE_JET) + "_1");
             }
 
             // Non-AI planes start with score 1 and AI with 0, and non-AI planes take the stored
             // player name, defaulting to "Plane.io".
-            game.AddScore(1);
-            game.ReplaceBulletType(EnumType.BulletType.missile);
-            game.ReplaceName(PlayerPrefs.GetString(PrefsString.NAME, "Plane.io"));
+            plane.AddScore(1);
+            plane.ReplaceBulletType(EnumType.BulletType.missile);
+            plane.ReplaceName(PlayerPrefs.GetString(PrefsString.NAME, "Plane.io"));
         }
         // Each upgrade key starts at 0.
         Dictionary<string, int> dic = new Dictionary<string, int>();
@@ -288,25 +288,25 @@ public class GameCtrl : MonoBehaviour
         dic.Add("crit", 0);
         dic.Add("back", 0);
         dic.Add("side", 0);
-        game.AddHaveUpGrade(dic);
-        game.AddLevel(0);
-        game.AddUpGradePoints(0);
+        plane.AddHaveUpGrade(dic);
+        plane.AddLevel(0);
+        plane.AddUpGradePoints(0);
         // initPlaneType indexes initProperty directly, so it must be a valid index.
-        game.AddScale(float.Parse(LoadedConfigData.configData.initProperty[initPlaneType].scale, CultureInfo.InvariantCulture));
-        game.AddCurrentExp(0);
-        game.AddNextExp(float.Parse(LoadedConfigData.configData.upGrade[0].nextExp, CultureInfo.InvariantCulture));
+        plane.AddScale(float.Parse(LoadedConfigData.configData.initProperty[initPlaneType].scale, CultureInfo.InvariantCulture));
+        plane.AddCurrentExp(0);
+        plane.AddNextExp(float.Parse(LoadedConfigData.configData.upGrade[0].nextExp, CultureInfo.InvariantCulture));
         float currentexp = 0;
         for (int i = 0; i < level; i++)
         {
             // Example: level 2 with nextExp values 100 and 250 starts the plane at 350 experience.
             currentexp += float.Parse(LoadedConfigData.configData.upGrade[i].nextExp, CultureInfo.InvariantCulture);
         }
-        game.ReplaceCurrentExp(currentexp);
-        LoadedConfigData.PlaneInitProperty(game, initPlaneType);
+        plane.ReplaceCurrentExp(currentexp);
+        LoadedConfigData.PlaneInitProperty(plane, initPlaneType);
         // Input and skill entities run last so the plane components they copy already exist; they
         // share the plane's ID to stay linked.
-        CreateInputEntity(game);
-        CreateSkillEntity(game);
+        CreateInputEntity(plane);
+        CreateSkillEntity(plane);
     }
 
     private GameEntity CreateInputEntity(GameEntity plane)
