@@ -57,7 +57,7 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                     {
                         p.ReplaceBulletType(EnumType.BulletType.runningFire);
                         // Set on the input entity, not the plane, when running fire is chosen.
-                        item.ReplaceLockFireInput(global::EnumType.LockFireInputState.stop);
+                        item.ReplaceLockFireInput(EnumType.LockFireInputState.stop);
                     }
                     else if (item.currentUpGrade.value == "smallPlane")
                     {
@@ -255,19 +255,19 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                             case "bullet":
                                 // Only for the local player. Every weapon except runningFire and
                                 // laser switches the right stick to joyStick mode.
-                                if (item.iD.value == GamingData.Instance.LocalID && p.bulletType.value != global::EnumType.BulletType.runningFire&&p.bulletType.value != EnumType.BulletType.laser)
+                                if (item.iD.value == GamingData.Instance.LocalID && p.bulletType.value != EnumType.BulletType.runningFire&&p.bulletType.value != EnumType.BulletType.laser)
                                 {
                                     UnityEngine.Debug.LogError("切换成遥感攻击");
-                                    if (item.rightJoyStickMode.value != global::EnumType.RightJoyStickMode.joyStick)
+                                    if (item.rightJoyStickMode.value != EnumType.RightJoyStickMode.joyStick)
                                     {
-                                        item.ReplaceRightJoyStickMode(global::EnumType.RightJoyStickMode.joyStick);
+                                        item.ReplaceRightJoyStickMode(EnumType.RightJoyStickMode.joyStick);
                                     }
                                 }
                                 // Each weapon has three perks. One not yet taken is picked at
                                 // random, and its flag is set so it cannot be picked again.
                                 switch (p.bulletType.value)
                                 {
-                                    case global::EnumType.BulletType.missile:                      
+                                    case EnumType.BulletType.missile:                      
                                         // The perk flags sit on the input entity and are shared by
                                         // all weapons. A perk such as NumUp taken under one weapon
                                         // also counts as taken for any other weapon.
@@ -300,22 +300,22 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                             if (levelUpIndex0[random0] == 0)
                                             {
                                                 item.isBulletLevelUpNumUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpNumUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpNumUp);
                                             }
                                             else if (levelUpIndex0[random0] == 1)
                                             {
                                                 item.isBulletLevelUpPowerUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpPowerUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpPowerUp);
                                             }
                                             else if (levelUpIndex0[random0] == 2)
                                             {
                                                 item.isBulletLevelUpAttackRangeUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpAttackRangeUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpAttackRangeUp);
                                             }
                                         }
                                         levelUpIndex0.Clear();
                                         break;
-                                    case global::EnumType.BulletType.smallPlane:
+                                    case EnumType.BulletType.smallPlane:
                                         List<int> levelUpIndex1 = new List<int>();
                                         if (!item.isBulletLevelUpNumUp)
                                         {
@@ -339,22 +339,22 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                             if (levelUpIndex1[random1] == 0)
                                             {
                                                 item.isBulletLevelUpNumUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpNumUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpNumUp);
                                             }
                                             else if (levelUpIndex1[random1] == 1)
                                             {
                                                 item.isBulletLevelUpPowerUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpPowerUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpPowerUp);
                                             }
                                             else if (levelUpIndex1[random1] == 2)
                                             {
                                                 item.isBulletLevelUpHitRangeDown = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpHitRangeDown);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpHitRangeDown);
                                             }
                                         }
                                         levelUpIndex1.Clear();
                                         break;
-                                    case global::EnumType.BulletType.multiBullet:
+                                    case EnumType.BulletType.multiBullet:
                                         List<int> levelUpIndex2 = new List<int>();
                                         if (!item.isBulletLevelUpNumUp)
                                         {
@@ -378,22 +378,22 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                             if (levelUpIndex2[random2] == 0)
                                             {
                                                 item.isBulletLevelUpNumUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpNumUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpNumUp);
                                             }
                                             else if (levelUpIndex2[random2] == 1)
                                             {
                                                 item.isBulletLevelUpPowerUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpPowerUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpPowerUp);
                                             }
                                             else if (levelUpIndex2[random2] == 2)
                                             {
                                                 item.isBulletLevelUpHitRangeDown = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpHitRangeDown);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpHitRangeDown);
                                             }
                                         }
                                         levelUpIndex2.Clear();
                                         break;
-                                    case global::EnumType.BulletType.laser:
+                                    case EnumType.BulletType.laser:
                                         List<int> levelUpIndex3 = new List<int>();
                                         if (!item.isBulletLevelUpNumUp)
                                         {
@@ -417,22 +417,22 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                             if (levelUpIndex3[random3] == 0)
                                             {
                                                 item.isBulletLevelUpNumUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpNumUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpNumUp);
                                             }
                                             else if (levelUpIndex3[random3] == 1)
                                             {
                                                 item.isBulletLevelUpHitRangeUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpHitRangeUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpHitRangeUp);
                                             }
                                             else if (levelUpIndex3[random3] == 2)
                                             {
                                                 item.isBulletLevelUpAttackRangeUp= true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpAttackRangeUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpAttackRangeUp);
                                             }
                                         }
                                         levelUpIndex3.Clear();
                                         break;
-                                    case global::EnumType.BulletType.runningFire:
+                                    case EnumType.BulletType.runningFire:
                                         List<int> levelUpIndex4 = new List<int>();
                                         if (!item.isBulletLevelUpNumUp)
                                         {
@@ -456,17 +456,17 @@ public class ExpUpGradeSystem : ReactiveSystem<GameEntity>
                                             if (levelUpIndex4[random4] == 0)
                                             {
                                                 item.isBulletLevelUpNumUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpNumUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpNumUp);
                                             }
                                             else if (levelUpIndex4[random4] == 1)
                                             {
                                                 item.isBulletLevelUpAttackSpeedUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpAttackSpeedUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpAttackSpeedUp);
                                             }
                                             else if (levelUpIndex4[random4] == 2)
                                             {
                                                 item.isBulletLevelUpRuningNumUp = true;
-                                                item.ReplaceLastBulletUpGrade(global::EnumType.BulletUpGrade.BulletLevelUpRuningNumUp);
+                                                item.ReplaceLastBulletUpGrade(EnumType.BulletUpGrade.BulletLevelUpRuningNumUp);
                                             }
                                         }
                                         levelUpIndex4.Clear();
